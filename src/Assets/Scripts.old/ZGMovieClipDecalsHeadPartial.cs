@@ -1,0 +1,24 @@
+using UnityEngine;
+
+[System.Serializable]
+public class ZGMovieClipDecalsHeadPartial : ZGMovieClipZombiePart
+{
+	public GameObject drill;
+	public GameObject nail1;
+	public GameObject nail2;
+	public GameObject nail3;
+	public GameObject slash1;
+	public GameObject slash2;
+	public GameObject slash3;
+
+	public override void ApplyZombiePart()
+	{
+		SetActiveRecursively(drill, ZGPlayerInfo.GetInstance().m_HeadDamageInfo.m_bDrilled);
+		SetActiveRecursively(nail1, ZGPlayerInfo.GetInstance().m_HeadDamageInfo.m_iNails >= 1);
+		SetActiveRecursively(nail2, ZGPlayerInfo.GetInstance().m_HeadDamageInfo.m_iNails >= 2);
+		SetActiveRecursively(nail3, ZGPlayerInfo.GetInstance().m_HeadDamageInfo.m_iNails >= 3);
+		SetActiveRecursively(slash1, ZGPlayerInfo.GetInstance().m_HeadDamageInfo.m_iSlashes >= 3);
+		SetActiveRecursively(slash2, ZGPlayerInfo.GetInstance().m_HeadDamageInfo.m_iSlashes >= 1);
+		SetActiveRecursively(slash3, ZGPlayerInfo.GetInstance().m_HeadDamageInfo.m_iSlashes >= 2);
+	}
+}

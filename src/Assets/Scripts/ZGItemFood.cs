@@ -1,0 +1,8 @@
+[System.Serializable]
+public class ZGItemFood : ZGItem
+{
+	public ZGItemFood()
+	{
+		m_szType = "Food";
+	}
+}

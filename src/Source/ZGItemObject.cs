@@ -1,0 +1,10 @@
+using System;
+
+[System.Serializable]
+public class ZGItemObject : ZGItem
+{
+    public ZGItemObject()
+    {
+        m_szType = "Object";
+    }
+}

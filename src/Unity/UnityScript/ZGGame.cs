@@ -1,0 +1,691 @@
+using System;
+using System.Runtime.CompilerServices;
+using Boo.Lang.Runtime;
+using UnityEngine;
+
+public partial class ZGGame : DTMonoBehaviour
+{
+    public override void UpdateItemDetails()
+    {
+        string sKey = null;
+        ZGReaction reaction = null;
+        int i = default(int);
+
+        this.m_NotepadItemDetailsInfoButton.scriptWithMethodToInvoke = 
+            (this.m_iItemDetailsSection == 0 ? null : this);
+        this.m_NotepadItemDetailsBasicButton.scriptWithMethodToInvoke = 
+            (this.m_iItemDetailsSection == 1 ? null : this);
+        this.m_NotepadItemDetailsAdvancedButton.scriptWithMethodToInvoke = 
+            (this.m_iItemDetailsSection == 2 ? null : this);
+
+        this.m_NotepadItemDetailsInfoUnderline.SetActiveRecursively((int)this.m_iItemDetailsSection == 0);
+        this.m_NotepadItemDetailsBasicUnderline.SetActiveRecursively(
+            (int)this.m_iItemDetailsSection == 1);
+        this.m_NotepadItemDetailsAdvancedUnderline.SetActiveRecursively(
+            (int)this.m_iItemDetailsSection == 2);
+
+        bool bLocationBasedWeapon = false;
+        if (this.m_DetailedItem.m_szType == "Weapon")
+        {
+            bLocationBasedWeapon = true;
+
+            i = 0;
+            while((int)i < (int)this.m_DetailedItem.m_Reactions.length)
+            {
+                object oReaction = this.m_DetailedItem.m_Reactions[i];
+                if (!(oReaction is ZGReaction))
+                {
+                    oReaction = RuntimeServices.Coerce(oReaction, typeof(ZGReaction));
+                }
+                reaction = (ZGReaction) oReaction;
+                if (reaction.m_fMoodRequirement != 50)
+                {
+                    bLocationBasedWeapon = false;
+                    break;
+                }
+                i = (int)i + 1;
+            }
+        }
+        int nbReactionsResearched = this.m_PlayerInfo.GetItemLevel(this.m_DetailedItem.m_szName);
+        string target = RuntimeServices.op_Addition(
+            "Description\n\n", this.m_DetailedItem.m_szDescription);
+
+        if ((int)this.m_iItemDetailsSection == 1)
+        {
+            target = string.Empty;
+            if ((int)nbReactionsResearched >= 2 || bLocationBasedWeapon)
+            {
+                if (bLocationBasedWeapon)
+                {
+                    target = "This location based item does not have mood related reactions, only these target points.\n\n";
+                }
+                for (i = 0; (int)i < (int)this.m_DetailedItem.m_Reactions.length; i = (int)i + 1)
+                {
+                    object oReaction = this.m_DetailedItem.m_Reactions[i];
+                    if (!(oReaction is ZGReaction))
+                    {
+                        oReaction = RuntimeServices.Coerce(oReaction, typeof(ZGReaction));
+                    }
+                    reaction = (ZGReaction)oReaction;
+                    sKey = RuntimeServices.op_Addition(RuntimeServices.op_Addition(
+                        this.m_DetailedItem.m_szName, "_"), reaction.m_szName);
+
+                    target = RuntimeServices.op_Addition(target, RuntimeServices.op_Addition(
+                        RuntimeServices.op_Addition(RuntimeServices.op_Addition(
+                        reaction.m_szName, (!this.m_PlayerInfo.HasSeenReaction(sKey) ?
+                        string.Empty : " (Seen)")), (!bLocationBasedWeapon ? ":" : string.Empty)),
+                        "\n"));
+
+                    if (bLocationBasedWeapon)
+                    {
+                        continue;
+                    }
+
+                    target = RuntimeServices.op_Addition(target, RuntimeServices.op_Addition(
+                        "Mood: ", ((float)reaction.m_fMoodRequirement <= 50 ?
+                        ((float)reaction.m_fMoodRequirement >= 50 ? "Default state" :
+                        RuntimeServices.op_Addition(RuntimeServices.op_Addition(
+                        reaction.m_fMoodRequirement, "%"), ((float)reaction.m_fMoodRequirement <= 
+                        0 ? string.Empty : " or less"))) : RuntimeServices.op_Addition(
+                        RuntimeServices.op_Addition(reaction.m_fMoodRequirement,
+                        "%"), (reaction.m_fMoodRequirement >= 100 ? string.Empty : " or more")))));
+
+                    if (reaction.m_fHumanityRequirement != 0)
+                    {
+                        target = RuntimeServices.op_Addition(target,
+                            RuntimeServices.op_Addition(RuntimeServices.op_Addition(
+                            RuntimeServices.op_Addition(", Humanity: ",
+                            reaction.m_fHumanityRequirement), "%"),
+                            (reaction.m_fHumanityRequirement >= 100 ? string.Empty : " or more")));
+                    }
+                    if (reaction.m_fHungerRequirement != 50)
+                    {
+                        target = RuntimeServices.op_Addition(target, 
+                            RuntimeServices.op_Addition(", Hunger: ", 
+                            (reaction.m_fHungerRequirement > 50 ? RuntimeServices.op_Addition(
+                            RuntimeServices.op_Addition((float)reaction.m_fHungerRequirement,
+                            "%"), (reaction.m_fHungerRequirement >= 100 ? string.Empty : 
+                            " or more")) : RuntimeServices.op_Addition(RuntimeServices.op_Addition(
+                            (float)reaction.m_fHungerRequirement, "%"), 
+                            (reaction.m_fHungerRequirement <= 0 ? string.Empty : " or less")))));
+                    }
+                    target = RuntimeServices.op_Addition(target, "\n\n");
+                }
+            }
+            else
+            {
+                target = RuntimeServices.op_Addition(target, 
+                    "Not enough data.\nI need to research this item.");
+            }
+        }
+        else if ((int)this.m_iItemDetailsSection == 2)
+        {
+            target = string.Empty;
+            if ((int)nbReactionsResearched >= 3 || bLocationBasedWeapon || 
+                this.m_DetailedItem.m_AdvancedReaction == null ||
+                !(this.m_DetailedItem.m_AdvancedReaction.m_szName != string.Empty))
+            {
+                if (this.m_DetailedItem.m_AdvancedReaction != null &&
+                    this.m_DetailedItem.m_AdvancedReaction.m_szName != string.Empty)
+                {
+                    sKey = RuntimeServices.op_Addition(RuntimeServices.op_Addition(
+                        this.m_DetailedItem.m_szName, "_"), 
+                        this.m_DetailedItem.m_AdvancedReaction.m_szName);
+
+                    target = RuntimeServices.op_Addition(target, RuntimeServices.op_Addition(
+                        RuntimeServices.op_Addition(RuntimeServices.op_Addition(
+                        "All basic reactions must be triggered to trigger the advanced reaction.\n\n",
+                        this.m_DetailedItem.m_AdvancedReaction.m_szName), 
+                        (!this.m_PlayerInfo.HasSeenReaction(sKey) ? 
+                        string.Empty : " (Seen)")), ":\n"));
+
+                    target = RuntimeServices.op_Addition(target, RuntimeServices.op_Addition(
+                        "Mood: ", ((float)this.m_DetailedItem.m_AdvancedReaction.m_fMoodRequirement 
+                        <= 50 ? ((float)this.m_DetailedItem.m_AdvancedReaction.m_fMoodRequirement >= 
+                        50 ? "Default state" : RuntimeServices.op_Addition(RuntimeServices.op_Addition(
+                        this.m_DetailedItem.m_AdvancedReaction.m_fMoodRequirement,
+                        "%"), (this.m_DetailedItem.m_AdvancedReaction.m_fMoodRequirement <= 0 ? 
+                        string.Empty : " or less"))) : RuntimeServices.op_Addition(RuntimeServices.op_Addition(
+                        this.m_DetailedItem.m_AdvancedReaction.m_fMoodRequirement,
+                        "%"), (this.m_DetailedItem.m_AdvancedReaction.m_fMoodRequirement >= 100 ? 
+                        string.Empty : " or more")))));
+
+                    if (this.m_DetailedItem.m_AdvancedReaction.m_fHumanityRequirement 
+                        != 0)
+                    {
+                        target = RuntimeServices.op_Addition(target,
+                            RuntimeServices.op_Addition(RuntimeServices.op_Addition(
+                            RuntimeServices.op_Addition(", Humanity: ",
+                            this.m_DetailedItem.m_AdvancedReaction.m_fHumanityRequirement),
+                            "%"), (this.m_DetailedItem.m_AdvancedReaction.m_fHumanityRequirement >= 100 ?
+                            string.Empty : " or more")));
+                    }
+                    if (this.m_DetailedItem.m_AdvancedReaction.m_fHungerRequirement != 50)
+                    {
+                        target = RuntimeServices.op_Addition(target,
+                            RuntimeServices.op_Addition(", Hunger: ",
+                            ((float)this.m_DetailedItem.m_AdvancedReaction.m_fHungerRequirement <= 50 ?
+                            RuntimeServices.op_Addition(RuntimeServices.op_Addition(
+                            this.m_DetailedItem.m_AdvancedReaction.m_fHungerRequirement, "%"),
+                            ((float)(this.m_DetailedItem.m_AdvancedReaction.m_fHungerRequirement) <= 0 ? 
+                            string.Empty : " or less")) : RuntimeServices.op_Addition(RuntimeServices.op_Addition(
+                            this.m_DetailedItem.m_AdvancedReaction.m_fHungerRequirement, "%"),
+                            ((float)(this.m_DetailedItem.m_AdvancedReaction.m_fHungerRequirement) >= 100 ? 
+                            string.Empty : " or more")))));
+                    }
+                    if (this.m_DetailedItem.m_AdvancedReaction.m_ReactionRequirements != null)
+                    {
+                        target = RuntimeServices.op_Addition(target, RuntimeServices.op_Addition(
+                            "\n\n", this.m_DetailedItem.m_AdvancedReaction.m_szAdvancedHint));
+                    }
+                }
+                else if (bLocationBasedWeapon)
+                {
+                    target = RuntimeServices.op_Addition(target, "Location-based weapons\ndo not have any\nadvanced reaction.");
+                }
+                else
+                {
+                    target = RuntimeServices.op_Addition(target, "This item has no\nadvanced reaction.");
+                }
+            }
+            else
+            {
+                target = RuntimeServices.op_Addition(target, 
+                    "Not enough data.\nI need to research this item.");
+            }
+        }
+
+        this.m_NotepadItemDetailsItemDescription.Text = target;
+        this.m_NotepadItemDetailsResearchInProgress.gameObject.SetActiveRecursively(!bLocationBasedWeapon && 
+            this.m_PlayerInfo.m_szResearchName != string.Empty && (int)nbReactionsResearched <
+            (int)this.MaxItemResearchLevel - (this.m_DetailedItem.m_AdvancedReaction != null && 
+            this.m_DetailedItem.m_AdvancedReaction.m_szName != string.Empty ? 0 : 1));
+
+        this.m_NotepadItemDetailsResearch.gameObject.SetActiveRecursively(!bLocationBasedWeapon && 
+            this.m_PlayerInfo.m_szResearchName == string.Empty && (int)nbReactionsResearched <
+            (int)this.MaxItemResearchLevel - (this.m_DetailedItem.m_AdvancedReaction != null && 
+            this.m_DetailedItem.m_AdvancedReaction.m_szName != string.Empty ? 0 : 1));
+
+        this.m_NotepadItemDetailsResearchCost.gameObject.SetActiveRecursively(
+            this.m_NotepadItemDetailsResearch.gameObject.active);
+        this.m_NotepadItemDetailsResearchCostUnderline.gameObject.SetActiveRecursively(
+            this.m_NotepadItemDetailsResearch.gameObject.active);
+
+        if (this.m_NotepadItemDetailsResearchCost.gameObject.active)
+        {
+            this.m_NotepadItemDetailsResearchCost.Text = RuntimeServices.op_Addition(
+                Mathf.RoundToInt((float)this.GetItemResearchCost(this.m_DetailedItem) * this.GetTechniqueModifier(
+                ZGGame.Technique_ResearchCost)), " RP");
+        }
+    }
+    public override void UpdateAchievements()
+    {
+        this.m_AchievementsNextButton.gameObject.SetActiveRecursively((int)this.m_iAchievementPage < 
+            (int)this.m_iNbAchievementPages - 1);
+        this.m_AchievementsPreviousButton.gameObject.SetActiveRecursively((int)this.m_iAchievementPage > 
+            0);
+
+        for (int i = 0; (int)i < ZGGame.NbAchievementsPerPage; i++)
+        {
+            GameObject achievement = 
+                this.m_AchievementSlots[i] as GameObject;
+            
+            int nIndex = (int)this.m_iAchievementPage * ZGGame.NbAchievementsPerPage + (int)i;
+
+            if ((int)nIndex < ZGAchievement.Max)
+            {
+                achievement.SetActiveRecursively(true);
+
+                // Set achievement description.
+                SpriteText lblSpriteTextAchievement = 
+                    this.GetSpriteText(achievement, "Description");
+
+                object oHint = 
+                    ZGAchievement.m_Hints[nIndex];
+
+                if (!(oHint is string))
+                {
+                    oHint = RuntimeServices.Coerce(oHint, typeof(string));
+                }
+                lblSpriteTextAchievement.Text = (string)oHint;
+
+                // Set checkbox.
+                bool bCompleted = RuntimeServices.UnboxBoolean(
+                    this.m_PlayerInfo.m_completedAchievements[nIndex]);
+
+                this.GetStateToggleButton(achievement, "Checkbox").SetToggleState(!bCompleted ? 1 : 0);
+            }
+            else
+            {
+                achievement.SetActiveRecursively(false);
+            }
+        }
+    }
+    public override void AddUpdateMessage(string szMessage, int iColor, AudioClip updateSound)
+    {
+        Transform newUpdateMessage = UnityEngine.Object.Instantiate(
+            this.m_AssetsDB.m_UpdateMessagePrefab, Vector3.zero, Quaternion.identity) as Transform;
+
+        if ((int)iColor == ZGGame.ColorVeryBad)
+        {
+            szMessage = RuntimeServices.op_Addition("[#FF8888]", szMessage);
+        }
+        else if ((int)iColor == ZGGame.ColorBad)
+        {
+            szMessage = RuntimeServices.op_Addition("[#FFCCCC]", szMessage);
+        }
+        else if ((int)iColor == ZGGame.ColorNeutral)
+        {
+            szMessage = RuntimeServices.op_Addition("[#FFFFFF]", szMessage);
+        }
+        else if ((int)iColor == ZGGame.ColorGood)
+        {
+            szMessage = RuntimeServices.op_Addition("[#CCFFCC]", szMessage);
+        }
+        else if ((int)iColor == ZGGame.ColorVeryGood)
+        {
+            szMessage = RuntimeServices.op_Addition("[#88FF88]", szMessage);
+        }
+
+        this.GetSpriteText(newUpdateMessage.gameObject).Text = szMessage;
+        (newUpdateMessage.GetComponent(typeof(ZGUpdateMessage))
+            as ZGUpdateMessage).m_fAlpha = 2;
+            
+        newUpdateMessage.gameObject.SetActiveRecursively(false);
+
+        this.m_UpdateMessages.Add(newUpdateMessage);
+        this.m_UpdateMessageSounds.Add(updateSound);
+    }
+    public override void ClearUpdateMessages()
+    {
+        foreach (Transform container in this.m_UpdateMessageContainer.transform)
+        {
+            this.TryDestroyMaterialRecursively(container);
+            UnityEngine.Object.Destroy(container.gameObject);
+        }
+
+        for (int i = 0; i < this.m_UpdateMessages.length; i++)
+        {
+            Transform message = this.m_UpdateMessages[i] as Transform;
+            this.TryDestroyMaterialRecursively(message);
+            UnityEngine.Object.Destroy(message.gameObject);
+        }
+        ((System.Collections.CollectionBase)this.m_UpdateMessages).Clear();
+        ((System.Collections.CollectionBase)this.m_UpdateMessageSounds).Clear();
+
+        this.m_fUpdateMessageDelay = UpdateMessageDelay;
+    }
+    public override void UpdateUpdateMessages(float fDeltaTime)
+    {
+        if ((int)this.m_iSection == ZGGame.Section_Reaction)
+        {
+            return;
+        }
+        this.m_fUpdateMessageDelay = Mathf.Max(this.m_fUpdateMessageDelay - fDeltaTime, 0.0f);
+        if (this.m_fUpdateMessageDelay == 0 && (int)this.m_UpdateMessages.length > 0)
+        {
+            Transform message = this.m_UpdateMessages[0] as Transform;
+            message.gameObject.SetActiveRecursively(true);
+            message.parent = this.m_UpdateMessageContainer.transform;
+            ((System.Collections.CollectionBase)this.m_UpdateMessages).RemoveAt(0);
+            this.m_fUpdateMessageDelay = UpdateMessageDelay;
+
+            AudioClip newUpdateMessageSound = this.m_UpdateMessageSounds[0] as AudioClip;
+            this.PlaySFXSound(newUpdateMessageSound);
+            ((System.Collections.CollectionBase)this.m_UpdateMessageSounds).RemoveAt(0);
+        }
+        int numAlphaZero = 0;
+        int childIndex = 0;
+        foreach (Transform child in this.m_UpdateMessageContainer.transform)
+        {
+            float yPos = (float)childIndex * -UpdateMessageHeight;
+
+            Vector3 vec = child.localPosition;
+            vec.y = (yPos);
+            child.localPosition = vec;
+
+            int xPos = 0;
+
+            Vector3 vec2 = child.localPosition;
+            vec2.x = (xPos);
+            child.localPosition = vec2;
+
+            ZGUpdateMessage message = 
+                (ZGUpdateMessage)child.GetComponent(typeof(ZGUpdateMessage)) as ZGUpdateMessage;
+
+            message.m_fAlpha = Mathf.Max(message.m_fAlpha - UpdateMessageAlphaRate * fDeltaTime, 0.0f);
+            Color color = child.renderer.material.color;
+            color.a = (message.m_fAlpha);
+            child.renderer.material.color = color;
+            if (message.m_fAlpha == 0)
+            {
+                numAlphaZero = (int)numAlphaZero + 1;
+            }
+            childIndex = (int)childIndex + 1;
+        }
+        if ((int)numAlphaZero == (int)this.m_UpdateMessageContainer.transform.childCount)
+        {
+            foreach (Transform child in this.m_UpdateMessageContainer.transform)
+            {
+                this.TryDestroyMaterialRecursively(child);
+                UnityEngine.Object.Destroy(child.gameObject);
+            }
+        }
+    }
+    public override void SetSubtitles(string szSubtitles)
+    {
+        this.m_szSubtitles = szSubtitles;
+        this.m_Subtitles.Text = this.m_szSubtitles;
+        this.m_SubtitlesList.ClearList(true);
+        this.m_SubtitlesList.gameObject.SetActiveRecursively(szSubtitles != string.Empty);
+        this.m_SubtitlesBar.SetActiveRecursively(szSubtitles != string.Empty);
+        ((System.Collections.CollectionBase)this.m_SubtitleLines).Clear();
+        int currentLine = -1;
+
+        for (int i = 0; (int)i < this.m_szSubtitles.Length; i = (int)i + 1)
+        {
+            int lineNbr = default(int);
+            int charIndexStart = default(int);
+            int charIndexEnd = default(int);
+            this.m_Subtitles.GetDisplayLineCount(i, 
+                ref lineNbr, ref charIndexStart, ref charIndexEnd);
+
+            if ((int)lineNbr != (int)currentLine)
+            {
+                currentLine = (int)lineNbr;
+                string sLine = this.m_Subtitles.PlainText.Substring(charIndexStart,
+                    (int)charIndexEnd - (int)charIndexStart + 1);
+
+                this.m_SubtitleLines.Add(sLine);
+
+                UIListItemContainer lineItemContainer = (UIListItemContainer)
+                    (UnityEngine.Object.Instantiate(this.m_AssetsDB.m_SubtitleLinePrefab, Vector3.zero, 
+                    Quaternion.identity) as Transform).GetComponent(typeof(UIListItemContainer))
+                    as UIListItemContainer;
+
+                this.GetSpriteText(lineItemContainer.gameObject, "Text").Text = sLine;
+
+                this.m_SubtitlesList.AddItem(lineItemContainer.gameObject);
+            }
+        }
+
+        this.m_SubtitlesList.ScrollListTo(0.0f);
+
+        this.UpdateSubtitles();
+    }
+    public override void UpdateSubtitles()
+    {
+        if (this.m_szSubtitles != string.Empty && this.m_VoicesSoundSource.isPlaying)
+        {
+            float fPercent = Mathf.Clamp((this.m_VoicesSoundSource.time - 
+                5) / (this.m_VoicesSoundSource.clip.length -
+                10), 0.0f, 
+                1.0f);
+
+            this.m_SubtitlesList.ScrollListTo(fPercent);
+        }
+    }
+    public override bool IsZombieDead()
+    {
+        bool bDead = (int)this.m_PlayerInfo.m_HeadDamageInfo.m_iHealth == 0;
+
+        if (!bDead)
+        {
+            bDead = (int)this.m_PlayerInfo.m_HeadDamageInfo.m_iBullets > 0;
+        }
+        if (!bDead)
+        {
+            bDead = (int)this.m_PlayerInfo.m_HeadDamageInfo.m_iRifleShots > 0;
+        }
+        if (!bDead)
+        {
+            bDead = (int)this.m_PlayerInfo.m_HeadDamageInfo.m_iMGBursts > 0;
+        }
+        if (!bDead)
+        {
+            bDead = (int)this.m_PlayerInfo.m_HeadDamageInfo.m_iArrows > 0;
+        }
+        if (!bDead)
+        {
+            bDead = this.m_PlayerInfo.m_HeadDamageInfo.m_bDrilled;
+        }
+        if (!bDead)
+        {
+            bDead = this.m_PlayerInfo.m_HeadDamageInfo.m_bRippedOff;
+        }
+        return bDead;
+    }
+    public override bool IsZombieIncapacitated()
+    {
+        bool bincapacitated = 
+            (int)this.m_PlayerInfo.m_LeftLegDamageInfo.m_iHealth == 0;
+
+        if (bincapacitated)
+        {
+            bincapacitated = ((int)this.m_PlayerInfo.m_RightLegDamageInfo.m_iHealth == 0);
+        }
+        return bincapacitated;
+    }
+    public override int GetSpecimenMood()
+    {
+        int iMood = ZGGame.Mood_Normal;
+        object target = this.m_PlayerInfo.m_fMood;
+
+        if ((float)this.m_PlayerInfo.m_fMood < 20)
+        {
+            iMood = ZGGame.Mood_Agressive;
+        }
+        else if ((float)this.m_PlayerInfo.m_fMood > 80)
+        {
+            iMood = ZGGame.Mood_Passive;
+        }
+        else if ((float)this.m_PlayerInfo.m_fMood > 65)
+        {
+            iMood = (UnityEngine.Random.value >= ((float)target - 65) / 15) ? ZGGame.Mood_Normal : ZGGame.Mood_Passive;
+        }
+        else if ((float)this.m_PlayerInfo.m_fMood < 35)
+        {
+            iMood = (UnityEngine.Random.value >= ((float)target - 20) / 15) ? ZGGame.Mood_Agressive : ZGGame.Mood_Normal;
+        }
+        return iMood;
+    }
+    public override int GetReactionMood(ZGReaction reaction)
+    {
+        int iMood = ZGGame.Mood_Normal;
+        object moodRequirement = reaction.m_fMoodRequirement;
+        if ((float)moodRequirement < 50)
+        {
+            iMood = ZGGame.Mood_Agressive;
+        }
+        else if ((float)moodRequirement > 50)
+        {
+            iMood = ZGGame.Mood_Passive;
+        }
+        return iMood;
+    }
+    public override void UpdateShownReactions()
+    {
+        this.m_ShowingResults.Text = RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(
+            "Reactions Shown: ", this.m_PlayerInfo.m_iReactionsShown), "/"), this.NbReactionsToShow);
+    }
+    public override void UpdateStoryDialogEvents()
+    {
+        if (this.m_VoicesSoundSource.clip == this.m_StoryVoice 
+            && this.m_VoicesSoundSource.isPlaying && (int)this.m_PlayerInfo.m_iStoryLevel == 24)
+        {
+            if (!(this.m_bWoodAimAtZombie) && !(this.m_VoicesSoundSource.time <= 17.0f))
+            {
+                this.m_WoodArm.gameObject.SetActiveRecursively(true);
+                this.m_WoodArm.PlayAnim("Aim");
+                this.m_bWoodAimAtZombie = true;
+            }
+            if (!(this.m_bWoodShootZombie) && !(this.m_VoicesSoundSource.time <= 18.5f))
+            {
+                this.PlaySFXSound(this.m_AssetsDB.m_WoodPistolSound);
+                this.m_PlayerInfo.m_HeadDamageInfo.m_iBullets = 
+                    ((int)this.m_PlayerInfo.m_HeadDamageInfo.m_iBullets) + 1;
+                this.DoFlash(1.0f, 0.25f);
+                this.m_WoodArm.PlayAnim("Fire");
+                UnityScript.Lang.Array anim = this.GetAnimFromData("wood_kill");
+                this.m_Zombie.PlayAnimFromData("wood_kill", anim);
+                this.m_bWoodShootZombie = true;
+            }
+            if (!(this.m_bWoodAimDown) && !(this.m_VoicesSoundSource.time <= 19.6f))
+            {
+                this.m_WoodArm.PlayAnim("Pull");
+                this.m_bWoodAimDown = true;
+            }
+        }
+    }
+    public override void DisplayNewReaction(ZGReaction reaction)
+    {
+        this.m_NewReaction.SetActiveRecursively(true);
+        int initialAlpha = 0;
+
+        Color nameInitColor = this.m_NewReactionName.renderer.material.color;
+        nameInitColor.a = (initialAlpha);
+        this.m_NewReactionName.renderer.material.color = nameInitColor;
+
+        initialAlpha = 0;
+        Color labelInitColor = this.m_NewReactionLabel.renderer.material.color;
+        labelInitColor.a = (initialAlpha);
+        this.m_NewReactionLabel.renderer.material.color = labelInitColor;
+
+        float size = 0.5f / (float) this.m_fZoom;
+        Vector3 vec = this.m_NewReaction.transform.localScale;
+        vec.x = (size);
+
+        this.m_NewReaction.transform.localScale = vec;
+        size = 0.5f / (float) this.m_fZoom;
+
+        Vector3 vec2 = this.m_NewReaction.transform.localScale;
+        vec2.y = (size);
+
+        this.m_NewReaction.transform.localScale = vec2;
+
+        this.GetSpriteText(this.m_NewReaction, "Name").Text = reaction.m_szName;
+
+        this.m_TweenParams.Clear();
+        this.m_TweenParams["time"] = 1;
+        this.m_TweenParams["scale"] = new Vector3(1 / this.m_fZoom, 1 /  this.m_fZoom, 1.0f);
+        this.m_TweenParams["easetype"] = iTween.EaseType.easeOutElastic;
+        iTween.ScaleTo(this.m_NewReaction, this.m_TweenParams);
+
+        this.m_TweenParams.Clear();
+        this.m_TweenParams["time"] = 1;
+        this.m_TweenParams["alpha"] = 1;
+        this.m_TweenParams["easetype"] = iTween.EaseType.easeOutElastic;
+        this.m_TweenParams["oncomplete"] = "NewReactionElasticDone";
+        this.m_TweenParams["oncompletetarget"] = this.gameObject;
+        iTween.FadeTo(this.m_NewReactionName, this.m_TweenParams);
+
+        this.m_TweenParams.Clear();
+        this.m_TweenParams["time"] = 1;
+        this.m_TweenParams["alpha"] = 1;
+        this.m_TweenParams["easetype"] = iTween.EaseType.easeOutElastic;
+        iTween.FadeTo(this.m_NewReactionLabel, this.m_TweenParams);
+
+        if ((float)reaction.m_fMoodRequirement > 50)
+        {
+            this.PlaySFXSound(this.m_AssetsDB.m_NewReactionPassiveSound);
+        }
+        else if ((float)reaction.m_fMoodRequirement < 50)
+        {
+            this.PlaySFXSound(this.m_AssetsDB.m_NewReactionAgressiveSound);
+        }
+        else
+        {
+            this.PlaySFXSound(this.m_AssetsDB.m_NewReactionNormalSound);
+        }
+    }
+    public override void NewReactionElasticDone()
+    {
+        this.m_TweenParams.Clear();
+        this.m_TweenParams["time"] = 2;
+        this.m_TweenParams["delay"] = 1;
+        this.m_TweenParams["alpha"] = 0;
+        this.m_TweenParams["easetype"] = iTween.EaseType.easeInQuart;
+        this.m_TweenParams["oncomplete"] = "NewReactionFadeOut";
+        this.m_TweenParams["oncompletetarget"] = this.gameObject;
+        iTween.FadeTo(this.m_NewReactionName, this.m_TweenParams);
+
+        this.m_TweenParams.Clear();
+        this.m_TweenParams["time"] = 2;
+        this.m_TweenParams["delay"] = 1;
+        this.m_TweenParams["alpha"] = 0;
+        this.m_TweenParams["easetype"] = iTween.EaseType.easeInQuart;
+        iTween.FadeTo(this.m_NewReactionLabel, this.m_TweenParams);
+    }
+    public override void NewReactionFadeOut()
+    {
+        this.m_NewReaction.SetActiveRecursively(false);
+    }
+    public override void OnNoteBackButton()
+    {
+        this.SetSection((int)this.m_iNoteNextSection);
+    }
+    public override void OnMusicCB()
+    {
+        this.PlayWritingSound();
+        this.ToggleMusic();
+        this.UpdateOptionsPanel();
+    }
+    public override void OnSoundCB()
+    {
+        this.PlayWritingSound();
+        this.ToggleSound();
+        this.UpdateOptionsPanel();
+    }
+    public override void OnSubtitlesCB()
+    {
+        this.PlayWritingSound();
+        this.ToggleSubtitles();
+        this.UpdateOptionsPanel();
+    }
+    public override void OnVoiceCB()
+    {
+        this.PlayWritingSound();
+        this.ToggleVoice();
+        this.UpdateOptionsPanel();
+    }
+    public override void ToggleMusic()
+    {
+        this.SetMusicOn(!this.m_PlayerInfo.m_bMusic);
+    }
+    public override void ToggleSound()
+    {
+        this.SetSoundsOn(!this.m_PlayerInfo.m_bSound);
+    }
+    public override void ToggleSubtitles()
+    {
+        this.SetSubtitlesOn(!this.m_PlayerInfo.m_bSubtitles);
+    }
+    public override void ToggleVoice()
+    {
+        this.SetVoicesOn(!this.m_PlayerInfo.m_bVoice);
+    }
+    public override void SetMusicOn(bool bOn)
+    {
+        this.m_PlayerInfo.m_bMusic = bOn;
+        this.SavePlayerInfo();
+        this.ApplyOptions();
+    }
+    public override void SetSoundsOn(bool bOn)
+    {
+        this.m_PlayerInfo.m_bSound = bOn;
+        this.SavePlayerInfo();
+        this.ApplyOptions();
+    }
+    public override void SetSubtitlesOn(bool bOn)
+    {
+        this.m_PlayerInfo.m_bSubtitles = bOn;
+        this.SavePlayerInfo();
+        this.ApplyOptions();
+    }
+    public override void SetVoicesOn(bool bOn)
+    {
+        this.m_PlayerInfo.m_bVoice = bOn;
+        this.SavePlayerInfo();
+        this.ApplyOptions();
+    }
+}

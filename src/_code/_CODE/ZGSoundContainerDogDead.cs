@@ -1,0 +1,8 @@
+using UnityEngine;
+
+[System.Serializable]
+public class ZGSoundContainerDogDead : MonoBehaviour {
+	public AudioClip m_AdvancedVoiceDogDead;
+
+	public ZGSoundContainerDogDead() {}
+}

@@ -1,0 +1,8 @@
+using UnityEngine;
+
+[System.Serializable]
+public class ZGSoundContainerFork : MonoBehaviour {
+	public AudioClip m_ForkFallSound;
+
+	public ZGSoundContainerFork() {}
+}

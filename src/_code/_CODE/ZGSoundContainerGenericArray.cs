@@ -1,0 +1,8 @@
+using UnityEngine;
+
+[System.Serializable]
+public class ZGSoundContainerGenericArray : MonoBehaviour {
+	public AudioClip[] m_Sounds;
+
+	public ZGSoundContainerGenericArray() {}
+}

@@ -1,0 +1,8 @@
+using UnityEngine;
+
+[System.Serializable]
+public class ZGSoundContainerMachineGun : MonoBehaviour {
+	public AudioClip m_MachineGunSound;
+
+	public ZGSoundContainerMachineGun() {}
+}

@@ -1,0 +1,8 @@
+using UnityEngine;
+
+[System.Serializable]
+public class ZGSoundContainerRatDead : MonoBehaviour {
+	public AudioClip m_AdvancedVoiceDeadRat;
+
+	public ZGSoundContainerRatDead() {}
+}

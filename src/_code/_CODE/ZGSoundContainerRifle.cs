@@ -1,0 +1,8 @@
+using UnityEngine;
+
+[System.Serializable]
+public class ZGSoundContainerRifle : MonoBehaviour {
+	public AudioClip m_RifleSound;
+
+	public ZGSoundContainerRifle() {}
+}

@@ -1,0 +1,8 @@
+using UnityEngine;
+
+[System.Serializable]
+public class ZGSoundContainerTaser : MonoBehaviour {
+	public AudioClip m_TaserFireSound;
+
+	public ZGSoundContainerTaser() {}
+}

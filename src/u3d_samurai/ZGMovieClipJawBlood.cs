@@ -1,0 +1,10 @@
+using UnityEngine;
+
+[System.Serializable]
+public class ZGMovieClipJawBlood : ZGMovieClipZombiePart
+{
+	public override void ApplyZombiePart()
+	{
+		SetActiveRecursively(gameObject, ZGGame.GetInstance().m_bBreakingJaw);
+	}
+}

@@ -1,0 +1,15 @@
+using UnityEngine;
+
+[System.Serializable]
+public class ZGMovieClipRightLeg : ZGMovieClipZombieType
+{
+	public override void ApplyZombiePart()
+	{
+		gameObject.active = ZGPlayerInfo.GetInstance().m_RightLegDamageInfo.m_iHealth > 0;
+		
+		if (gameObject.active)
+		{
+			base.ApplyZombiePart();
+		}
+	}
+}
