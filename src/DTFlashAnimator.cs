@@ -44,7 +44,7 @@ public class DTFlashAnimator : DTMonoBehaviour {
         m_CurrentAnim = (DTFlashAnimation)ScriptableObject.CreateInstance(typeof(DTFlashAnimation));
 	}
 	
-	public override void InitAnimatedParts () {
+	public virtual void InitAnimatedParts () {
         m_NamedParts = new System.Collections.Hashtable();
         m_AllNamedParts = new UnityScript.Lang.Array();
         m_AllParts = new UnityScript.Lang.Array();
@@ -56,7 +56,7 @@ public class DTFlashAnimator : DTMonoBehaviour {
         m_AnimEndedEvent .Init(Event_AnimEnded);		
 	}
 	
-	public override void AddParts(Transform parts) {
+	public virtual void AddParts(Transform parts) {
 		foreach (Transform child in parts) {
 			string szBaseName = child.gameObject.name;
 			string szPartName = szBaseName;
@@ -80,7 +80,7 @@ public class DTFlashAnimator : DTMonoBehaviour {
 		}
 	}
 
-	public override void RemoveParts(UnityScript.Lang.Array parts, bool bDestroy)
+	public virtual void RemoveParts(UnityScript.Lang.Array parts, bool bDestroy)
     {
         for (int i = 0; i < parts.Count; ++i)
         {
@@ -123,22 +123,22 @@ public class DTFlashAnimator : DTMonoBehaviour {
         StartDefaultAnim();
     }
 	
-	public override void StartDefaultAnim() {
+	public virtual void StartDefaultAnim() {
         if (m_szDefaultAnim != "" && m_Anims.ContainsKey(m_szDefaultAnim))
         {
             PlayAnim(m_szDefaultAnim);            
         }		
 	}
 	
-	public override void AddAnimation (string szAnimName, UnityScript.Lang.Array trackDatas) {
+	public virtual void AddAnimation (string szAnimName, UnityScript.Lang.Array trackDatas) {
 		m_Anims.Add(szAnimName, trackDatas);
 	}
 	
-	public override string GetCurrentAnim () {
+	public virtual string GetCurrentAnim () {
         return m_szCurrentAnim;
 	}
 	
-	public override void PlayAnim (string szName) {
+	public virtual void PlayAnim (string szName) {
         if (!gameObject.active)
         {
             return;
@@ -149,7 +149,7 @@ public class DTFlashAnimator : DTMonoBehaviour {
 		}
 	}
 
-    public override void PlayAnimFromData(string szName, UnityScript.Lang.Array animData)
+    public virtual void PlayAnimFromData(string szName, UnityScript.Lang.Array animData)
     {
         if (!gameObject.active)
         {
@@ -169,12 +169,12 @@ public class DTFlashAnimator : DTMonoBehaviour {
         m_bPlaying = true;
     }
 	
-	public override void StopAnim () {
+	public virtual void StopAnim () {
         m_bPlaying = false;
         m_bAnimChanged = true;
 	}
 	
-	public override void ResetAnim () {
+	public virtual void ResetAnim () {
         DTFlashAnimationKeyFrame keyframe = null;
         foreach (DTFlashAnimationTrack track in m_CurrentAnim.m_Tracks)
         {
@@ -200,7 +200,7 @@ public class DTFlashAnimator : DTMonoBehaviour {
         }
 	}
 	
-	public override void TriggerInitialEvents () {
+	public virtual void TriggerInitialEvents () {
 		int trackCount = m_CurrentAnim.m_Tracks.Count;
         for (int i = 0; i < trackCount; ++i) {
             DTFlashAnimationTrack track = (DTFlashAnimationTrack)m_CurrentAnim.m_Tracks[i];
@@ -246,7 +246,7 @@ public class DTFlashAnimator : DTMonoBehaviour {
         }		
 	}
 	
-	public override void UpdateAnimationForward () {		
+	public virtual void UpdateAnimationForward () {		
         int j;
 
         string szEvent = null;
@@ -316,7 +316,7 @@ public class DTFlashAnimator : DTMonoBehaviour {
 		}
 	}
 	
-	public override void UpdateParts () {
+	public virtual void UpdateParts () {
 		m_ActiveParts.Clear();
 		
 		int trackCount = m_CurrentAnim.m_Tracks.Count;
@@ -416,7 +416,7 @@ public class DTFlashAnimator : DTMonoBehaviour {
 		}
 	}
 	
-	public override Vector2 GetPosition (DTFlashAnimationTrack track) {
+	public virtual Vector2 GetPosition (DTFlashAnimationTrack track) {
 		
 		Vector2 result;
 		
@@ -434,7 +434,7 @@ public class DTFlashAnimator : DTMonoBehaviour {
 		return result;
 	}
 	
-	public override float GetRotation (DTFlashAnimationTrack track) {
+	public virtual float GetRotation (DTFlashAnimationTrack track) {
 		float result;
 		
 		if (!track.m_NextFrame || track.m_NextFrame.m_szObjectName == "")
@@ -451,7 +451,7 @@ public class DTFlashAnimator : DTMonoBehaviour {
 		return result;
 	}
 	
-	public override Vector2 GetScale (DTFlashAnimationTrack track) {
+	public virtual Vector2 GetScale (DTFlashAnimationTrack track) {
 		
 		Vector2 result;
 		
@@ -469,7 +469,7 @@ public class DTFlashAnimator : DTMonoBehaviour {
 		return result;
 	}
 
-    public override float GetAlpha(DTFlashAnimationTrack track)
+    public virtual float GetAlpha(DTFlashAnimationTrack track)
     {
         float result;
 
@@ -487,13 +487,13 @@ public class DTFlashAnimator : DTMonoBehaviour {
         return result;
     }
 
-    public override void DispatchAnimEvent(string szEvent)
+    public virtual void DispatchAnimEvent(string szEvent)
     {
         m_AnimEvent.Init(Event_AnimEvent, szEvent);
         DispatchEvent(m_AnimEvent);
     }
 
-    public override void SetAlphaRecursively(DTFlashAnimationPart partObject, float fAlpha)
+    public virtual void SetAlphaRecursively(DTFlashAnimationPart partObject, float fAlpha)
     {
 
         if (partObject.m_Renderer)

@@ -7,12 +7,12 @@ public class ZGMovieClipZombiePart : DTMonoBehaviour
 	protected PackedSprite m_Sprite = null;
 	protected ZGGame m_Game;
 	
-	public virtual void Awake()
+	public override void Awake()
 	{
 		m_Sprite = GetComponent(typeof(PackedSprite)) as PackedSprite;
 	}
 	
-	public virtual void Start()
+	public override void Start()
 	{
 		if (m_Game != null && m_Game.m_Zombie != null)
 		{
@@ -20,7 +20,7 @@ public class ZGMovieClipZombiePart : DTMonoBehaviour
 		}
 	}
 	
-	public virtual void OnEnable()
+	public override void OnEnable()
 	{
 		m_Game = ZGGame.GetInstance();
 		
@@ -30,7 +30,7 @@ public class ZGMovieClipZombiePart : DTMonoBehaviour
 		}
 	}
 	
-	public virtual void Update()
+	public override void Update()
 	{
 		if (m_Game != null && m_Game.m_Zombie != null)
 		{

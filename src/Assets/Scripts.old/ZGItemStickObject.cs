@@ -23,7 +23,7 @@ public class ZGItemStickObject : ZGItemObject
 
 	public override void OnDoReaction(ZGReaction reaction)
 	{
-		if (Runtime.RuntimeServices.EqualityOperator(reaction, m_AdvancedReaction))
+		if (Boo.Lang.Runtime.RuntimeServices.EqualityOperator(reaction, m_AdvancedReaction))
 			ConsumeAmmo();
 	}
 

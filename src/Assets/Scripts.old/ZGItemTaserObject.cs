@@ -27,7 +27,7 @@ public class ZGItemTaserObject : ZGItemObject
 		if (ZGPlayerInfo.GetInstance().m_RightArmDamageInfo.m_iHealth == 0)
 			returnValue = Convert.ToInt32(0);
 		else
-			if (!Runtime.RuntimeServices.EqualityOperator(reaction, m_AdvancedReaction) && reaction.m_fMoodRequirement > 50 && ZGPlayerInfo.GetInstance().m_LeftArmDamageInfo.m_iHealth == 0)
+			if (!Boo.Lang.Runtime.RuntimeServices.EqualityOperator(reaction, m_AdvancedReaction) && reaction.m_fMoodRequirement > 50 && ZGPlayerInfo.GetInstance().m_LeftArmDamageInfo.m_iHealth == 0)
 				returnValue = Convert.ToInt32(0);
 			else
 				returnValue = Convert.ToInt32(1);

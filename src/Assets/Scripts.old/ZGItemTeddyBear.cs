@@ -25,7 +25,7 @@ public class ZGItemTeddyBear : ZGItemObject
 
 	public override void OnDoReaction(ZGReaction reaction)
 	{
-		if (!Runtime.RuntimeServices.EqualityOperator(reaction, m_AdvancedReaction) && reaction.m_fMoodRequirement < 50)
+		if (!Boo.Lang.Runtime.RuntimeServices.EqualityOperator(reaction, m_AdvancedReaction) && reaction.m_fMoodRequirement < 50)
 			ConsumeAmmo();
 	}
 

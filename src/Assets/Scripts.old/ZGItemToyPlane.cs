@@ -22,7 +22,7 @@ public class ZGItemToyPlane : ZGItemObject
 	public override bool HasEnoughArmsForReaction(ZGReaction reaction)
 	{
 		int returnValue;
-		if (!Runtime.RuntimeServices.EqualityOperator(reaction, m_AdvancedReaction) && reaction.m_fMoodRequirement < 50 && ZGPlayerInfo.GetInstance().m_LeftArmDamageInfo.m_iHealth == 0)
+		if (!Boo.Lang.Runtime.RuntimeServices.EqualityOperator(reaction, m_AdvancedReaction) && reaction.m_fMoodRequirement < 50 && ZGPlayerInfo.GetInstance().m_LeftArmDamageInfo.m_iHealth == 0)
 			returnValue = Convert.ToInt32(0);
 		else
 			returnValue = Convert.ToInt32(1);

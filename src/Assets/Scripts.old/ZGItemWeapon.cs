@@ -9,7 +9,7 @@ public class ZGItemWeapon : ZGItem
 		m_szType = "Weapon";
 	}
 
-	public override void DoWeaponImpact(int iTarget)
+	public virtual void DoWeaponImpact(int iTarget)
 	{
 	}
 }

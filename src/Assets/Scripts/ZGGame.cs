@@ -4,7 +4,7 @@ using Boo.Lang;
 using Boo.Lang.Runtime;
 using UnityScript.Lang;
 public partial class ZGGame : DTMonoBehaviour {
-    public override void LoadDataList()
+    public virtual void LoadDataList()
     {
         if ((this.m_PlayerInfo.m_iStoryLevel >= 4))
         {
@@ -34,12 +34,12 @@ public partial class ZGGame : DTMonoBehaviour {
         }
         this.m_ListData.ScrollListTo(this.m_fDataScroll);
     }
-    public override void UnloadResearchItemsList()
+    public virtual void UnloadResearchItemsList()
     {
         this.m_fResearchItemsScroll = this.m_ListResearchItems.ScrollPosition;
         this.m_ListResearchItems.ClearList(true);
     }
-    public override void LoadResearchItemsList()
+    public virtual void LoadResearchItemsList()
     {
         for (int i = 0; (i < this.m_AllItems.length); i++) 
         {
@@ -49,49 +49,49 @@ public partial class ZGGame : DTMonoBehaviour {
                 UIListItemContainer item = ((GameObject.Instantiate(this.m_AssetsDB.m_ListItemNoDelegatePrefab, Vector3.zero, Quaternion.identity) as Transform).GetComponent(typeof(UIListItemContainer)) as UIListItemContainer);
                 item.Data = info;
                 this.SetupItemIcon(item.gameObject, info.m_szIcon);
-                int cost = Mathf.RoundToInt((info.m_iUnlockCost * this.GetTechniqueModifier(this.Technique_ResearchCost)));
+                int cost = Mathf.RoundToInt((info.m_iUnlockCost * this.GetTechniqueModifier(Technique_ResearchCost)));
                 this.SetupItemPanel(item.gameObject, info.m_szActualName, (cost + " RP"));
                 this.m_ListResearchItems.AddItem(item.gameObject);
             }
         }
         this.m_ListResearchItems.ScrollListTo(this.m_fResearchItemsScroll);
     }
-    public override void UnloadResearchTechniquesList()
+    public virtual void UnloadResearchTechniquesList()
     {
         this.m_fResearchTechniquesScroll = this.m_ListResearchTechniques.ScrollPosition;
         this.m_ListResearchTechniques.ClearList(true);
     }
-    public override void LoadResearchTechniquesList()
+    public virtual void LoadResearchTechniquesList()
     {
-        for (int i = 0; (i < this.Technique_Max); i++) 
+        for (int i = 0; (i < Technique_Max); i++) 
         {
             int curlevel = RuntimeServices.UnboxInt32(this.m_PlayerInfo.m_Techniques[i]);
             if (((curlevel >= 0) 
-                        && (curlevel < this.MaxTechniqueLevel)))
+                        && (curlevel < MaxTechniqueLevel)))
             {
                 this.AddResearchTechniqueItem(i);
             }
         }
         this.m_ListResearchTechniques.ScrollListTo(this.m_fResearchTechniquesScroll);
     }
-    public override void AddResearchTechniqueItem(int iTechnique)
+    public virtual void AddResearchTechniqueItem(int iTechnique)
     {
         UIListItemContainer item = ((GameObject.Instantiate(this.m_AssetsDB.m_ListItemNoDelegatePrefab, Vector3.zero, Quaternion.identity) as Transform).GetComponent(typeof(UIListItemContainer)) as UIListItemContainer);
         item.Data = iTechnique;
-        this.SetupItemIcon(item.gameObject, this.TechniqueInfos[((iTechnique * 5) + 3)].ToString());
+        this.SetupItemIcon(item.gameObject, TechniqueInfos[((iTechnique * 5) + 3)].ToString());
         int curlevel = RuntimeServices.UnboxInt32(this.m_PlayerInfo.m_Techniques[iTechnique]);
-        int cost = RuntimeServices.UnboxInt32((this.TechniqueInfos[((iTechnique * 5) + 1)] as UnityScript.Lang.Array)[curlevel]);
-        int costfinal = Mathf.RoundToInt((cost * this.GetTechniqueModifier(this.Technique_ResearchCost)));
-        this.SetupItemPanel(item.gameObject, this.TechniqueInfos[(iTechnique * 5)].ToString(), (costfinal + " RP"));
+        int cost = RuntimeServices.UnboxInt32((TechniqueInfos[((iTechnique * 5) + 1)] as UnityScript.Lang.Array)[curlevel]);
+        int costfinal = Mathf.RoundToInt((cost * this.GetTechniqueModifier(Technique_ResearchCost)));
+        this.SetupItemPanel(item.gameObject, TechniqueInfos[(iTechnique * 5)].ToString(), (costfinal + " RP"));
         this.SetupTechniqueLevelPanel(item.gameObject, ("Level " + curlevel));
         this.m_ListResearchTechniques.AddItem(item.gameObject);
     }
-    public override void UnloadDataLogsList()
+    public virtual void UnloadDataLogsList()
     {
         this.m_fDataLogsScroll = this.m_ListDataLogs.ScrollPosition;
         this.m_ListDataLogs.ClearList(true);
     }
-    public override void LoadDataLogsList()
+    public virtual void LoadDataLogsList()
     {
         for (int i = 0; (i < this.m_PlayerInfo.m_iStoryLevel); i++) 
         {
@@ -103,69 +103,69 @@ public partial class ZGGame : DTMonoBehaviour {
             UIListItemContainer item = ((GameObject.Instantiate(this.m_AssetsDB.m_ListItemNoDelegatePrefab, Vector3.zero, Quaternion.identity) as Transform).GetComponent(typeof(UIListItemContainer)) as UIListItemContainer);
             item.Data = i;
             this.SetupItemIcon(item.gameObject, "Tape");
-            this.SetupItemSimplePanel(item.gameObject, this.ResearchLogInfos[(i * 2)].ToString());
+            this.SetupItemSimplePanel(item.gameObject, ResearchLogInfos[(i * 2)].ToString());
             this.m_ListDataLogs.AddItem(item.gameObject);
         }
         this.m_ListDataLogs.ScrollListTo(this.m_fDataLogsScroll);
     }
-    public override void UnloadDataTapesList()
+    public virtual void UnloadDataTapesList()
     {
         this.m_fDataTapesScroll = this.m_ListDataTapes.ScrollPosition;
         this.m_ListDataTapes.ClearList(true);
     }
-    public override void LoadDataTapesList()
+    public virtual void LoadDataTapesList()
     {
         for (int i = 0; (i < this.m_PlayerInfo.m_iTotalTapes); i++) 
         {
-            int ti = RuntimeServices.UnboxInt32(this.AlphaTapeUnlockOrder[i]);
+            int ti = RuntimeServices.UnboxInt32(AlphaTapeUnlockOrder[i]);
             UIListItemContainer item = ((GameObject.Instantiate(this.m_AssetsDB.m_ListItemNoDelegatePrefab, Vector3.zero, Quaternion.identity) as Transform).GetComponent(typeof(UIListItemContainer)) as UIListItemContainer);
             item.Data = ti;
             this.SetupItemIcon(item.gameObject, "Tape");
-            this.SetupItemSimplePanel(item.gameObject, this.AlphaTapesInfos[(ti * 3)].ToString());
+            this.SetupItemSimplePanel(item.gameObject, AlphaTapesInfos[(ti * 3)].ToString());
             this.m_ListDataTapes.AddItem(item.gameObject);
         }
         this.m_ListDataTapes.ScrollListTo(this.m_fDataTapesScroll);
     }
-    public override void UnloadDataNotesList()
+    public virtual void UnloadDataNotesList()
     {
         this.m_fDataNotesScroll = this.m_ListDataNotes.ScrollPosition;
         this.m_ListDataNotes.ClearList(true);
     }
-    public override void LoadDataNotesList()
+    public virtual void LoadDataNotesList()
     {
         for (int i = 0; (i < this.m_PlayerInfo.m_iTotalNotes); i++) 
         {
             UIListItemContainer item = ((GameObject.Instantiate(this.m_AssetsDB.m_ListItemNoDelegatePrefab, Vector3.zero, Quaternion.identity) as Transform).GetComponent(typeof(UIListItemContainer)) as UIListItemContainer);
             item.Data = i;
             string iconinfo = null;
-            int notetype = RuntimeServices.UnboxInt32(this.AlphaNotesInfos[((i * 5) + 4)]);
-            if ((notetype == this.NoteType_AlphaNote))
+            int notetype = RuntimeServices.UnboxInt32(AlphaNotesInfos[((i * 5) + 4)]);
+            if ((notetype == NoteType_AlphaNote))
             {
                 iconinfo = "AlphaNote";
             }
             else
             {
-                if ((notetype == this.NoteType_Document))
+                if ((notetype == NoteType_Document))
                 {
                     iconinfo = "Document";
                 }
                 else
                 {
-                    if ((notetype == this.NoteType_Scribble))
+                    if ((notetype == NoteType_Scribble))
                     {
                         iconinfo = "Scribble";
                     }
                 }
             }
             this.SetupItemIcon(item.gameObject, iconinfo);
-            this.SetupItemSimplePanel(item.gameObject, this.AlphaNotesInfos[(i * 5)].ToString());
+            this.SetupItemSimplePanel(item.gameObject, AlphaNotesInfos[(i * 5)].ToString());
             this.m_ListDataNotes.AddItem(item.gameObject);
         }
         this.m_ListDataNotes.ScrollListTo(this.m_fDataNotesScroll);
     }
-    public override void UpdateResearchLabels()
+    public virtual void UpdateResearchLabels()
     {
-        if ((this.m_iSection == this.Section_Research))
+        if ((this.m_iSection == Section_Research))
         {
             int i = default(int);
             if (this.m_MenuItemResearchItemsLabel)
@@ -184,11 +184,11 @@ public partial class ZGGame : DTMonoBehaviour {
             if (this.m_MenuItemResearchTechniquesLabel)
             {
                 int quantity = 0;
-                for (i = 0; (i < this.Technique_Max); i++) 
+                for (i = 0; (i < Technique_Max); i++) 
                 {
                     int curlevel = RuntimeServices.UnboxInt32(this.m_PlayerInfo.m_Techniques[i]);
                     if (((curlevel >= 0) 
-                                && (curlevel < this.MaxTechniqueLevel)))
+                                && (curlevel < MaxTechniqueLevel)))
                     {
                         quantity++;
                     }
@@ -197,8 +197,8 @@ public partial class ZGGame : DTMonoBehaviour {
             }
             if (this.m_MenuItemResearchSpecimenLabel)
             {
-                int cost = RuntimeServices.UnboxInt32((this.m_PlayerInfo.m_iSpecimenResearchLevel >= 2 ? 0 : this.SpecimenResearchInfos[this.m_PlayerInfo.m_iSpecimenResearchLevel]));
-                this.m_MenuItemResearchSpecimenLabel.Text = ("Specimen\n" + (this.m_PlayerInfo.m_iSpecimenResearchLevel >= 2 ? "(Completed)" : Mathf.RoundToInt((cost * this.GetTechniqueModifier(this.Technique_ResearchCost))) + " RP"));
+                int cost = RuntimeServices.UnboxInt32((this.m_PlayerInfo.m_iSpecimenResearchLevel >= 2 ? 0 : SpecimenResearchInfos[this.m_PlayerInfo.m_iSpecimenResearchLevel]));
+                this.m_MenuItemResearchSpecimenLabel.Text = ("Specimen\n" + (this.m_PlayerInfo.m_iSpecimenResearchLevel >= 2 ? "(Completed)" : Mathf.RoundToInt((cost * this.GetTechniqueModifier(Technique_ResearchCost))) + " RP"));
             }
             if (this.m_MenuItemResearchTapesLabel)
             {
@@ -208,14 +208,14 @@ public partial class ZGGame : DTMonoBehaviour {
                 }
                 else
                 {
-                    if (RuntimeServices.EqualityOperator(this.m_PlayerInfo.m_iTapes, this.TapeGoals[this.m_PlayerInfo.m_iStoryLevel]))
+                    if (RuntimeServices.EqualityOperator(this.m_PlayerInfo.m_iTapes, TapeGoals[this.m_PlayerInfo.m_iStoryLevel]))
                     {
                         this.m_MenuItemResearchTapesLabel.Text = "Alpha Tapes\n(Got Enough)";
                     }
                     else
                     {
-                        int ti = RuntimeServices.UnboxInt32(this.AlphaTapeUnlockOrder[this.m_PlayerInfo.m_iTapes]);
-                        this.m_MenuItemResearchTapesLabel.Text = ("Alpha Tapes\n" + Mathf.RoundToInt(((50 + (this.m_PlayerInfo.m_iTotalTapes * 10)) * this.GetTechniqueModifier(this.Technique_ResearchCost))) + " RP");
+                        int ti = RuntimeServices.UnboxInt32(AlphaTapeUnlockOrder[this.m_PlayerInfo.m_iTapes]);
+                        this.m_MenuItemResearchTapesLabel.Text = ("Alpha Tapes\n" + Mathf.RoundToInt(((50 + (this.m_PlayerInfo.m_iTotalTapes * 10)) * this.GetTechniqueModifier(Technique_ResearchCost))) + " RP");
                     }
                 }
             }
@@ -227,19 +227,19 @@ public partial class ZGGame : DTMonoBehaviour {
                 }
                 else
                 {
-                    if (RuntimeServices.EqualityOperator(this.m_PlayerInfo.m_iNotes, this.NoteGoals[this.m_PlayerInfo.m_iStoryLevel]))
+                    if (RuntimeServices.EqualityOperator(this.m_PlayerInfo.m_iNotes, NoteGoals[this.m_PlayerInfo.m_iStoryLevel]))
                     {
                         this.m_MenuItemResearchNotesLabel.Text = "Alpha Notes\n(Got Enough)";
                     }
                     else
                     {
-                        this.m_MenuItemResearchNotesLabel.Text = ("Alpha Notes\n" + Mathf.RoundToInt(((50 + (this.m_PlayerInfo.m_iTotalNotes * 5)) * this.GetTechniqueModifier(this.Technique_ResearchCost))) + " RP");
+                        this.m_MenuItemResearchNotesLabel.Text = ("Alpha Notes\n" + Mathf.RoundToInt(((50 + (this.m_PlayerInfo.m_iTotalNotes * 5)) * this.GetTechniqueModifier(Technique_ResearchCost))) + " RP");
                     }
                 }
             }
         }
     }
-    public override void StartNewGame()
+    public virtual void StartNewGame()
     {
         this.m_PlayerInfo.Reset();
         this.TryUnlockItem("Pistol", 1);
@@ -255,18 +255,18 @@ public partial class ZGGame : DTMonoBehaviour {
         this.SavePlayerInfo();
         this.StartGame();
     }
-    public override void StartGame()
+    public virtual void StartGame()
     {
         bool first = (this.m_PlayerInfo.m_iZombie == -1);
         if (first)
         {
             this.m_RecorderSound = this.LoadSoundFromPrefab((this.m_AssetsDB.m_ResearchLogs[this.m_PlayerInfo.m_iStoryLevel] as Transform));
             this.m_bIsRecorderSoundStory = true;
-            this.m_szRecorderTitle = this.ResearchLogInfos[(this.m_PlayerInfo.m_iStoryLevel * 2)].ToString();
-            this.m_iRecorderMode = this.RecorderMode_Record;
+            this.m_szRecorderTitle = ResearchLogInfos[(this.m_PlayerInfo.m_iStoryLevel * 2)].ToString();
+            this.m_iRecorderMode = RecorderMode_Record;
             this.m_bRecorderIsUp = true;
             this.PlayVoice(this.m_RecorderSound);
-            this.SetSubtitles(this.ResearchLogInfos[((this.m_PlayerInfo.m_iStoryLevel * 2) + 1)].ToString());
+            this.SetSubtitles(ResearchLogInfos[((this.m_PlayerInfo.m_iStoryLevel * 2) + 1)].ToString());
             this.StartCoroutine("OnRecorderSoundCompleted");
         }
         this.m_TweenParams.Clear();
@@ -292,7 +292,7 @@ public partial class ZGGame : DTMonoBehaviour {
         this.m_RecorderBackButton.gameObject.SetActiveRecursively(!(this.m_PlayerInfo.m_iZombie == -1));
         if (first)
         {
-            float ify = (this.SceneMenuPosY + (this.RecorderPosY - this.m_fScenePosY));
+            float ify = (SceneMenuPosY + (RecorderPosY - this.m_fScenePosY));
             Vector3 tvec = this.m_Recorder.transform.position;
             tvec.y = ify;
             this.m_Recorder.transform.position = tvec;
@@ -300,12 +300,12 @@ public partial class ZGGame : DTMonoBehaviour {
             this.m_TweenParams["time"] = (first ? 10 : 3);
             this.m_TweenParams["delay"] = (first ? 5 : 0);
             this.m_TweenParams["easetype"] = iTween.EaseType.easeInOutQuart;
-            this.m_TweenParams["y"] = this.RecorderPosY;
+            this.m_TweenParams["y"] = RecorderPosY;
             iTween.MoveTo(this.m_Recorder, this.m_TweenParams);
             this.m_RecorderTapeText.Text = this.m_szRecorderTitle;
-            this.m_RecorderTapeMode.Text = this.m_iRecorderMode == this.RecorderMode_Record ? "Record" : this.m_iRecorderMode == this.RecorderMode_Play ? "Play" : "---";
-            this.m_RecorderRecordLight.SetActiveRecursively((this.m_iRecorderMode == this.RecorderMode_Record));
-            this.m_RecorderPlayLight.SetActiveRecursively((this.m_iRecorderMode == this.RecorderMode_Play));
+            this.m_RecorderTapeMode.Text = this.m_iRecorderMode == RecorderMode_Record ? "Record" : this.m_iRecorderMode == RecorderMode_Play ? "Play" : "---";
+            this.m_RecorderRecordLight.SetActiveRecursively((this.m_iRecorderMode == RecorderMode_Record));
+            this.m_RecorderPlayLight.SetActiveRecursively((this.m_iRecorderMode == RecorderMode_Play));
         }
         this.m_MenuRangeButton.scriptWithMethodToInvoke = null;
         this.m_MenuResumeButton.scriptWithMethodToInvoke = null;
@@ -342,23 +342,23 @@ public partial class ZGGame : DTMonoBehaviour {
         this.m_bMenuSlidingDown = true;
         this.UpdatePointsDisplay();
     }
-    public override void OnMenuRangeButtonFadeOut()
+    public virtual void OnMenuRangeButtonFadeOut()
     {
         this.m_MenuRangeButton.gameObject.SetActiveRecursively(false);
     }
-    public override void OnMenuResumeButtonFadeOut()
+    public virtual void OnMenuResumeButtonFadeOut()
     {
         this.m_MenuResumeButton.gameObject.SetActiveRecursively(false);
     }
-    public override void OnMenuNewGameButtonFadeOut()
+    public virtual void OnMenuNewGameButtonFadeOut()
     {
         this.m_MenuNewGameButton.gameObject.SetActiveRecursively(false);
     }
-    public override void OnMenuTitleFadeOut()
+    public virtual void OnMenuTitleFadeOut()
     {
         this.m_MenuTitle.SetActiveRecursively(false);
     }
-    public override void OnMenuSlideStart()
+    public virtual void OnMenuSlideStart()
     {
         bool first = (this.m_PlayerInfo.m_iZombie == -1);
         if (this.m_PlayerInfo.m_bSound)
@@ -373,7 +373,7 @@ public partial class ZGGame : DTMonoBehaviour {
             }
         }
     }
-    public override void OnMenuSlideDone()
+    public virtual void OnMenuSlideDone()
     {
         this.m_AssetsDB.m_WindSoundSource.Stop();
         if ((this.m_PlayerInfo.m_iZombie != -1))
@@ -381,30 +381,30 @@ public partial class ZGGame : DTMonoBehaviour {
             if ((this.IsZombieDead() || this.IsZombieIncapacitated()))
             {
                 this.StopVoice();
-                this.SetMode(this.Mode_SelectZombie);
+                this.SetMode(Mode_SelectZombie);
                 this.DoFlash();
                 return ;
             }
         }
-        this.SetMode(this.Mode_Play);
+        this.SetMode(Mode_Play);
         if ((this.m_PlayerInfo.m_iZombie == -1))
         {
             AudioClip tape = this.LoadSoundFromPrefab((this.m_AssetsDB.m_ResearchLogs[this.m_PlayerInfo.m_iStoryLevel] as Transform));
             this.m_bIsRecorderSoundStory = true;
-            this.StartRecorder(tape, this.ResearchLogInfos[(this.m_PlayerInfo.m_iStoryLevel * 2)].ToString(), this.RecorderMode_Record, this.ResearchLogInfos[((this.m_PlayerInfo.m_iStoryLevel * 2) + 1)].ToString(), this.Section_HandsDown, true);
+            this.StartRecorder(tape, ResearchLogInfos[(this.m_PlayerInfo.m_iStoryLevel * 2)].ToString(), RecorderMode_Record, ResearchLogInfos[((this.m_PlayerInfo.m_iStoryLevel * 2) + 1)].ToString(), Section_HandsDown, true);
         }
         else
         {
-            this.SetSection(this.Section_Menu);
+            this.SetSection(Section_Menu);
         }
     }
-    public override void GoToMenu()
+    public virtual void GoToMenu()
     {
         this.ClearUpdateMessages();
         this.m_TweenParams.Clear();
         this.m_TweenParams["time"] = 3;
         this.m_TweenParams["easetype"] = iTween.EaseType.easeInOutQuart;
-        this.m_TweenParams["y"] = this.SceneMenuPosY;
+        this.m_TweenParams["y"] = SceneMenuPosY;
         this.m_TweenParams["onstart"] = "OnGoToMenuSlideStart";
         this.m_TweenParams["oncomplete"] = "OnGoToMenuSlideDone";
         this.m_TweenParams["oncompletetarget"] = this.gameObject;
@@ -413,11 +413,11 @@ public partial class ZGGame : DTMonoBehaviour {
         this.m_TweenParams.Clear();
         this.m_TweenParams["time"] = 3;
         this.m_TweenParams["easetype"] = iTween.EaseType.easeInOutQuart;
-        this.m_TweenParams["y"] = (this.SceneMenuPosY + (this.m_fZombiePosY - this.m_fScenePosY));
+        this.m_TweenParams["y"] = (SceneMenuPosY + (this.m_fZombiePosY - this.m_fScenePosY));
         iTween.MoveTo(this.m_ZombieContainer.gameObject, this.m_TweenParams);
-        this.SetSection(this.Section_GoToMenu);
+        this.SetSection(Section_GoToMenu);
     }
-    public override void OnGoToMenuSlideStart()
+    public virtual void OnGoToMenuSlideStart()
     {
         this.m_MenuBase.SetActiveRecursively(true);
         this.m_MenuUnderground1.SetActiveRecursively(true);
@@ -435,7 +435,7 @@ public partial class ZGGame : DTMonoBehaviour {
             iTween.AudioTo(this.m_AssetsDB.m_WindSoundSource.gameObject, this.m_TweenParams);
         }
     }
-    public override void OnGoToMenuSlideDone()
+    public virtual void OnGoToMenuSlideDone()
     {
         this.m_MenuRangeButton.gameObject.SetActiveRecursively(true);
         this.m_MenuResumeButton.gameObject.SetActiveRecursively(true);
@@ -449,14 +449,14 @@ public partial class ZGGame : DTMonoBehaviour {
         this.m_MenuRangeButton.scriptWithMethodToInvoke = this;
         this.m_MenuResumeButton.scriptWithMethodToInvoke = this;
         this.m_MenuNewGameButton.scriptWithMethodToInvoke = this;
-        this.SetMode(this.Mode_Menu);
+        this.SetMode(Mode_Menu);
     }
-    public override void OnMenuResume()
+    public virtual void OnMenuResume()
     {
         this.PlaySFXSound(this.m_AssetsDB.m_ButtonSound);
         this.StartGame();
     }
-    public override void OnMenuNewGame()
+    public virtual void OnMenuNewGame()
     {
         this.PlaySFXSound(this.m_AssetsDB.m_ButtonSound);
         if ((this.m_PlayerInfo.m_iZombie == -1))
@@ -465,10 +465,10 @@ public partial class ZGGame : DTMonoBehaviour {
         }
         else
         {
-            this.ShowConfirmation(this.Confirmation_NewGame);
+            this.ShowConfirmation(Confirmation_NewGame);
         }
     }
-    public override void OnMenuRange()
+    public virtual void OnMenuRange()
     {
         this.PlaySFXSound(this.m_AssetsDB.m_ButtonSound);
         Application.OpenURL("https://play.google.com/store/apps/details?id=com.solmeno.rangeofthedead");

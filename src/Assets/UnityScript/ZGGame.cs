@@ -6,6 +6,18 @@ public partial class ZGGame : DTMonoBehaviour
 {
 	internal sealed partial class s : Boo.Lang.GenericGenerator<WaitForSeconds>
 	{
+		internal ZGGame game;
+		
+		public s(ZGGame self_)
+		{
+			game = self_;
+		}
+		
+		public override IEnumerator<WaitForSeconds> GetEnumerator()
+		{
+			return new ZGGame.s.t(game);
+		}
+		
 		[Serializable()]
 		internal sealed class t : Boo.Lang.GenericGeneratorEnumerator<WaitForSeconds>, System.Collections.IEnumerator
 		{

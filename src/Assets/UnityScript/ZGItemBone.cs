@@ -2,6 +2,7 @@ using System;
 using UnityScript.Lang;
 using UnityEngine;
 using Boo.Lang.Runtime;
+using Array = UnityScript.Lang.Array;
 [Serializable()]
 public class ZGItemBone : ZGItemObject
 {

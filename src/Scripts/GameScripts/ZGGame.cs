@@ -99,7 +99,7 @@ public partial class ZGGame	: DTMonoBehaviour
 	////////////////////////
 	// EndLoadFirstZombie //
 	////////////////////////
-	public override void	EndLoadFirstZombie()
+	public virtual void	EndLoadFirstZombie()
 	{
 		EndLoadZombie();
 
@@ -205,7 +205,7 @@ public partial class ZGGame	: DTMonoBehaviour
 	
 	//-------------------------------------------------------------------------
 
-	public override void UnloadMenuList()
+	public virtual void UnloadMenuList()
 	{
 		// Save scroll position
 		m_fMenuScroll = m_ListMenu.ScrollPosition;
@@ -223,7 +223,7 @@ public partial class ZGGame	: DTMonoBehaviour
 		m_MenuItemResearchLabel			= null;
 	}
 	
-	public override void	LoadMenuList()
+	public virtual void	LoadMenuList()
 	{
 		// One button per item type
 		m_MenuItemWeapons		= (Instantiate( m_AssetsDB.m_MenuItemWeaponsPrefab, new Vector3( 0, -100000, 0 ), Quaternion.identity ) as Transform).gameObject;
@@ -260,14 +260,14 @@ public partial class ZGGame	: DTMonoBehaviour
 
 	//-------------------------------------------------------------------------
 
-	public override void UnloadWeaponsList()
+	public virtual void UnloadWeaponsList()
 	{
 		// Save scroll position
 		m_fWeaponsScroll = m_ListWeapons.ScrollPosition;
 		m_ListWeapons.ClearList( true );
 	}
 
-	public override void LoadWeaponsList()
+	public virtual void LoadWeaponsList()
 	{
 		UpdateItemList( m_ListWeapons, "Weapon" );
 
@@ -275,14 +275,14 @@ public partial class ZGGame	: DTMonoBehaviour
 		m_ListWeapons.ScrollListTo(m_fWeaponsScroll);
 	}
 	
-	public override void UnloadFoodList()
+	public virtual void UnloadFoodList()
 	{
 		// Save scroll position
 		m_fFoodScroll = m_ListFood.ScrollPosition;
 		m_ListFood.ClearList( true );
 	}
 
-	public override void LoadFoodList()
+	public virtual void LoadFoodList()
 	{
 		UpdateItemList( m_ListFood, "Food" );
 
@@ -290,14 +290,14 @@ public partial class ZGGame	: DTMonoBehaviour
 		m_ListFood.ScrollListTo(m_fFoodScroll);
 	}
 
-	public override void UnloadObjectsList()
+	public virtual void UnloadObjectsList()
 	{
 		// Save scroll position
 		m_fObjectsScroll = m_ListObjects.ScrollPosition;
 		m_ListObjects.ClearList( true );
 	}
 
-	public override void LoadObjectsList()
+	public virtual void LoadObjectsList()
 	{
 		UpdateItemList( m_ListObjects, "Object" );
 
@@ -307,7 +307,7 @@ public partial class ZGGame	: DTMonoBehaviour
 	
 	//-------------------------------------------------------------------------
 
-	public override void	UpdateItemList( UIScrollList scrollList, string szItemType )
+	public virtual void	UpdateItemList( UIScrollList scrollList, string szItemType )
 	{
 		for ( int i = 0 ; i < m_PlayerInfo.m_Items.length ; ++i )
         {
@@ -354,7 +354,7 @@ public partial class ZGGame	: DTMonoBehaviour
 	
 	//-------------------------------------------------------------------------
 
-	public override void UnloadResearchList()
+	public virtual void UnloadResearchList()
 	{
 		// Save scroll position
 		m_fResearchScroll = m_ListResearch.ScrollPosition;
@@ -372,7 +372,7 @@ public partial class ZGGame	: DTMonoBehaviour
 		m_MenuItemResearchNotesLabel		= null;
 	}
 
-	public override void	LoadResearchList()
+	public virtual void	LoadResearchList()
 	{
 		// One button per item type
 		if ( m_PlayerInfo.m_iStoryLevel >= 7 )
@@ -409,7 +409,7 @@ public partial class ZGGame	: DTMonoBehaviour
 
 	//-------------------------------------------------------------------------
 
-	public override void UnloadDataList()
+	public virtual void UnloadDataList()
 	{
 		// Save scroll position
 		m_fDataScroll = m_ListData.ScrollPosition;

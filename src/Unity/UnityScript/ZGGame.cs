@@ -5,7 +5,7 @@ using UnityEngine;
 
 public partial class ZGGame : DTMonoBehaviour
 {
-    public override void UpdateItemDetails()
+    public virtual void UpdateItemDetails()
     {
         string sKey = null;
         ZGReaction reaction = null;
@@ -198,12 +198,12 @@ public partial class ZGGame : DTMonoBehaviour
         this.m_NotepadItemDetailsItemDescription.Text = target;
         this.m_NotepadItemDetailsResearchInProgress.gameObject.SetActiveRecursively(!bLocationBasedWeapon && 
             this.m_PlayerInfo.m_szResearchName != string.Empty && (int)nbReactionsResearched <
-            (int)this.MaxItemResearchLevel - (this.m_DetailedItem.m_AdvancedReaction != null && 
+            (int)MaxItemResearchLevel - (this.m_DetailedItem.m_AdvancedReaction != null && 
             this.m_DetailedItem.m_AdvancedReaction.m_szName != string.Empty ? 0 : 1));
 
         this.m_NotepadItemDetailsResearch.gameObject.SetActiveRecursively(!bLocationBasedWeapon && 
             this.m_PlayerInfo.m_szResearchName == string.Empty && (int)nbReactionsResearched <
-            (int)this.MaxItemResearchLevel - (this.m_DetailedItem.m_AdvancedReaction != null && 
+            (int)MaxItemResearchLevel - (this.m_DetailedItem.m_AdvancedReaction != null && 
             this.m_DetailedItem.m_AdvancedReaction.m_szName != string.Empty ? 0 : 1));
 
         this.m_NotepadItemDetailsResearchCost.gameObject.SetActiveRecursively(
@@ -218,7 +218,7 @@ public partial class ZGGame : DTMonoBehaviour
                 ZGGame.Technique_ResearchCost)), " RP");
         }
     }
-    public override void UpdateAchievements()
+    public virtual void UpdateAchievements()
     {
         this.m_AchievementsNextButton.gameObject.SetActiveRecursively((int)this.m_iAchievementPage < 
             (int)this.m_iNbAchievementPages - 1);
@@ -261,7 +261,7 @@ public partial class ZGGame : DTMonoBehaviour
             }
         }
     }
-    public override void AddUpdateMessage(string szMessage, int iColor, AudioClip updateSound)
+    public virtual void AddUpdateMessage(string szMessage, int iColor, AudioClip updateSound)
     {
         Transform newUpdateMessage = UnityEngine.Object.Instantiate(
             this.m_AssetsDB.m_UpdateMessagePrefab, Vector3.zero, Quaternion.identity) as Transform;
@@ -296,7 +296,7 @@ public partial class ZGGame : DTMonoBehaviour
         this.m_UpdateMessages.Add(newUpdateMessage);
         this.m_UpdateMessageSounds.Add(updateSound);
     }
-    public override void ClearUpdateMessages()
+    public virtual void ClearUpdateMessages()
     {
         foreach (Transform container in this.m_UpdateMessageContainer.transform)
         {
@@ -315,7 +315,7 @@ public partial class ZGGame : DTMonoBehaviour
 
         this.m_fUpdateMessageDelay = UpdateMessageDelay;
     }
-    public override void UpdateUpdateMessages(float fDeltaTime)
+    public virtual void UpdateUpdateMessages(float fDeltaTime)
     {
         if ((int)this.m_iSection == ZGGame.Section_Reaction)
         {
@@ -372,7 +372,7 @@ public partial class ZGGame : DTMonoBehaviour
             }
         }
     }
-    public override void SetSubtitles(string szSubtitles)
+    public virtual void SetSubtitles(string szSubtitles)
     {
         this.m_szSubtitles = szSubtitles;
         this.m_Subtitles.Text = this.m_szSubtitles;
@@ -413,7 +413,7 @@ public partial class ZGGame : DTMonoBehaviour
 
         this.UpdateSubtitles();
     }
-    public override void UpdateSubtitles()
+    public virtual void UpdateSubtitles()
     {
         if (this.m_szSubtitles != string.Empty && this.m_VoicesSoundSource.isPlaying)
         {
@@ -425,7 +425,7 @@ public partial class ZGGame : DTMonoBehaviour
             this.m_SubtitlesList.ScrollListTo(fPercent);
         }
     }
-    public override bool IsZombieDead()
+    public virtual bool IsZombieDead()
     {
         bool bDead = (int)this.m_PlayerInfo.m_HeadDamageInfo.m_iHealth == 0;
 
@@ -455,7 +455,7 @@ public partial class ZGGame : DTMonoBehaviour
         }
         return bDead;
     }
-    public override bool IsZombieIncapacitated()
+    public virtual bool IsZombieIncapacitated()
     {
         bool bincapacitated = 
             (int)this.m_PlayerInfo.m_LeftLegDamageInfo.m_iHealth == 0;
@@ -466,7 +466,7 @@ public partial class ZGGame : DTMonoBehaviour
         }
         return bincapacitated;
     }
-    public override int GetSpecimenMood()
+    public virtual int GetSpecimenMood()
     {
         int iMood = ZGGame.Mood_Normal;
         object target = this.m_PlayerInfo.m_fMood;
@@ -489,7 +489,7 @@ public partial class ZGGame : DTMonoBehaviour
         }
         return iMood;
     }
-    public override int GetReactionMood(ZGReaction reaction)
+    public virtual int GetReactionMood(ZGReaction reaction)
     {
         int iMood = ZGGame.Mood_Normal;
         object moodRequirement = reaction.m_fMoodRequirement;
@@ -503,12 +503,12 @@ public partial class ZGGame : DTMonoBehaviour
         }
         return iMood;
     }
-    public override void UpdateShownReactions()
+    public virtual void UpdateShownReactions()
     {
         this.m_ShowingResults.Text = RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(
-            "Reactions Shown: ", this.m_PlayerInfo.m_iReactionsShown), "/"), this.NbReactionsToShow);
+            "Reactions Shown: ", this.m_PlayerInfo.m_iReactionsShown), "/"), NbReactionsToShow);
     }
-    public override void UpdateStoryDialogEvents()
+    public virtual void UpdateStoryDialogEvents()
     {
         if (this.m_VoicesSoundSource.clip == this.m_StoryVoice 
             && this.m_VoicesSoundSource.isPlaying && (int)this.m_PlayerInfo.m_iStoryLevel == 24)
@@ -537,7 +537,7 @@ public partial class ZGGame : DTMonoBehaviour
             }
         }
     }
-    public override void DisplayNewReaction(ZGReaction reaction)
+    public virtual void DisplayNewReaction(ZGReaction reaction)
     {
         this.m_NewReaction.SetActiveRecursively(true);
         int initialAlpha = 0;
@@ -598,7 +598,7 @@ public partial class ZGGame : DTMonoBehaviour
             this.PlaySFXSound(this.m_AssetsDB.m_NewReactionNormalSound);
         }
     }
-    public override void NewReactionElasticDone()
+    public virtual void NewReactionElasticDone()
     {
         this.m_TweenParams.Clear();
         this.m_TweenParams["time"] = 2;
@@ -616,73 +616,73 @@ public partial class ZGGame : DTMonoBehaviour
         this.m_TweenParams["easetype"] = iTween.EaseType.easeInQuart;
         iTween.FadeTo(this.m_NewReactionLabel, this.m_TweenParams);
     }
-    public override void NewReactionFadeOut()
+    public virtual void NewReactionFadeOut()
     {
         this.m_NewReaction.SetActiveRecursively(false);
     }
-    public override void OnNoteBackButton()
+    public virtual void OnNoteBackButton()
     {
         this.SetSection((int)this.m_iNoteNextSection);
     }
-    public override void OnMusicCB()
+    public virtual void OnMusicCB()
     {
         this.PlayWritingSound();
         this.ToggleMusic();
         this.UpdateOptionsPanel();
     }
-    public override void OnSoundCB()
+    public virtual void OnSoundCB()
     {
         this.PlayWritingSound();
         this.ToggleSound();
         this.UpdateOptionsPanel();
     }
-    public override void OnSubtitlesCB()
+    public virtual void OnSubtitlesCB()
     {
         this.PlayWritingSound();
         this.ToggleSubtitles();
         this.UpdateOptionsPanel();
     }
-    public override void OnVoiceCB()
+    public virtual void OnVoiceCB()
     {
         this.PlayWritingSound();
         this.ToggleVoice();
         this.UpdateOptionsPanel();
     }
-    public override void ToggleMusic()
+    public virtual void ToggleMusic()
     {
         this.SetMusicOn(!this.m_PlayerInfo.m_bMusic);
     }
-    public override void ToggleSound()
+    public virtual void ToggleSound()
     {
         this.SetSoundsOn(!this.m_PlayerInfo.m_bSound);
     }
-    public override void ToggleSubtitles()
+    public virtual void ToggleSubtitles()
     {
         this.SetSubtitlesOn(!this.m_PlayerInfo.m_bSubtitles);
     }
-    public override void ToggleVoice()
+    public virtual void ToggleVoice()
     {
         this.SetVoicesOn(!this.m_PlayerInfo.m_bVoice);
     }
-    public override void SetMusicOn(bool bOn)
+    public virtual void SetMusicOn(bool bOn)
     {
         this.m_PlayerInfo.m_bMusic = bOn;
         this.SavePlayerInfo();
         this.ApplyOptions();
     }
-    public override void SetSoundsOn(bool bOn)
+    public virtual void SetSoundsOn(bool bOn)
     {
         this.m_PlayerInfo.m_bSound = bOn;
         this.SavePlayerInfo();
         this.ApplyOptions();
     }
-    public override void SetSubtitlesOn(bool bOn)
+    public virtual void SetSubtitlesOn(bool bOn)
     {
         this.m_PlayerInfo.m_bSubtitles = bOn;
         this.SavePlayerInfo();
         this.ApplyOptions();
     }
-    public override void SetVoicesOn(bool bOn)
+    public virtual void SetVoicesOn(bool bOn)
     {
         this.m_PlayerInfo.m_bVoice = bOn;
         this.SavePlayerInfo();

@@ -4,7 +4,7 @@ using Boo.Lang.Runtime;
 
 public partial class ZGGame : DTMonoBehaviour {
 	
-	public override bool AreAllBreakJawTypesSeen() {		
+	public virtual bool AreAllBreakJawTypesSeen() {		
 		for(int i = 0; i < AllJawBreakTypes.length; ++i) {
 			string szType = (string)AllJawBreakTypes[i];
 			if (!m_PlayerInfo.HasSeenKillType(szType))
@@ -13,13 +13,13 @@ public partial class ZGGame : DTMonoBehaviour {
 		return true;
 	}
 	
-	public override float GetCompletion() {
+	public virtual float GetCompletion() {
 		float fTotal = m_iTotalActions + m_iTotalReactions + m_iTotalTapes + m_iTotalNotes + (ZGAchievement.Max-1); // -1 because Max counts for enum
 		float fCompletion = Mathf.Min(m_PlayerInfo.m_iTotalActions, m_iTotalActions) + Mathf.Min(m_PlayerInfo.m_SeenReactions.length, m_iTotalReactions) + m_PlayerInfo.m_iTotalTapes + m_PlayerInfo.m_iTotalNotes + m_PlayerInfo.GetNbCompletedAchievements();
 		return Mathf.Min(fCompletion/fTotal, 1);
 	}
 	
-	public override void TryDisplayMaxRPMessage(int iCost) {
+	public virtual void TryDisplayMaxRPMessage(int iCost) {
 		if (!m_MessageBox.active && m_PlayerInfo.m_iStoryLevel >= 5) {
 			int iMaxRP = Mathf.RoundToInt(MaxPoints*GetTechniqueModifier(Technique_MaxRP));
 			if (iCost > iMaxRP) {
@@ -30,7 +30,7 @@ public partial class ZGGame : DTMonoBehaviour {
 		}
 	}
 	
-	public override void TryDisplayItemInfoMessage() {
+	public virtual void TryDisplayItemInfoMessage() {
 		if (!m_MessageBox.active && !m_PlayerInfo.m_bSeenItemInfoMessage && m_PlayerInfo.m_iStoryLevel >= ItemResearchStoryLevel && m_PlayerInfo.m_iTotalActions > 50) {
 			ShowLabMessageBox("Item Research", "Press and hold an item to access its information and research it.", string.Empty);
 			m_PlayerInfo.m_bSeenItemInfoMessage = true;
@@ -38,7 +38,7 @@ public partial class ZGGame : DTMonoBehaviour {
 		}
 	}
 	
-	public override void TryDisplayCheckObjectivesMessage() {
+	public virtual void TryDisplayCheckObjectivesMessage() {
 		if (!m_MessageBox.active && !m_PlayerInfo.m_bSeenCheckObjectivesMessage) {
 			ShowLabMessageBox("Know what to do", "Check your research objectives after each log.", string.Empty);
 			m_PlayerInfo.m_bSeenCheckObjectivesMessage = true;
@@ -46,14 +46,14 @@ public partial class ZGGame : DTMonoBehaviour {
 		}
 	}
 	
-	public override void InitRandomHatFromAudioClipArray(RandomHat randomHat, AudioClip[] audioClips) {
+	public virtual void InitRandomHatFromAudioClipArray(RandomHat randomHat, AudioClip[] audioClips) {
 		if (audioClips != null) {
 			for (int i = 0; i < audioClips.Length; ++i)
 				randomHat.AddValue(audioClips[i]);
 		}
 	}
 	
-	public override void InitRandomHatFromPrefabArray(RandomHat randomHat, Transform[] prefabs) {
+	public virtual void InitRandomHatFromPrefabArray(RandomHat randomHat, Transform[] prefabs) {
 		if (prefabs != null) {
 			for (int i = 0; i < prefabs.Length; ++i) {
 				randomHat.AddValue(prefabs[i]);
@@ -61,14 +61,14 @@ public partial class ZGGame : DTMonoBehaviour {
 		}
 	}
 	
-	public override void InitSequentialArrayFromAudioClipArray(SequentialArray array, AudioClip[] audioClips) {
+	public virtual void InitSequentialArrayFromAudioClipArray(SequentialArray array, AudioClip[] audioClips) {
 		if (audioClips != null) {
 			for (int i = 0; i < audioClips.Length; ++i)
 				array.AddValue(audioClips[i]);
 		}
 	}
 	
-	public override void SetupItemIcon(GameObject listItem, string szName) {
+	public virtual void SetupItemIcon(GameObject listItem, string szName) {
 		if (m_ItemIconsHash.ContainsKey(szName)) {
 			Transform itemIconPrefab = (Transform)m_ItemIconsHash[szName];
 			Transform itemIcon = (Transform)Instantiate(itemIconPrefab, new Vector3(listItem.transform.position.x, listItem.transform.position.y, listItem.transform.position.z-1), Quaternion.identity);
@@ -76,7 +76,7 @@ public partial class ZGGame : DTMonoBehaviour {
 		}
 	}
 
-	public override void SetupItemPanel(GameObject listItem, string szName, string szCost) {
+	public virtual void SetupItemPanel(GameObject listItem, string szName, string szCost) {
 		GameObject itemPanel = (Instantiate(m_AssetsDB.m_ItemPanelPrefab, new Vector3(listItem.transform.position.x, listItem.transform.position.y, listItem.transform.position.z+1), Quaternion.identity) as Transform).gameObject;
 		SpriteText text = GetSpriteText(itemPanel, "Name");
 		text.Text = szName;
@@ -86,7 +86,7 @@ public partial class ZGGame : DTMonoBehaviour {
 		itemPanel.transform.parent = listItem.transform;
 	}
 	
-	public override void SetupItemSimplePanel(GameObject listItem, string szName) {
+	public virtual void SetupItemSimplePanel(GameObject listItem, string szName) {
 		GameObject itemPanel = (Instantiate(m_AssetsDB.m_ItemSimplePanelPrefab, new Vector3(listItem.transform.position.x, listItem.transform.position.y, listItem.transform.position.z+1), Quaternion.identity) as Transform).gameObject;
 		SpriteText text = GetSpriteText(itemPanel, "Name");
 		text.Text = szName;
@@ -95,28 +95,28 @@ public partial class ZGGame : DTMonoBehaviour {
 		itemPanel.transform.parent = listItem.transform;
 	}
 	
-	public override void SetupTechniqueLevelPanel(GameObject listItem, string szName) {
+	public virtual void SetupTechniqueLevelPanel(GameObject listItem, string szName) {
 		GameObject techniqueLevelPanel = (Instantiate(m_AssetsDB.m_TechniqueLevelPanelPrefab, new Vector3(listItem.transform.position.x, listItem.transform.position.y, listItem.transform.position.z+1), Quaternion.identity) as Transform).gameObject;
 		SpriteText text = GetSpriteText(techniqueLevelPanel, "Name");
 		text.Text = szName;
 		techniqueLevelPanel.transform.parent = listItem.transform;
 	}
 
-	public override void SetupAmmoPanel(GameObject listItem, string szName) {
+	public virtual void SetupAmmoPanel(GameObject listItem, string szName) {
 		GameObject ammoPanel = (Instantiate(m_AssetsDB.m_AmmoPanelPrefab, new Vector3(listItem.transform.position.x, listItem.transform.position.y, listItem.transform.position.z+1), Quaternion.identity) as Transform).gameObject;
 		SpriteText text = GetSpriteText(ammoPanel, "Name");
 		text.Text = szName;
 		ammoPanel.transform.parent = listItem.transform;
 	}
 	
-	public override void SetupRefillPanel(GameObject listItem, string szName) {
+	public virtual void SetupRefillPanel(GameObject listItem, string szName) {
 		GameObject techniqueLevelPanel = (Instantiate(m_AssetsDB.m_RefillPanelPrefab, new Vector3(listItem.transform.position.x, listItem.transform.position.y, listItem.transform.position.z+1), Quaternion.identity) as Transform).gameObject;
 		SpriteText text = GetSpriteText(techniqueLevelPanel, "Name");
 		text.Text = szName;
 		techniqueLevelPanel.transform.parent = listItem.transform;
 	}
 	
-	public override UIListItemContainer GetListItemContainer(IUIObject @object) {
+	public virtual UIListItemContainer GetListItemContainer(IUIObject @object) {
 		Transform objectTransform = @object.transform;
 		UIListItemContainer parentContainer = objectTransform.GetComponent(typeof(UIListItemContainer)) as UIListItemContainer;
 		while (parentContainer == null && objectTransform != null) {
@@ -126,7 +126,7 @@ public partial class ZGGame : DTMonoBehaviour {
 		return parentContainer;
 	}
 	
-	public override void UnloadItemAssets() {
+	public virtual void UnloadItemAssets() {
 		// Remove from 3d
         m_Zombie.RemoveParts(m_ItemAssets, true);
 		m_ItemAssets.Clear();
@@ -138,7 +138,7 @@ public partial class ZGGame : DTMonoBehaviour {
 		m_ItemAssetsWWW = null;
 	}
 
-	public override AudioClip LoadSoundFromPrefab(Transform prefab) {
+	public virtual AudioClip LoadSoundFromPrefab(Transform prefab) {
 		if (m_SoundFromPrefab) {
 			Destroy(m_SoundFromPrefab.gameObject);
 			m_SoundFromPrefab = null;
@@ -147,11 +147,11 @@ public partial class ZGGame : DTMonoBehaviour {
 		return m_SoundFromPrefab.audio.clip;
 	}
 
-	public override void LoadItemAssets(string szName) {
+	public virtual void LoadItemAssets(string szName) {
 		m_ItemAssetsWWW = new WWW(m_szBundlePath+"ItemAssets"+szName+".unity3d");
 	}
 	
-	public override void EndLoadItemAssets() {
+	public virtual void EndLoadItemAssets() {
 		GameObject assetBundleContainer = (GameObject)m_ItemAssetsWWW.assetBundle.mainAsset;
 		m_ItemAssetsContainer = (Instantiate(assetBundleContainer) as GameObject).transform;
 		
@@ -163,7 +163,7 @@ public partial class ZGGame : DTMonoBehaviour {
 		m_Zombie.AddParts(assets);
 	}
 	
-	public override void LoadAnimContainer(string szName) {
+	public virtual void LoadAnimContainer(string szName) {
 		if (szName != m_szAnimContainerName) {
 			m_szAnimContainerName = szName;
 			if (m_AnimContainer) {
@@ -175,23 +175,23 @@ public partial class ZGGame : DTMonoBehaviour {
 		}
 	}
 	
-	public override void EndLoadAnimContainer() {
+	public virtual void EndLoadAnimContainer() {
 		m_AnimContainer = m_AnimContainerWWW.assetBundle.mainAsset as TextAsset;
 		m_szAnimContainerData = m_AnimContainer.text;
 	}
 
-	public override void LoadSoundContainer(string szName) {
+	public virtual void LoadSoundContainer(string szName) {
 		m_SoundContainerWWW = new WWW(m_szBundlePath+"Sounds"+szName+".unity3d");
 	}
 	
-	public override void EndLoadSoundContainer() {
+	public virtual void EndLoadSoundContainer() {
 		if (m_SoundContainerWWW.error == null) {
 			GameObject container = (GameObject)m_SoundContainerWWW.assetBundle.mainAsset;
 			m_SoundContainer = (Instantiate(container) as GameObject).transform;
 		}
 	}
 	
-	public override void UnloadSoundContainer() {
+	public virtual void UnloadSoundContainer() {
 		if (m_SoundContainer) {
 			Destroy(m_SoundContainer.gameObject);
 			m_SoundContainer = null;
@@ -200,7 +200,7 @@ public partial class ZGGame : DTMonoBehaviour {
 		}
 	}
 	
-	public override AudioClip LoadVoiceFromPrefab(Transform prefab) {
+	public virtual AudioClip LoadVoiceFromPrefab(Transform prefab) {
 		if (prefab != m_VoicePrefab) {
 			m_VoicePrefab = prefab;
 			if (m_LoadedVoicePrefab)
@@ -210,7 +210,7 @@ public partial class ZGGame : DTMonoBehaviour {
 		return m_LoadedVoicePrefab.audio.clip;
 	}
 	
-	public override AudioClip[] LoadVoiceArrayFromPrefab(Transform prefab) {
+	public virtual AudioClip[] LoadVoiceArrayFromPrefab(Transform prefab) {
 		if (prefab != m_VoicePrefab) {
 			m_VoicePrefab = prefab;
 			if (m_LoadedVoicePrefab)
@@ -220,7 +220,7 @@ public partial class ZGGame : DTMonoBehaviour {
 		return (((ZGSoundContainerGenericArray)m_LoadedVoicePrefab.GetComponent(typeof(ZGSoundContainerGenericArray))) as ZGSoundContainerGenericArray).m_Sounds;
 	}
 	
-	public override void SetRoomMode(bool bLab) {
+	public virtual void SetRoomMode(bool bLab) {
 		if (bLab != m_bRoomIsLab) {
 			m_bRoomIsLab = bLab;
 			if (m_bRoomIsLab) {
@@ -271,7 +271,7 @@ public partial class ZGGame : DTMonoBehaviour {
 		}
 	}
 	
-	public override UnityScript.Lang.Array GetAnimFromData(string szAnim) {
+	public virtual UnityScript.Lang.Array GetAnimFromData(string szAnim) {
 		m_AnimData.Clear();
 		int start = m_szAnimContainerData.IndexOf("["+szAnim+"]");
 		int end = m_szAnimContainerData.IndexOf("[End]", start+1);

@@ -2,7 +2,7 @@ using UnityEngine;
 
 public partial class ZGGame : DTMonoBehaviour
 {
-    public override void ContinuePostReaction()
+    public virtual void ContinuePostReaction()
     {
         AudioClip clip = null;
 

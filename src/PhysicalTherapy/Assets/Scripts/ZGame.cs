@@ -4,7 +4,7 @@ using System.Collections;
 public partial class ZGGame : DTMonoBehaviour
 {
 	// Hide Targets [Coroutine because wait 0.5s]
-	override public IEnumerator OnTargetsOut()
+	virtual public IEnumerator OnTargetsOut()
 	{
 		yield return new WaitForSeconds(0.5f);
 		m_HeadTarget.gameObject.SetActiveRecursively(false);
@@ -17,13 +17,13 @@ public partial class ZGGame : DTMonoBehaviour
 		m_GroundTarget.gameObject.SetActiveRecursively(false);
 	}
 	// ActivateTarget
-	override public void ActivateTarget(UIActionBtn button, bool bActivate)
+	virtual public void ActivateTarget(UIActionBtn button, bool bActivate)
 	{
 		button.scriptWithMethodToInvoke = (bActivate) ? this : null;
 		button.gameObject.SetActiveRecursively(bActivate);
 	}
 	// DoesWeaponSupportTarget
-	override public bool DoesWeaponSupportTarget(int iTarget)
+	virtual public bool DoesWeaponSupportTarget(int iTarget)
 	{
 		// Disable target if the affected limb has no health left
 		if (iTarget == Target_LeftArm && m_PlayerInfo.m_LeftArmDamageInfo.m_iHealth == 0)
@@ -41,11 +41,11 @@ public partial class ZGGame : DTMonoBehaviour
 				return true;
 		return false;
 	}
-	override public IEnumerator OnNotepadUp(float fDelay)
+	virtual public IEnumerator OnNotepadUp(float fDelay)
 	{
 		yield return new WaitForSeconds(fDelay);
 	}
-	override public IEnumerator OnNotepadDown(float fDelay)
+	virtual public IEnumerator OnNotepadDown(float fDelay)
 	{
 		yield return new WaitForSeconds(fDelay);
 		m_Notepad.SetActiveRecursively(false);
@@ -54,11 +54,11 @@ public partial class ZGGame : DTMonoBehaviour
 		m_Notepad.transform.position = newPos;
 		HandlePostNoteStory();	
 	}
-	override public void OnNotepadMove()
+	virtual public void OnNotepadMove()
 	{
 		PlayPaperSound();
 	}
-	override public IEnumerator OnRecorderDown(float fDelay)
+	virtual public IEnumerator OnRecorderDown(float fDelay)
 	{
 		yield return new WaitForSeconds(fDelay);
 		if (m_iSection == Section_RecorderToRecorder)
@@ -72,7 +72,7 @@ public partial class ZGGame : DTMonoBehaviour
 			HandlePostRecorderStory();
 		}
 	}
-	override public IEnumerator OnRecorderUp(float fDelay)
+	virtual public IEnumerator OnRecorderUp(float fDelay)
 	{
 		yield return new WaitForSeconds(fDelay);
 		if (m_VoicesSoundSource.clip != m_RecorderSound || !m_VoicesSoundSource.isPlaying)
@@ -86,23 +86,23 @@ public partial class ZGGame : DTMonoBehaviour
 			m_bRecorderIsUp = true;
 		}
 	}
-	override public IEnumerator OnRecorderSoundCompleted()
+	virtual public IEnumerator OnRecorderSoundCompleted()
 	{
 		yield return new WaitForSeconds(m_RecorderSound.length);
 		SetSubtitles(string.Empty);
 		OnRecorderBack();
 	}
-	override public void OnPreviousZombie()
+	virtual public void OnPreviousZombie()
 	{
 		PlaySFXSound(m_AssetsDB.m_ButtonSound);
 		SlideZombieSelection(-1);
 	}
-	override public void OnNextZombie()
+	virtual public void OnNextZombie()
 	{
 		PlaySFXSound(m_AssetsDB.m_ButtonSound);
 		SlideZombieSelection(1);
 	}
-	override public void OnAcceptZombie()
+	virtual public void OnAcceptZombie()
 	{
 		m_PlayerInfo.m_iZombieBackground = Maths.RandomInt(ZombieBackgrounds.length);
 		SavePlayerInfo();
@@ -112,21 +112,21 @@ public partial class ZGGame : DTMonoBehaviour
 		SetSection(Section_Menu);
 		PlaySFXSound(m_AssetsDB.m_ChainLockSound);
 	}
-	override public void OnGoToStorageRoom()
+	virtual public void OnGoToStorageRoom()
 	{
 		PlaySFXSound(m_AssetsDB.m_ButtonSound);
 		StopVoice();
 		SetMode(Mode_SelectZombie);
 		DoFlash();
 	}
-	override public void DisplayItemDetails(ZGItem item, int iNextSection, int iDetailsSection)
+	virtual public void DisplayItemDetails(ZGItem item, int iNextSection, int iDetailsSection)
 	{
 		m_DetailedItem = item;
 		m_iItemDetailsSection = iDetailsSection;
 		m_iItemDetailsNextSection = iNextSection;
 		SetSection(Section_ItemDetails);
 	}
-	override public void DisplayUnlockNote(string szTitle, string szMessage, int iNextSection)
+	virtual public void DisplayUnlockNote(string szTitle, string szMessage, int iNextSection)
 	{
 		m_szNoteTitle = szTitle;
 		m_szNoteMessage = szMessage;
@@ -134,7 +134,7 @@ public partial class ZGGame : DTMonoBehaviour
 		m_iNoteNextSection = iNextSection;
 		SetSection(Section_Note);
 	}
-	override public void DisplayStoryNote(int iNote, int iNextSection, bool bNewNote)
+	virtual public void DisplayStoryNote(int iNote, int iNextSection, bool bNewNote)
 	{
 		m_bShowingStoryNote = true;
 		m_szNoteTitle = NoteInfos[iNote * 3] as string;
@@ -144,7 +144,7 @@ public partial class ZGGame : DTMonoBehaviour
 		m_bShowingNewNote = bNewNote;
 		SetSection(Section_Note);
 	}
-	override public void DisplayAlphaNote(int iNote, int iNextSection)
+	virtual public void DisplayAlphaNote(int iNote, int iNextSection)
 	{
 		m_szNoteTitle = AlphaNotesInfos[iNote * 5 + 2] as string;
 		m_szNoteMessage = AlphaNotesInfos[iNote * 5 + 3] as string;
@@ -152,7 +152,7 @@ public partial class ZGGame : DTMonoBehaviour
 		m_iNoteNextSection = iNextSection;
 		SetSection(Section_Note);
 	}
-	override public void DisplayResearchNote(int iTechnique, int iLevel, int iNextSection)
+	virtual public void DisplayResearchNote(int iTechnique, int iLevel, int iNextSection)
 	{
 		m_szNoteTitle = (TechniqueInfos[iTechnique * 5] as string).Replace("\n", " ");
 		UnityScript.Lang.Array levels = TechniqueInfos[iTechnique*5 + 2] as UnityScript.Lang.Array;
@@ -169,14 +169,14 @@ public partial class ZGGame : DTMonoBehaviour
 		m_bShowingNewNote = false;
 		SetSection(Section_Note);
 	}
-	override public void UpdatePointsDisplay()
+	virtual public void UpdatePointsDisplay()
 	{
 		m_Points.Text = m_PlayerInfo.m_iPoints + " RP";
 		int iMaxPoints = Mathf.RoundToInt(MaxPoints * GetTechniqueModifier(Technique_MaxRP));
 		if (m_PlayerInfo.m_iPoints >= iMaxPoints)
 			m_Points.Text = "[#FF8888]" + m_Points.Text;
 	}
-	override public void UpdateResearch(float fDeltaTime)
+	virtual public void UpdateResearch(float fDeltaTime)
 	{
 		// Update research progress
 		if (m_PlayerInfo.m_szResearchName != EmptyString && m_PlayerInfo.m_fResearchPercentage < 1)
@@ -199,7 +199,7 @@ public partial class ZGGame : DTMonoBehaviour
 		// Update menu label
 		if (m_MenuItemResearchLabel) SetText(m_MenuItemResearchLabel, (m_PlayerInfo.m_szResearchName != EmptyString) ? Mathf.FloorToInt(m_PlayerInfo.m_fResearchPercentage * 100) + PercentageLabel : EmptyString);
 	}
-	override public void ReviewResearch()
+	virtual public void ReviewResearch()
 	{
 		AudioClip voiceClip = null;
 		AudioClip[] voices = null;
@@ -282,7 +282,7 @@ public partial class ZGGame : DTMonoBehaviour
 		PlaySFXSound(m_AssetsDB.m_StartResearchSound);
 		SavePlayerInfo();
 	}
-	override public bool HandleStoryTrigger()
+	virtual public bool HandleStoryTrigger()
 	{
 		// Notify when conditions are met
 		var bContinueStory = false;
@@ -318,7 +318,7 @@ public partial class ZGGame : DTMonoBehaviour
 		}
 		return false;
 	}
-	override public void HandlePostRecorderStory()
+	virtual public void HandlePostRecorderStory()
 	{
 		// Notify when conditions are met
 		if (m_bIsRecorderSoundStory)
@@ -357,7 +357,7 @@ public partial class ZGGame : DTMonoBehaviour
 			if (bContinueStory) GoToNextStoryLevel();
 		}
 	}
-	override public void HandlePostNoteStory()
+	virtual public void HandlePostNoteStory()
 	{
 		// Notify when conditions are met
 		if (m_bShowingStoryNote)
@@ -366,7 +366,7 @@ public partial class ZGGame : DTMonoBehaviour
 			GoToNextStoryLevel();
 		}
 	}
-	override public string TryUnlockItem(string szItem, int iLevel)
+	virtual public string TryUnlockItem(string szItem, int iLevel)
 	{
 		var theItem = (m_AllItemsHash[szItem] as ZGItem);
 		if (theItem != null)
@@ -381,7 +381,7 @@ public partial class ZGGame : DTMonoBehaviour
 			return string.Empty;
 		}
 	}
-	override public void GoToNextStoryLevel()
+	virtual public void GoToNextStoryLevel()
 	{
 		var bTriggeredUnlockNote = false;
 		if (m_iMode == Mode_Play && m_iSection != Section_ReadyToSelectZombie)
@@ -420,18 +420,18 @@ public partial class ZGGame : DTMonoBehaviour
 		if (m_iMode == Mode_Play && m_iSection != Section_ReadyToSelectZombie && !bTriggeredUnlockNote)
 			SetSection(Section_Menu);
 	}
-	override public void UpdateOptionsPanel()
+	virtual public void UpdateOptionsPanel()
 	{
 		m_NotepadOptionsMusicCB.SetToggleState(m_PlayerInfo.m_bMusic ? 0 : 1);//0:On, 1:Off
 		m_NotepadOptionsSoundsCB.SetToggleState(m_PlayerInfo.m_bSound ? 0 : 1);
 		m_NotepadOptionsVoicesCB.SetToggleState(m_PlayerInfo.m_bVoice ? 0 : 1);
 		m_NotepadOptionsSubtitlesCB.SetToggleState(m_PlayerInfo.m_bSubtitles ? 0 : 1);
 	}
-	override public void OnHardBreathingFaded()
+	virtual public void OnHardBreathingFaded()
 	{
 		m_AssetsDB.m_HardBreathingSoundSource.Stop();
 	}
-	override public IEnumerator StartPostReaction()
+	virtual public IEnumerator StartPostReaction()
 	{
 		yield return new WaitForSeconds(0.2f);		// Just let's time for the animation to play before removing things
 		UnloadItemAssets();

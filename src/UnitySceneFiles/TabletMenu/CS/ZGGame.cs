@@ -4,35 +4,35 @@ using UnityScript.Lang;
 [System.Serializable]
 public partial class ZGGame : DTMonoBehaviour
 {
-    public static System.Int32 Confirmation_NewGame;
+    public static System.Int32 Confirmation_NewGame = 0;
 
-    public static System.Int32 Mode_Menu;
+    public static System.Int32 Mode_Menu = 0;
 
-    public static System.Int32 Mood_Normal;
+    public static System.Int32 Mood_Normal = 0;
 
-    public static System.Int32 LoadingMode_None;
+    public static System.Int32 LoadingMode_None = 0;
 
-    public static System.Int32 Section_Menu;
+    public static System.Int32 Section_Menu = 1;
 
-    public static System.Int32 ResearchType_Item;
+    public static System.Int32 ResearchType_Item = 1;
 
-    public static System.Int32 Technique_MaxRP;
+    public static System.Int32 Technique_MaxRP = 0;
 
-    public static System.Int32 Target_Item;
+    public static System.Int32 Target_Item = 0;
 
-    public static System.Int32 NoteType_Note;
+    public static System.Int32 NoteType_Note = 0;
 
-    public static System.Int32 RecorderMode_Record;
+    public static System.Int32 RecorderMode_Record = 0;
 
-    public static System.Single NewReactionPosX;
+    public static System.Single NewReactionPosX = 0f;
 
-    public static System.Single NewReactionPosY;
+    public static System.Single NewReactionPosY = 60f;
 
-    public static System.Single NoMusicDelayMin;
+    public static System.Single NoMusicDelayMin = 20f;
 
-    public static System.Single NoMusicDelayMax;
+    public static System.Single NoMusicDelayMax = 60f;
 
-    public static System.Int32 Note_TutorialBasics;
+    public static System.Int32 Note_TutorialBasics = 0;
 
     private ZGPlayerInfo m_PlayerInfo;
 

@@ -4,7 +4,7 @@ using UnityScript.Lang;
 public partial class ZGGame : DTMonoBehaviour
 {	
 	// Override the section setter
-	public override void SetSection(int iSection)
+	public virtual void SetSection(int iSection)
 	{
 	
 		// Check achievements asociated with searching data

@@ -5,7 +5,7 @@ using UnityScript.Lang;
 
 public partial class ZGGame : DTMonoBehaviour
 {
-    public override void ReactToItem(ZGItem item, int iTarget, int iNextSection, ZGReaction validReaction)
+    public virtual void ReactToItem(ZGItem item, int iTarget, int iNextSection, ZGReaction validReaction)
     {
         int i;
         string anim = string.Empty;
@@ -161,7 +161,7 @@ public partial class ZGGame : DTMonoBehaviour
 		LoadAnimContainer(item.m_szName);
     }
 
-    public override System.Collections.IEnumerator ContinueReaction()
+    public virtual System.Collections.IEnumerator ContinueReaction()
     {
         GC.Collect();
         UnloadUnusedAssets();
@@ -189,7 +189,7 @@ public partial class ZGGame : DTMonoBehaviour
         DoFlash();
     }
 
-    public override bool TestReaction(ZGReaction reaction, int iTarget)
+    public virtual bool TestReaction(ZGReaction reaction, int iTarget)
     {
         bool bCandidate = reaction.m_iTarget == iTarget;
         if (bCandidate)
@@ -214,7 +214,7 @@ public partial class ZGGame : DTMonoBehaviour
         return false;
     }
 
-    public override void SetMode(int iMode)
+    public virtual void SetMode(int iMode)
     {
         m_iMode = iMode;
         SetRoomMode(!(iMode == Mode_SelectZombie));
@@ -289,7 +289,7 @@ public partial class ZGGame : DTMonoBehaviour
         }
     }
 
-    public override void EndLoadSelectionZombie()
+    public virtual void EndLoadSelectionZombie()
     {
         EndLoadZombie();
         PlayIdleAnimation();

@@ -5,7 +5,7 @@ using UnityScript.Lang;
 
 public partial class ZGGame : DTMonoBehaviour
 {
-    public override void PlayIdleAnimation()
+    public virtual void PlayIdleAnimation()
     {
         int iMood;
         RandomHat idleAnims;
@@ -35,12 +35,12 @@ public partial class ZGGame : DTMonoBehaviour
             m_Zombie.PlayAnimFromData(m_szBasicAnim, animData);
     }
 
-    public override void StartLoadingMode(int iMode)
+    public virtual void StartLoadingMode(int iMode)
     {
         m_iLoadingMode = iMode;
     }
 
-    public override void UpdateLoadingMode()
+    public virtual void UpdateLoadingMode()
     {
         if (m_iLoadingMode == LoadingMode_PostReactionIdle)
         {
@@ -95,7 +95,7 @@ public partial class ZGGame : DTMonoBehaviour
         }
     }
 
-    public override void UpdateMusic(float fDeltaTime)
+    public virtual void UpdateMusic(float fDeltaTime)
     {
         if (!m_MusicSoundSource.isPlaying && m_PlayerInfo.m_bMusic)
         {
@@ -118,7 +118,7 @@ public partial class ZGGame : DTMonoBehaviour
         }
     }
 
-    public override void PlayMoodMusic(int iMood)
+    public virtual void PlayMoodMusic(int iMood)
     {
         if (!m_PlayerInfo.m_bMusic)
             return;
@@ -137,7 +137,7 @@ public partial class ZGGame : DTMonoBehaviour
         m_MusicSoundSource.Play();
     }
 
-    public override void StopMoodMusic(float fFade)
+    public virtual void StopMoodMusic(float fFade)
     {
         m_MusicSoundSource.Stop();
         m_MusicSoundSource.clip = null;
@@ -150,7 +150,7 @@ public partial class ZGGame : DTMonoBehaviour
         }
     }
 
-    public override void StartResearch(int iResearchType, string szResearchName)
+    public virtual void StartResearch(int iResearchType, string szResearchName)
     {
         m_PlayerInfo.m_iResearchType = iResearchType;
         m_PlayerInfo.m_szResearchName = szResearchName;
@@ -162,7 +162,7 @@ public partial class ZGGame : DTMonoBehaviour
         SavePlayerInfo();
     }
 
-    public override void CancelResearch()
+    public virtual void CancelResearch()
     {
         if (m_PlayerInfo.m_szResearchName != string.Empty)
         {
@@ -180,35 +180,35 @@ public partial class ZGGame : DTMonoBehaviour
         }
     }
 
-    public override float GetTechniqueModifier(int iTechnique)
+    public virtual float GetTechniqueModifier(int iTechnique)
     {
         int iLevel = RuntimeServices.UnboxInt32(m_PlayerInfo.m_Techniques[iTechnique]);
         return iLevel > 0 ? RuntimeServices.UnboxSingle((TechniqueInfos[iTechnique*5+2] as Array)[iLevel]) : 1;
     }
 
-    public override void SetStoryLevel(int iLevel)
+    public virtual void SetStoryLevel(int iLevel)
     {
         m_PlayerInfo.m_iStoryLevel = iLevel;
     }
 
-    public override void PlayNotEnoughPointsVoice()
+    public virtual void PlayNotEnoughPointsVoice()
     {
         AudioClip[] voices = LoadVoiceArrayFromPrefab(m_AssetsDB.m_AllNotEnoughPointsVoices);
         PlayVoice(voices[m_iNotEnoughPointsVoice] as AudioClip);
         m_iNotEnoughPointsVoice = (m_iNotEnoughPointsVoice + 1)%voices.Length;
     }
 
-    public override void DoFlash()
+    public virtual void DoFlash()
     {
         DoFlash(1, 0.5f);
     }
 
-    public override void DoFlash(float fOpacity)
+    public virtual void DoFlash(float fOpacity)
     {
         DoFlash(fOpacity, 1);
     }
 
-    public override void DoFlash(float fOpacity, float fDuration)
+    public virtual void DoFlash(float fOpacity, float fDuration)
     {
         m_Flash.SetActiveRecursively(true);
         Color flashColor = m_Flash.renderer.material.color;
@@ -218,12 +218,12 @@ public partial class ZGGame : DTMonoBehaviour
         m_fFlashSpeed = 1f/fDuration;
     }
 
-    public override void HideFlash()
+    public virtual void HideFlash()
     {
         m_Flash.SetActiveRecursively(false);
     }
 
-    public override void UpdateFlash(float fDeltaTime)
+    public virtual void UpdateFlash(float fDeltaTime)
     {
         if (m_Flash.active)
         {
@@ -237,7 +237,7 @@ public partial class ZGGame : DTMonoBehaviour
         }
     }
 
-    public override void StartRecorder(AudioClip sound, string szTitle, int iMode, string szSubtitles,
+    public virtual void StartRecorder(AudioClip sound, string szTitle, int iMode, string szSubtitles,
         int iNextSection, bool bNewRecording)
     {
         m_RecorderSound = sound;
@@ -250,13 +250,13 @@ public partial class ZGGame : DTMonoBehaviour
         SetSection(Section_Recorder);
     }
 
-    public override void StopRecorder()
+    public virtual void StopRecorder()
     {
         StopVoice();
         SetSubtitles(string.Empty);
     }
 
-    public override void PlayStoryDialog(AudioClip sound, string szSubtitles)
+    public virtual void PlayStoryDialog(AudioClip sound, string szSubtitles)
     {
         m_StoryVoice = sound;
         StartCoroutine("OnStoryVoiceEnded");
@@ -265,7 +265,7 @@ public partial class ZGGame : DTMonoBehaviour
         SetSection(Section_StoryDialog);
     }
 
-    public override IEnumerator OnStoryVoiceEnded()
+    public virtual IEnumerator OnStoryVoiceEnded()
     {
         yield return new WaitForSeconds(m_StoryVoice.length);
 
@@ -310,61 +310,61 @@ public partial class ZGGame : DTMonoBehaviour
         }
     }
 
-    public override void OnBackToMenu()
+    public virtual void OnBackToMenu()
     {
         PlaySFXSound(m_AssetsDB.m_ButtonSound);
         SetSection(Section_Menu);
     }
 
-    public override void OnBackToWeapons()
+    public virtual void OnBackToWeapons()
     {
         PlaySFXSound(m_AssetsDB.m_ButtonSound);
         SetSection(Section_Weapons);
     }
 
-    public override void OnBackToResearch()
+    public virtual void OnBackToResearch()
     {
         PlaySFXSound(m_AssetsDB.m_ButtonSound);
         SetSection(Section_Research);
     }
 
-    public override void OnBackToData()
+    public virtual void OnBackToData()
     {
         PlaySFXSound(m_AssetsDB.m_ButtonSound);
         SetSection(Section_Data);
     }
 
-    public override void OnItemDetailsBack()
+    public virtual void OnItemDetailsBack()
     {
         SetSection(m_iItemDetailsNextSection);
     }
 
-    public override void OnSpecimenDataBack()
+    public virtual void OnSpecimenDataBack()
     {
         SetSection(m_iSpecimenDataNextSection);
     }
 
-    public override void PlayErrorSound()
+    public virtual void PlayErrorSound()
     {
         m_SFXSoundSource.PlayOneShot(m_AssetsDB.m_ErrorSound);
     }
 
-    public override void PlayInterfaceSound()
+    public virtual void PlayInterfaceSound()
     {
         m_SFXSoundSource.PlayOneShot(m_AssetsDB.m_InterfaceSound);
     }
 
-    public override void PlayPaperSound()
+    public virtual void PlayPaperSound()
     {
         m_SFXSoundSource.PlayOneShot(m_PaperSounds.GetValue() as AudioClip);
     }
 
-    public override void PlayWritingSound()
+    public virtual void PlayWritingSound()
     {
         m_SFXSoundSource.PlayOneShot(m_WriteSounds.GetValue() as AudioClip);
     }
 
-    public override void OnRecorderBack()
+    public virtual void OnRecorderBack()
     {
         StopCoroutine("OnRecorderSoundCompleted");
         StopRecorder();
@@ -372,7 +372,7 @@ public partial class ZGGame : DTMonoBehaviour
         SetSection(m_iRecorderNextSection);
     }
 
-    public override void PlayVoice(AudioClip voice)
+    public virtual void PlayVoice(AudioClip voice)
     {
         StopCoroutine("OnVoiceEnd");
         m_VoicesSoundSource.clip = voice;
@@ -380,26 +380,26 @@ public partial class ZGGame : DTMonoBehaviour
         StartCoroutine("OnVoiceEnd");
     }
 
-    public override void StopVoice()
+    public virtual void StopVoice()
     {
         OnVoiceEnded();
     }
 
-    public override IEnumerator OnVoiceEnd()
+    public virtual IEnumerator OnVoiceEnd()
     {
         yield return new WaitForSeconds(m_VoicesSoundSource.clip.length);
 
         OnVoiceEnded();
     }
 
-    public override void OnVoiceEnded()
+    public virtual void OnVoiceEnded()
     {
         m_VoicesSoundSource.Stop();
         StopCoroutine("OnVoiceEnd");
         m_VoicesSoundSource.clip = null;
     }
 
-    public override void SlideZombieSelection(int iDir)
+    public virtual void SlideZombieSelection(int iDir)
     {
         m_iZombieSelectionSlideDir = iDir;
 
@@ -420,7 +420,7 @@ public partial class ZGGame : DTMonoBehaviour
         iTween.FadeTo(m_AcceptZombieButtonText.gameObject, 0, 0.25f);
     }
 
-    public override void OnZombieSelectionHalfSlideDone()
+    public virtual void OnZombieSelectionHalfSlideDone()
     {
         if (m_iZombieSelectionSlideDir > 0)
             m_PlayerInfo.m_iZombie = (m_PlayerInfo.m_iZombie + 1)%NbZombies;
@@ -436,7 +436,7 @@ public partial class ZGGame : DTMonoBehaviour
         LoadZombie(m_PlayerInfo.m_iZombie);
     }
 
-    public override void EndLoadNextZombie()
+    public virtual void EndLoadNextZombie()
     {
         EndLoadZombie();
 
@@ -457,7 +457,7 @@ public partial class ZGGame : DTMonoBehaviour
         PlayIdleAnimation();
     }
 
-    public override void OnZombieSelectionSlideDone()
+    public virtual void OnZombieSelectionSlideDone()
     {
         ((UIButton) m_PreviousZombieButton).scriptWithMethodToInvoke = this;
         ((UIButton) m_NextZombieButton).scriptWithMethodToInvoke = this;
@@ -468,7 +468,7 @@ public partial class ZGGame : DTMonoBehaviour
         iTween.FadeTo(m_AcceptZombieButtonText.gameObject, 1, 0.25f);
     }
 
-    public override void UpdateZombieSelectionSliding(float fDeltaTime)
+    public virtual void UpdateZombieSelectionSliding(float fDeltaTime)
     {
         float fPos;
 
@@ -518,7 +518,7 @@ public partial class ZGGame : DTMonoBehaviour
             m_ZombieContainer.transform.position.z);
     }
 
-    public override void SetZoom(float fX, float fY, float fZoom)
+    public virtual void SetZoom(float fX, float fY, float fZoom)
     {
         m_Camera.orthographicSize = 100*(1f / fZoom);
         m_Camera.transform.position = new Vector3(fX*m_fZoomFactor,
@@ -529,18 +529,18 @@ public partial class ZGGame : DTMonoBehaviour
             fY*m_fZoomFactor, m_Camera.transform.position.z);
     }
 
-    public override void ResetZoom()
+    public virtual void ResetZoom()
     {
         SetZoom(0, 0, 1);
     }
 
-    public override int GetItemResearchCost(ZGItem item)
+    public virtual int GetItemResearchCost(ZGItem item)
     {
         int iItemLevel = m_PlayerInfo.GetItemLevel(item.m_szName);
         return iItemLevel != 1 ? (int) (item.m_iResearchCost2/5f) : (int) (item.m_iResearchCost1/5f);
     }
 
-    public override void UpdateRecorderAnimation()
+    public virtual void UpdateRecorderAnimation()
     {
         if (m_Recorder.active)
         {
@@ -587,19 +587,19 @@ public partial class ZGGame : DTMonoBehaviour
         }
     }
 
-    public override bool IsRecorderRecordModeActive()
+    public virtual bool IsRecorderRecordModeActive()
     {
         return m_PlayerInfo.m_iStoryLevel == 10 && !(m_VoicesSoundSource.time <= 21.5f) && !(m_VoicesSoundSource.time >= 70)
             ? false
             : true;
     }
 
-    public override bool IsRecorderInDownMode()
+    public virtual bool IsRecorderInDownMode()
     {
         return m_PlayerInfo.m_iStoryLevel == 6 && !(m_VoicesSoundSource.time <= 11.5f) && !(m_VoicesSoundSource.time >= 35.8f);
     }
 
-    public override bool AreAllItemsUnlocked()
+    public virtual bool AreAllItemsUnlocked()
     {
         int i = 0;
         for (; i < m_AllItems.length; i++)
@@ -612,7 +612,7 @@ public partial class ZGGame : DTMonoBehaviour
         return true;
     }
 
-    public override bool AreAllTechniquesUnlocked()
+    public virtual bool AreAllTechniquesUnlocked()
     {
         int i = 0;
         for (; i < Technique_Max; i++)
@@ -621,7 +621,7 @@ public partial class ZGGame : DTMonoBehaviour
         return true;
     }
 
-    public override void TryTriggerStatsDialogs()
+    public virtual void TryTriggerStatsDialogs()
     {
         AudioClip voice = null;
         if (!m_VoicesSoundSource.isPlaying)
@@ -712,7 +712,7 @@ public partial class ZGGame : DTMonoBehaviour
         }
     }
 
-    public override void GotoSpecimenData(int iNextSection)
+    public virtual void GotoSpecimenData(int iNextSection)
     {
         m_iSpecimenDataNextSection = iNextSection;
         SetSection(Section_DataSpecimen);

@@ -5,7 +5,7 @@ using System.Collections.Generic;
 
 public partial class ZGGame : DTMonoBehaviour
 {
-	public override void OnMenuItemSelected ()
+	public virtual void OnMenuItemSelected ()
 	{
 		if (((IUIObject)(m_ListMenu.SelectedItem)).gameObject == m_MenuItemObjectives)
 		{
@@ -76,7 +76,7 @@ public partial class ZGGame : DTMonoBehaviour
 	}
 
 	
-	public override void OnResearchSelected()
+	public virtual void OnResearchSelected()
 	{
 		int researchCost;
 		int index;
@@ -254,7 +254,7 @@ public partial class ZGGame : DTMonoBehaviour
 		}
 	}
 
-	public override void OnResearchItemSelected()
+	public virtual void OnResearchItemSelected()
 	{
 		UIListItemContainer lic = GetListItemContainer(m_ListResearchItems.LastClickedControl);
 		if (!lic)
@@ -286,7 +286,7 @@ public partial class ZGGame : DTMonoBehaviour
 		}
 	}
 	
-	public override void OnResearchTechniqueSelected()
+	public virtual void OnResearchTechniqueSelected()
 	{		
 		UIListItemContainer lic = GetListItemContainer(m_ListResearchTechniques.LastClickedControl);
 		if (!lic)
@@ -320,7 +320,7 @@ public partial class ZGGame : DTMonoBehaviour
 		}
 	}
 
-	public override void OnDataSelected()
+	public virtual void OnDataSelected()
 	{
 		AudioClip voice = null;
 
@@ -379,7 +379,7 @@ public partial class ZGGame : DTMonoBehaviour
 		}
 	}
 
-	public override void OnDataLogSelected()
+	public virtual void OnDataLogSelected()
 	{
 		UIListItemContainer lic = GetListItemContainer(m_ListDataLogs.LastClickedControl);
 		if (!lic)
@@ -395,7 +395,7 @@ public partial class ZGGame : DTMonoBehaviour
 			Section_DataLogs, false);
 	}
 
-	public override void OnDataTapeSelected()
+	public virtual void OnDataTapeSelected()
 	{
 		UIListItemContainer lic = GetListItemContainer(m_ListDataTapes.LastClickedControl);
 		if (!lic)
@@ -411,7 +411,7 @@ public partial class ZGGame : DTMonoBehaviour
 			Section_DataTapes, false);
 	}
 	
-	public override void OnDataNoteSelected()
+	public virtual void OnDataNoteSelected()
 	{
 		UIListItemContainer lic = GetListItemContainer(m_ListDataNotes.LastClickedControl);
 		if (!lic)
@@ -423,7 +423,7 @@ public partial class ZGGame : DTMonoBehaviour
 		DisplayAlphaNote(index, Section_DataNotes);
 	}
 
-	public override void OnItemSelected (ZGItem item)
+	public virtual void OnItemSelected (ZGItem item)
 	{
 		if (item.m_szType == "Weapon")
 		{
@@ -439,7 +439,7 @@ public partial class ZGGame : DTMonoBehaviour
 		}
 	}
 
-	public override void OnItemHeld (ZGItem item)
+	public virtual void OnItemHeld (ZGItem item)
 	{
 		if (item.m_szType == "Weapon")
 		{
@@ -455,7 +455,7 @@ public partial class ZGGame : DTMonoBehaviour
 		}
 	}
 	
-	public override void OnWeaponSelected(ZGItem item)
+	public virtual void OnWeaponSelected(ZGItem item)
 	{
 		PlaySFXSound(m_AssetsDB.m_ButtonSound);
 
@@ -507,7 +507,7 @@ public partial class ZGGame : DTMonoBehaviour
 		}
 	}
 
-	public override void OnFoodSelected(ZGItem item)
+	public virtual void OnFoodSelected(ZGItem item)
 	{
 		PlaySFXSound(m_AssetsDB.m_ButtonSound);
 
@@ -536,7 +536,7 @@ public partial class ZGGame : DTMonoBehaviour
 		}
 	}
 
-	public override void OnObjectSelected(ZGItem item)
+	public virtual void OnObjectSelected(ZGItem item)
 	{
 		PlaySFXSound(m_AssetsDB.m_ButtonSound);
 
@@ -565,7 +565,7 @@ public partial class ZGGame : DTMonoBehaviour
 		}
 	}
 	
-	public override void OnWeaponHeld(ZGItem item)
+	public virtual void OnWeaponHeld(ZGItem item)
 	{
 		if (m_PlayerInfo.m_iStoryLevel >= ItemResearchStoryLevel)
 		{
@@ -574,7 +574,7 @@ public partial class ZGGame : DTMonoBehaviour
 		}
 	}
 
-	public override void OnFoodHeld(ZGItem item)
+	public virtual void OnFoodHeld(ZGItem item)
 	{
 		if (m_PlayerInfo.m_iStoryLevel >= ItemResearchStoryLevel)
 		{
@@ -583,7 +583,7 @@ public partial class ZGGame : DTMonoBehaviour
 		}
 	}
 
-	public override void OnObjectHeld(ZGItem item)
+	public virtual void OnObjectHeld(ZGItem item)
 	{
 		if (m_PlayerInfo.m_iStoryLevel >= ItemResearchStoryLevel)
 		{
@@ -592,7 +592,7 @@ public partial class ZGGame : DTMonoBehaviour
 		}
 	}
 
-	public override ZGReaction FindReaction(ZGItem item, int iTarget, int iNextSection)
+	public virtual ZGReaction FindReaction(ZGItem item, int iTarget, int iNextSection)
 	{
 		int index;
 		ZGReaction reaction = null;
@@ -628,7 +628,7 @@ public partial class ZGGame : DTMonoBehaviour
 		return reaction;
 	}
 
-	public override IEnumerator TryReactToItem(ZGItem item, int iTarget, int iNextSection)
+	public virtual IEnumerator TryReactToItem(ZGItem item, int iTarget, int iNextSection)
 	{
 		AudioClip voice = null;
 

@@ -1,0 +1,8 @@
+using UnityEngine;
+
+[System.Serializable]
+public class ZGSoundContainerCatDead : MonoBehaviour {
+	public AudioClip m_AdvancedVoiceKittenDead;
+
+	public ZGSoundContainerCatDead() {}
+}

@@ -1,0 +1,48 @@
+// Boots the game as the example does and plays it through the host's commands.
+using System;
+using System.IO;
+using System.Reflection;
+using UnityEngine;
+using Xunit;
+
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+public static class Play
+{
+	// A fresh boot on a new temporary save (or on the given one, to read a saved game back).
+	public static string Boot(string prefs = null)
+	{
+		prefs = prefs ?? Path.Combine(Path.GetTempPath(), "zg-" + Guid.NewGuid().ToString("N") + ".prefs");
+		UnityEngine.Random.seed = 1234;
+		Host.Boot(prefs);
+		Assert.Null(Player.lastException);
+		return prefs;
+	}
+
+	// Runs the commands, one a line; each must be understood and run without an exception.
+	public static string Do(params string[] commands)
+	{
+		foreach (string c in commands)
+		{
+			Assert.True(Host.Run(c), c);
+			Assert.True(Player.lastException == null, c + ": " + Player.lastException);
+		}
+		return Host.Screen();
+	}
+
+	public static ZGGame Game { get { return ZGGame.GetInstance(); } }
+	public static ZGPlayerInfo Info { get { return ZGPlayerInfo.GetInstance(); } }
+
+	public static T Get<T>(string field)
+	{
+		return (T)typeof(ZGGame).GetField(field, BindingFlags.Instance | BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic).GetValue(Game);
+	}
+
+	// New game to an accepted specimen in the lab, at the menu.
+	public static string NewGameToLab()
+	{
+		Boot();
+		Do("press OnMenuNewGame", "press OnGoToStorageRoom");
+		return Do("press OnAcceptZombie");
+	}
+}
