@@ -259,6 +259,7 @@ public static class Host
 			if (t.Text == "" || !Visible(t.gameObject) || InList(t.transform)) continue;
 			sb.AppendLine(PathOf(t.transform) + ": " + t.Text.Trim().Replace("\n", " / "));
 		}
+		if (Game.m_Zombie && Shown(Game.m_Zombie.gameObject)) sb.AppendLine("specimen: " + Game.m_Zombie.GetCurrentAnim());
 		sb.Append("buttons:");
 		foreach (UIButton b in Object.FindObjectsOfType(typeof(UIButton)))
 			if (b.scriptWithMethodToInvoke != null && Visible(b.gameObject)) sb.Append(" " + b.methodToInvoke);
