@@ -129,6 +129,8 @@ public static class Host
 		MakeButton(dialog.transform.Find("YesButton").gameObject, typeof(UIActionBtn), "OnConfirmationYes", game);
 		MakeButton(dialog.transform.Find("NoButton").gameObject, typeof(UIActionBtn), "OnConfirmationNo", game);
 		game.m_ConfirmationDialog = dialog;
+		game.m_MessageBox = Player.Placeholder("m_MessageBox");
+		game.m_MessageBox.active = false;	// the scene holds it hidden until a message comes
 	}
 
 	static Component MakeButton(GameObject go, Type type, string method, ZGGame game)
@@ -188,7 +190,7 @@ public static class Host
 			{
 				list.PressItem(n);
 				Player.RunFor(ZGItemButton.HoldDelay + 0.1f);
-				list.ReleaseItem(n);
+				if (n < list.Count) list.ReleaseItem(n);	// a hold that opened another page took the item away
 			}
 			else if (w[0] == "wait") Player.RunFor(seconds);
 			else { Input.PressKey(KeyCode.Escape); Player.Frame(); }
@@ -281,7 +283,7 @@ public static class Host
 	static bool InList(Transform t)
 	{
 		for (; t != null; t = t.parent)
-			if (t.GetComponent(typeof(UIScrollList)) != null) return true;
+			if (t.GetComponents(typeof(UIScrollList)).Length > 0) return true;
 		return false;
 	}
 

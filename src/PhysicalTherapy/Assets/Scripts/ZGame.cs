@@ -233,6 +233,7 @@ public partial class ZGGame : DTMonoBehaviour
 			{
 				voiceClip = LoadVoiceFromPrefab(m_AssetsDB.m_NewSpecimenResearch2Voice);
 				PlayVoice(voiceClip);
+				m_PlayerInfo.m_iFullResearchSpecimens++;
 			}
 			GotoSpecimenData(Section_Menu);
 		}
