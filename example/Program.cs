@@ -5,7 +5,8 @@
 //   hold <list> <n>             press and hold item n
 //   wait <seconds>
 //   quit                        Escape
-// After each command it runs frames until the game settles and prints what the screen shows.
+// After each command it runs frames until the game settles and prints what the screen shows (while a voice plays, it
+// prints each subtitle line as it scrolls into view).
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -59,9 +60,11 @@ public static class Host
 	static readonly string[] Pages = { "m_AchievementsNextButton", "m_NotepadAchievements", "m_AchievementsPreviousButton",
 		"m_NotepadAchievements", "m_CancelResearchButton", "m_ResearchPanel", "m_ReviewResearchButton", "m_ResearchPanel" };
 	// Back buttons that only the scene holds, on their pages.
-	static readonly string[] BackButtons = { "OnNoteBackButton", "m_NotepadNotepad", "OnNoteBackButton", "m_NotepadAlphaNotepad",
+	static readonly string[] BackButtons = { "OnNoteBackButton", "m_NotepadNotepadNote", "OnNoteBackButton", "m_NotepadAlphaNotepad",
 		"OnNoteBackButton", "m_NotepadDocumentSheet", "OnNoteBackButton", "m_NotepadScribbleSheet",
-		"OnItemDetailsBack", "m_NotepadItemDetails", "OnSpecimenDataBack", "m_NotepadSpecimen" };
+		"OnItemDetailsBack", "m_NotepadItemDetails", "OnSpecimenDataBack", "m_NotepadSpecimen",
+		"OnBackToMenu", "m_NotepadObjectives", "OnBackToMenu", "m_NotepadOptions",
+		"OnBackToData", "m_NotepadAchievements", "OnBackToData", "m_NotepadStats", "OnBackToData", "m_NotepadCredits" };
 
 	static Transform Find(string name)
 	{
@@ -75,8 +78,14 @@ public static class Host
 	{
 		for (int i = 0; i < Pages.Length; i += 2)
 			Place(Find(Pages[i]), Find(Pages[i + 1]));
+		foreach (GameObject slot in Game.m_AchievementSlots)
+			Place(slot.transform, Find("m_NotepadAchievements"));
 		for (int i = 0; i < BackButtons.Length; i += 2)
-			Place(MakeButton(Player.Placeholder(BackButtons[i]), typeof(UIActionBtn), BackButtons[i], Game).transform, Find(BackButtons[i + 1]));
+		{
+			UIButton back = (UIButton)MakeButton(Player.Placeholder(BackButtons[i]), typeof(UIActionBtn), BackButtons[i], Game);
+			back.scriptWithMethodToInvoke = Game;
+			Place(back.transform, Find(BackButtons[i + 1]));
+		}
 		FieldInfo[] fields = typeof(ZGGame).GetFields(BindingFlags.Instance | BindingFlags.Public);
 		foreach (FieldInfo f in fields)
 		{
@@ -153,13 +162,27 @@ public static class Host
 		return Player.runningCoroutines > 0 || (int)Get("m_iLoadingMode") != ZGGame.LoadingMode_None || ((UIManager)Get("m_UIManager")).blockInput;
 	}
 
+	static string subtitle = "";
+
+	// Runs a frame, and prints each subtitle line as it comes in view with the voice's time (the subtitles list
+	// scrolls from its first line to its last as the voice plays).
+	static void Frame()
+	{
+		Player.Frame();
+		UIScrollList list = Game != null ? (UIScrollList)Get("m_SubtitlesList") : null;
+		string line = list && Shown(list.gameObject) && list.Count > 0 ? Texts(list.ItemAt(Mathf.RoundToInt(list.ScrollPosition * (list.Count - 1))).transform) : "";
+		if (line != "" && line != subtitle)
+			Console.WriteLine("subtitles at " + ((AudioSource)Get("m_VoicesSoundSource")).time.ToString("0.0", System.Globalization.CultureInfo.InvariantCulture) + " s: " + line);
+		subtitle = line;
+	}
+
 	// Runs frames until nothing moves, loads or waits for a while (at most two minutes of game time).
 	public static void Settle()
 	{
 		int quiet = 0;
 		for (int frame = 0; frame < 3600 && quiet < 15 && !Player.quitRequested; ++frame)
 		{
-			Player.Frame();
+			Frame();
 			quiet = ZGGame.GetInstance() != null && !Busy() ? quiet + 1 : 0;
 		}
 	}
@@ -190,7 +213,7 @@ public static class Host
 				Player.RunFor(ZGItemButton.HoldDelay + 0.1f);
 				list.ReleaseItem(n);
 			}
-			else if (w[0] == "wait") Player.RunFor(seconds);
+			else if (w[0] == "wait") for (int i = 0; i < Mathf.CeilToInt(seconds * 30); ++i) Frame();
 			else { Input.PressKey(KeyCode.Escape); Player.Frame(); }
 		}
 		catch (Exception e)
@@ -206,9 +229,9 @@ public static class Host
 	static void Press(string method)
 	{
 		foreach (UIButton b in Object.FindObjectsOfType(typeof(UIButton)))
-			if (b.methodToInvoke == method && Shown(b.gameObject)) { b.Press(); return; }
+			if (b.methodToInvoke == method && b.scriptWithMethodToInvoke != null && Shown(b.gameObject)) { b.Press(); return; }
 		foreach (UIStateToggleBtn b in Object.FindObjectsOfType(typeof(UIStateToggleBtn)))
-			if (b.methodToInvoke == method && Shown(b.gameObject)) { b.Press(); return; }
+			if (b.methodToInvoke == method && b.scriptWithMethodToInvoke != null && Shown(b.gameObject)) { b.Press(); return; }
 		Console.WriteLine("(no " + method + " button on screen)");
 	}
 
@@ -281,7 +304,7 @@ public static class Host
 	static bool InList(Transform t)
 	{
 		for (; t != null; t = t.parent)
-			if (t.GetComponent(typeof(UIScrollList)) != null) return true;
+			if (t.GetComponents(typeof(UIScrollList)).Length > 0) return true;
 		return false;
 	}
 

@@ -377,8 +377,8 @@ public partial class ZGGame : DTMonoBehaviour
         this.m_szSubtitles = szSubtitles;
         this.m_Subtitles.Text = this.m_szSubtitles;
         this.m_SubtitlesList.ClearList(true);
-        this.m_SubtitlesList.gameObject.SetActiveRecursively(szSubtitles != string.Empty);
-        this.m_SubtitlesBar.SetActiveRecursively(szSubtitles != string.Empty);
+        this.m_SubtitlesList.gameObject.SetActiveRecursively(szSubtitles != string.Empty && this.m_PlayerInfo.m_bSubtitles);
+        this.m_SubtitlesBar.SetActiveRecursively(szSubtitles != string.Empty && this.m_PlayerInfo.m_bSubtitles);
         ((System.Collections.CollectionBase)this.m_SubtitleLines).Clear();
         int currentLine = -1;
 
