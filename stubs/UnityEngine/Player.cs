@@ -110,6 +110,7 @@ namespace UnityEngine
                 foreach (Component c in go.m_Components) c.m_Destroyed = true;
             }
             objects.Clear();
+            // A new start: no instance made before (ZGPlayerInfo's singleton) outlives it.
             foreach (ScriptableObject so in scriptables) so.m_Destroyed = true;
             scriptables.Clear();
             behaviours.Clear();
