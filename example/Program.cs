@@ -34,7 +34,7 @@ public static class Host
 	// Buttons that the scene wires to the game from the start.
 	static readonly string[] WiredAtStart = { "OnMenuNewGame", "OnMenuResume", "OnMenuRange", "OnMusicCB", "OnSoundCB", "OnVoiceCB",
 		"OnSubtitlesCB", "OnRecorderBack", "OnPreviousZombie", "OnNextZombie", "OnAcceptZombie", "OnAchievementsNext", "OnAchievementsPrevious", "OnItemDetailsResearch",
-		"OnNoteBackButton", "OnItemDetailsBack", "OnSpecimenDataBack" };
+		"OnNoteBackButton", "OnItemDetailsBack", "OnSpecimenDataBack", "OnBackToMenu", "OnBackToData" };
 
 	public static ZGGame Game { get { return ZGGame.GetInstance(); } }
 
@@ -59,9 +59,11 @@ public static class Host
 	static readonly string[] Pages = { "m_AchievementsNextButton", "m_NotepadAchievements", "m_AchievementsPreviousButton",
 		"m_NotepadAchievements", "m_CancelResearchButton", "m_ResearchPanel", "m_ReviewResearchButton", "m_ResearchPanel" };
 	// Back buttons that only the scene holds, on their pages.
-	static readonly string[] BackButtons = { "OnNoteBackButton", "m_NotepadNotepad", "OnNoteBackButton", "m_NotepadAlphaNotepad",
+	static readonly string[] BackButtons = { "OnNoteBackButton", "m_NotepadNotepadNote", "OnNoteBackButton", "m_NotepadAlphaNotepad",
 		"OnNoteBackButton", "m_NotepadDocumentSheet", "OnNoteBackButton", "m_NotepadScribbleSheet",
-		"OnItemDetailsBack", "m_NotepadItemDetails", "OnSpecimenDataBack", "m_NotepadSpecimen" };
+		"OnItemDetailsBack", "m_NotepadItemDetails", "OnSpecimenDataBack", "m_NotepadSpecimen",
+		"OnBackToMenu", "m_NotepadObjectives", "OnBackToMenu", "m_NotepadOptions",
+		"OnBackToData", "m_NotepadAchievements", "OnBackToData", "m_NotepadStats", "OnBackToData", "m_NotepadCredits" };
 
 	static Transform Find(string name)
 	{
@@ -203,12 +205,16 @@ public static class Host
 		return true;
 	}
 
+	// A button the screen lists first (wired and visible), else any shown one.
 	static void Press(string method)
 	{
-		foreach (UIButton b in Object.FindObjectsOfType(typeof(UIButton)))
-			if (b.methodToInvoke == method && Shown(b.gameObject)) { b.Press(); return; }
-		foreach (UIStateToggleBtn b in Object.FindObjectsOfType(typeof(UIStateToggleBtn)))
-			if (b.methodToInvoke == method && Shown(b.gameObject)) { b.Press(); return; }
+		for (int pass = 0; pass < 2; ++pass)
+		{
+			foreach (UIButton b in Object.FindObjectsOfType(typeof(UIButton)))
+				if (b.methodToInvoke == method && Shown(b.gameObject) && (pass == 1 || (b.scriptWithMethodToInvoke != null && Visible(b.gameObject)))) { b.Press(); return; }
+			foreach (UIStateToggleBtn b in Object.FindObjectsOfType(typeof(UIStateToggleBtn)))
+				if (b.methodToInvoke == method && Shown(b.gameObject) && (pass == 1 || (b.scriptWithMethodToInvoke != null && Visible(b.gameObject)))) { b.Press(); return; }
+		}
 		Console.WriteLine("(no " + method + " button on screen)");
 	}
 
@@ -281,7 +287,7 @@ public static class Host
 	static bool InList(Transform t)
 	{
 		for (; t != null; t = t.parent)
-			if (t.GetComponent(typeof(UIScrollList)) != null) return true;
+			if (t.GetComponents(typeof(UIScrollList)).Length > 0) return true;
 		return false;
 	}
 

@@ -373,6 +373,7 @@ public partial class ZGGame : DTMonoBehaviour
 		{
 			m_PlayerInfo.UnlockItem(szItem, iLevel);
 			m_PlayerInfo.SetItemAmmo(szItem, theItem.m_iMaxAmmo);
+			theItem.m_iAmmo = theItem.m_iMaxAmmo;
 			return theItem.m_szActualName.Replace("\n", " ");
 		}
 		else
