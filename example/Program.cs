@@ -35,7 +35,7 @@ public static class Host
 	// Buttons that the scene wires to the game from the start.
 	static readonly string[] WiredAtStart = { "OnMenuNewGame", "OnMenuResume", "OnMenuRange", "OnMusicCB", "OnSoundCB", "OnVoiceCB",
 		"OnSubtitlesCB", "OnRecorderBack", "OnPreviousZombie", "OnNextZombie", "OnAcceptZombie", "OnAchievementsNext", "OnAchievementsPrevious", "OnItemDetailsResearch",
-		"OnNoteBackButton", "OnItemDetailsBack", "OnSpecimenDataBack" };
+		"OnNoteBackButton", "OnItemDetailsBack", "OnSpecimenDataBack", "OnBackToMenu", "OnBackToData" };
 
 	public static ZGGame Game { get { return ZGGame.GetInstance(); } }
 
@@ -228,12 +228,16 @@ public static class Host
 		return true;
 	}
 
+	// A wired button the screen lists first (visible), else a wired one that is shown.
 	static void Press(string method)
 	{
-		foreach (UIButton b in Object.FindObjectsOfType(typeof(UIButton)))
-			if (b.methodToInvoke == method && b.scriptWithMethodToInvoke != null && Shown(b.gameObject)) { b.Press(); return; }
-		foreach (UIStateToggleBtn b in Object.FindObjectsOfType(typeof(UIStateToggleBtn)))
-			if (b.methodToInvoke == method && b.scriptWithMethodToInvoke != null && Shown(b.gameObject)) { b.Press(); return; }
+		for (int pass = 0; pass < 2; ++pass)
+		{
+			foreach (UIButton b in Object.FindObjectsOfType(typeof(UIButton)))
+				if (b.methodToInvoke == method && b.scriptWithMethodToInvoke != null && (pass == 1 ? Shown(b.gameObject) : Visible(b.gameObject))) { b.Press(); return; }
+			foreach (UIStateToggleBtn b in Object.FindObjectsOfType(typeof(UIStateToggleBtn)))
+				if (b.methodToInvoke == method && b.scriptWithMethodToInvoke != null && (pass == 1 ? Shown(b.gameObject) : Visible(b.gameObject))) { b.Press(); return; }
+		}
 		Console.WriteLine("(no " + method + " button on screen)");
 	}
 
