@@ -125,6 +125,8 @@ public static class Host
 			FieldInfo field = typeof(ZGGame).GetField(Buttons[i]);
 			field.SetValue(game, MakeButton(Player.Placeholder(Buttons[i]), field.FieldType, Buttons[i + 1], game));
 		}
+		game.m_WoodArm = MakeAnimator("m_WoodArm", typeof(ZGFlashAnimatorWoodArm), "woodflash", "woodarm");
+		game.m_KillSequence = MakeAnimator("m_KillSequence", typeof(ZGFlashAnimatorKillSequence), "black", "pistolflash", "pistol");
 		GameObject dialog = Player.Placeholder("m_ConfirmationDialog");
 		MakeButton(dialog.transform.Find("YesButton").gameObject, typeof(UIActionBtn), "OnConfirmationYes", game);
 		MakeButton(dialog.transform.Find("NoButton").gameObject, typeof(UIActionBtn), "OnConfirmationNo", game);
@@ -140,6 +142,17 @@ public static class Host
 		return button;
 	}
 
+	// An animator of the scene, with its parts under "Parts".
+	static DTFlashAnimator MakeAnimator(string name, Type type, params string[] parts)
+	{
+		GameObject go = new GameObject(name);
+		GameObject holder = new GameObject("Parts");
+		holder.transform.parent = go.transform;
+		foreach (string part in parts)
+			new GameObject(part).AddComponent(typeof(DTFlashAnimationPart)).transform.parent = holder.transform;
+		return go.AddComponent(type) as DTFlashAnimator;
+	}
+
 	static object Get(string field)
 	{
 		FieldInfo f = typeof(ZGGame).GetField(field, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic);
@@ -150,7 +163,8 @@ public static class Host
 	{
 		foreach (iTween tween in Object.FindObjectsOfType(typeof(iTween)))
 			if (Shown(tween.gameObject)) return true;
-		return Player.runningCoroutines > 0 || (int)Get("m_iLoadingMode") != ZGGame.LoadingMode_None || ((UIManager)Get("m_UIManager")).blockInput;
+		return Player.runningCoroutines > 0 || (int)Get("m_iLoadingMode") != ZGGame.LoadingMode_None || ((UIManager)Get("m_UIManager")).blockInput
+			|| Game.m_KillSequence.gameObject.active;
 	}
 
 	// Runs frames until nothing moves, loads or waits for a while (at most two minutes of game time).
@@ -281,7 +295,7 @@ public static class Host
 	static bool InList(Transform t)
 	{
 		for (; t != null; t = t.parent)
-			if (t.GetComponent(typeof(UIScrollList)) != null) return true;
+			if (t.GetComponents(typeof(UIScrollList)).Length > 0) return true;
 		return false;
 	}
 

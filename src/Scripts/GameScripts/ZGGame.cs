@@ -86,6 +86,7 @@ public partial class ZGGame	: DTMonoBehaviour
 		if ( m_PlayerInfo.m_bSound )	m_AssetsDB.m_WindSoundSource.Play();
 
 		UpdatePointsDisplay();
+		UpdateShownReactions();
 		UpdateOptionsPanel();
 		ApplyOptions();
 
