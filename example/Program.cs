@@ -150,7 +150,8 @@ public static class Host
 	{
 		foreach (iTween tween in Object.FindObjectsOfType(typeof(iTween)))
 			if (Shown(tween.gameObject)) return true;
-		return Player.runningCoroutines > 0 || (int)Get("m_iLoadingMode") != ZGGame.LoadingMode_None || ((UIManager)Get("m_UIManager")).blockInput;
+		return Player.runningCoroutines > 0 || (int)Get("m_iLoadingMode") != ZGGame.LoadingMode_None || ((UIManager)Get("m_UIManager")).blockInput
+			|| (int)Get("m_iSection") == ZGGame.Section_Reaction;
 	}
 
 	// Runs frames until nothing moves, loads or waits for a while (at most two minutes of game time).
@@ -281,7 +282,7 @@ public static class Host
 	static bool InList(Transform t)
 	{
 		for (; t != null; t = t.parent)
-			if (t.GetComponent(typeof(UIScrollList)) != null) return true;
+			if (t.gameObject.GetComponents(typeof(UIScrollList)).Length > 0) return true;
 		return false;
 	}
 

@@ -36,6 +36,7 @@ namespace UnityEngine
 
         internal static readonly List<GameObject> objects = new List<GameObject>();
         internal static readonly List<MonoBehaviour> behaviours = new List<MonoBehaviour>();
+        internal static readonly List<ScriptableObject> scriptables = new List<ScriptableObject>();
         internal static readonly List<Coroutine> coroutines = new List<Coroutine>();
         internal static readonly List<Timed> timed = new List<Timed>();
         static readonly Dictionary<string, Action> s_Levels = new Dictionary<string, Action>();
@@ -108,8 +109,10 @@ namespace UnityEngine
                 go.m_Destroyed = true;
                 foreach (Component c in go.m_Components) c.m_Destroyed = true;
             }
+            foreach (ScriptableObject so in scriptables) so.m_Destroyed = true;
             objects.Clear();
             behaviours.Clear();
+            scriptables.Clear();
             coroutines.Clear();
             timed.Clear();
             s_Levels.Clear();

@@ -105,7 +105,7 @@ public partial class ZGGame : DTMonoBehaviour
             if (m_iMode == Mode_Menu || m_iMode == Mode_SelectZombie || m_iSection == Section_GoToMenu ||
                 (m_iSection == Section_Recorder && m_bPlayingNewTape) ||
                 (m_iSection == Section_Note && m_bShowingNewNote) ||
-                m_KillSequence.gameObject.active || m_PlayerInfo.m_bShowingResults)
+                m_KillSequence.gameObject.active || m_PlayerInfo.m_bShowingResults || m_fNoMusicTime >= m_fNoMusicDelay)
             {
                 int iMood = GetSpecimenMood();
 
