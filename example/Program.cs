@@ -175,7 +175,7 @@ public static class Host
 		foreach (iTween tween in Object.FindObjectsOfType(typeof(iTween)))
 			if (Shown(tween.gameObject)) return true;
 		return Player.runningCoroutines > 0 || (int)Get("m_iLoadingMode") != ZGGame.LoadingMode_None || ((UIManager)Get("m_UIManager")).blockInput
-			|| Game.m_KillSequence.gameObject.active;
+			|| Game.m_KillSequence.gameObject.active || (int)Get("m_iSection") == ZGGame.Section_Reaction;
 	}
 
 	static string subtitle = "";
