@@ -39,7 +39,6 @@ namespace UnityEngine
         internal static readonly List<ScriptableObject> scriptables = new List<ScriptableObject>();
         internal static readonly List<Coroutine> coroutines = new List<Coroutine>();
         internal static readonly List<Timed> timed = new List<Timed>();
-        internal static readonly List<ScriptableObject> scriptables = new List<ScriptableObject>();
         static readonly Dictionary<string, Action> s_Levels = new Dictionary<string, Action>();
         static readonly List<PendingLoad> s_Pending = new List<PendingLoad>();
         static bool s_Building;
@@ -110,13 +109,11 @@ namespace UnityEngine
                 go.m_Destroyed = true;
                 foreach (Component c in go.m_Components) c.m_Destroyed = true;
             }
-            foreach (ScriptableObject so in scriptables) so.m_Destroyed = true;
             objects.Clear();
             // A new start: no instance made before (ZGPlayerInfo's singleton) outlives it.
             foreach (ScriptableObject so in scriptables) so.m_Destroyed = true;
             scriptables.Clear();
             behaviours.Clear();
-            scriptables.Clear();
             coroutines.Clear();
             timed.Clear();
             s_Levels.Clear();
