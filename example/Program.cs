@@ -75,6 +75,8 @@ public static class Host
 	{
 		for (int i = 0; i < Pages.Length; i += 2)
 			Place(Find(Pages[i]), Find(Pages[i + 1]));
+		foreach (GameObject slot in Game.m_AchievementSlots)
+			Place(slot.transform, Find("m_NotepadAchievements"));
 		for (int i = 0; i < BackButtons.Length; i += 2)
 			Place(MakeButton(Player.Placeholder(BackButtons[i]), typeof(UIActionBtn), BackButtons[i], Game).transform, Find(BackButtons[i + 1]));
 		FieldInfo[] fields = typeof(ZGGame).GetFields(BindingFlags.Instance | BindingFlags.Public);
@@ -129,6 +131,8 @@ public static class Host
 		MakeButton(dialog.transform.Find("YesButton").gameObject, typeof(UIActionBtn), "OnConfirmationYes", game);
 		MakeButton(dialog.transform.Find("NoButton").gameObject, typeof(UIActionBtn), "OnConfirmationNo", game);
 		game.m_ConfirmationDialog = dialog;
+		game.m_MessageBox = Player.Placeholder("m_MessageBox");
+		game.m_MessageBox.active = false;	// the scene holds it hidden until a message comes
 	}
 
 	static Component MakeButton(GameObject go, Type type, string method, ZGGame game)
@@ -149,7 +153,7 @@ public static class Host
 	static bool Busy()
 	{
 		foreach (iTween tween in Object.FindObjectsOfType(typeof(iTween)))
-			if (Shown(tween.gameObject)) return true;
+			if (Shown(tween.gameObject) && tween.gameObject != Get("m_MessageBox")) return true;	// the message box fades on its own
 		return Player.runningCoroutines > 0 || (int)Get("m_iLoadingMode") != ZGGame.LoadingMode_None || ((UIManager)Get("m_UIManager")).blockInput;
 	}
 
@@ -259,6 +263,9 @@ public static class Host
 			if (t.Text == "" || !Visible(t.gameObject) || InList(t.transform)) continue;
 			sb.AppendLine(PathOf(t.transform) + ": " + t.Text.Trim().Replace("\n", " / "));
 		}
+		// Check boxes that only show a state (an achievement's): [x] checked
+		foreach (UIStateToggleBtn b in Object.FindObjectsOfType(typeof(UIStateToggleBtn)))
+			if (b.scriptWithMethodToInvoke == null && Visible(b.gameObject)) sb.AppendLine(PathOf(b.transform) + ": " + (b.StateNum == 0 ? "[x]" : "[ ]"));
 		sb.Append("buttons:");
 		foreach (UIButton b in Object.FindObjectsOfType(typeof(UIButton)))
 			if (b.scriptWithMethodToInvoke != null && Visible(b.gameObject)) sb.Append(" " + b.methodToInvoke);
@@ -281,7 +288,7 @@ public static class Host
 	static bool InList(Transform t)
 	{
 		for (; t != null; t = t.parent)
-			if (t.GetComponent(typeof(UIScrollList)) != null) return true;
+			if (t.GetComponents(typeof(UIScrollList)).Length > 0) return true;
 		return false;
 	}
 

@@ -53,6 +53,7 @@ namespace UnityEngine
         public static ScriptableObject CreateInstance(Type type)
         {
             var so = (ScriptableObject)Activator.CreateInstance(type, true);
+            Player.scriptables.Add(so);
             Player.CallMagic(so, "Awake");
             Player.CallMagic(so, "OnEnable");
             return so;

@@ -38,6 +38,7 @@ namespace UnityEngine
         internal static readonly List<MonoBehaviour> behaviours = new List<MonoBehaviour>();
         internal static readonly List<Coroutine> coroutines = new List<Coroutine>();
         internal static readonly List<Timed> timed = new List<Timed>();
+        internal static readonly List<ScriptableObject> scriptables = new List<ScriptableObject>();
         static readonly Dictionary<string, Action> s_Levels = new Dictionary<string, Action>();
         static readonly List<PendingLoad> s_Pending = new List<PendingLoad>();
         static bool s_Building;
@@ -109,6 +110,9 @@ namespace UnityEngine
                 foreach (Component c in go.m_Components) c.m_Destroyed = true;
             }
             objects.Clear();
+            // A new run starts with no ScriptableObject instances (statics that hold one see it destroyed)
+            foreach (ScriptableObject so in scriptables) so.m_Destroyed = true;
+            scriptables.Clear();
             behaviours.Clear();
             coroutines.Clear();
             timed.Clear();

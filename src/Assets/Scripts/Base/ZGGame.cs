@@ -20,7 +20,7 @@ public partial class ZGGame : DTMonoBehaviour {
 	}
 	
 	public virtual void TryDisplayMaxRPMessage(int iCost) {
-		if (!m_MessageBox.active && m_PlayerInfo.m_iStoryLevel >= 5) {
+		if (!m_MessageBox.active && !m_PlayerInfo.m_bSeenMaxRPMessage && m_PlayerInfo.m_iStoryLevel >= 5) {
 			int iMaxRP = Mathf.RoundToInt(MaxPoints*GetTechniqueModifier(Technique_MaxRP));
 			if (iCost > iMaxRP) {
 				ShowLabMessageBox("Maximum RP Exceeded", "You should research your Maximum RP technique.", string.Empty);

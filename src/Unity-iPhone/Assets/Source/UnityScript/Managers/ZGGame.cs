@@ -631,7 +631,7 @@ public partial class ZGGame : DTMonoBehaviour
             {
                 voice = LoadVoiceFromPrefab(m_AssetsDB.m_HalfStarvationVoice);
                 PlayVoice(voice);
-                AddUpdateMessage("The specimen is half starved.", ColorBad, m_AssetsDB.m_UpdatePositive);
+                AddUpdateMessage("The specimen is half starved.", ColorBad, m_AssetsDB.m_UpdateNegative);
                 m_PlayerInfo.m_bHeardHalfStarvationVoice = true;
                 bSaveInfo = true;
             }
@@ -639,7 +639,7 @@ public partial class ZGGame : DTMonoBehaviour
             {
                 voice = LoadVoiceFromPrefab(m_AssetsDB.m_FullStarvationVoice);
                 PlayVoice(voice);
-                AddUpdateMessage("The specimen is fully starved.", ColorVeryBad, m_AssetsDB.m_UpdatePositive);
+                AddUpdateMessage("The specimen is fully starved.", ColorVeryBad, m_AssetsDB.m_UpdateNegative);
                 m_PlayerInfo.m_bHeardFullStarvationVoice = true;
                 bSaveInfo = true;
             }
@@ -679,7 +679,7 @@ public partial class ZGGame : DTMonoBehaviour
             {
                 voice = LoadVoiceFromPrefab(m_AssetsDB.m_HalfAgressiveVoice);
                 PlayVoice(voice);
-                AddUpdateMessage("The specimen is half aggressive.", ColorBad, m_AssetsDB.m_UpdatePositive);
+                AddUpdateMessage("The specimen is half aggressive.", ColorBad, m_AssetsDB.m_UpdateNegative);
                 m_PlayerInfo.m_bHeardHalfAgressiveVoice = true;
                 bSaveInfo = true;
             }
@@ -687,7 +687,7 @@ public partial class ZGGame : DTMonoBehaviour
             {
                 voice = LoadVoiceFromPrefab(m_AssetsDB.m_FullAgressiveVoice);
                 PlayVoice(voice);
-                AddUpdateMessage("The specimen is fully aggressive.", ColorVeryBad, m_AssetsDB.m_UpdatePositive);
+                AddUpdateMessage("The specimen is fully aggressive.", ColorVeryBad, m_AssetsDB.m_UpdateNegative);
                 m_PlayerInfo.m_bHeardFullAgressiveVoice = true;
                 bSaveInfo = true;
             }
