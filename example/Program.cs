@@ -173,7 +173,7 @@ public static class Host
 	static bool Busy()
 	{
 		foreach (iTween tween in Object.FindObjectsOfType(typeof(iTween)))
-			if (Shown(tween.gameObject)) return true;
+			if (Shown(tween.gameObject) && tween.gameObject != Get("m_MessageBox")) return true;	// the message box fades on its own
 		return Player.runningCoroutines > 0 || (int)Get("m_iLoadingMode") != ZGGame.LoadingMode_None || ((UIManager)Get("m_UIManager")).blockInput
 			|| Game.m_KillSequence.gameObject.active || (int)Get("m_iSection") == ZGGame.Section_Reaction;
 	}
@@ -303,6 +303,9 @@ public static class Host
 			sb.AppendLine(PathOf(t.transform) + ": " + t.Text.Trim().Replace("\n", " / "));
 		}
 		if (Game.m_Zombie && Shown(Game.m_Zombie.gameObject)) sb.AppendLine("specimen: " + Game.m_Zombie.GetCurrentAnim());
+		// Check boxes that only show a state (an achievement's): [x] checked
+		foreach (UIStateToggleBtn b in Object.FindObjectsOfType(typeof(UIStateToggleBtn)))
+			if (b.scriptWithMethodToInvoke == null && Visible(b.gameObject)) sb.AppendLine(PathOf(b.transform) + ": " + (b.StateNum == 0 ? "[x]" : "[ ]"));
 		sb.Append("buttons:");
 		foreach (UIButton b in Object.FindObjectsOfType(typeof(UIButton)))
 			if (b.scriptWithMethodToInvoke != null && Visible(b.gameObject)) sb.Append(" " + b.methodToInvoke);
