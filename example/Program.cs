@@ -115,14 +115,24 @@ public static class Host
 	{
 		ZGAssetsDB db = new GameObject("AssetsDB").AddComponent(typeof(ZGAssetsDB)) as ZGAssetsDB;
 		GameObject item = new GameObject("ListItem");
+		Player.MakePrefab(item);
 		item.AddComponent(typeof(UIListItemContainer));
 		item.AddComponent(typeof(ZGItemButton));
-		Player.MakePrefab(item);
 		db.m_ListItemPrefab = item.transform;
 		GameObject noDelegate = new GameObject("ListItemNoDelegate");
-		noDelegate.AddComponent(typeof(UIListItemContainer));
 		Player.MakePrefab(noDelegate);
+		noDelegate.AddComponent(typeof(UIListItemContainer));
 		db.m_ListItemNoDelegatePrefab = noDelegate.transform;
+		// The menu items carry their label (m_MenuItemDataLogsPrefab says "Logs"); the research kinds get theirs from the game
+		foreach (FieldInfo f in typeof(ZGAssetsDB).GetFields())
+			if (f.Name.StartsWith("m_MenuItem") && f.Name.EndsWith("Prefab") && !f.Name.StartsWith("m_MenuItemResearch") || f.Name == "m_MenuItemResearchPrefab")
+			{
+				GameObject menuItem = Player.Placeholder(f.Name);
+				string label = f.Name.Substring(10, f.Name.Length - 16);
+				((SpriteText)menuItem.transform.Find("Title").GetComponent(typeof(SpriteText))).Text = label.Length > 4 && label.StartsWith("Data") ? label.Substring(4) : label;
+				Player.MakePrefab(menuItem);
+				f.SetValue(db, menuItem.transform);
+			}
 	}
 
 	static void BuildGame()
@@ -178,18 +188,22 @@ public static class Host
 			|| Game.m_KillSequence.gameObject.active || (int)Get("m_iSection") == ZGGame.Section_Reaction;
 	}
 
-	static string subtitle = "";
+	static string subtitle = "", message = "";
 
 	// Runs a frame, and prints each subtitle line as it comes in view with the voice's time (the subtitles list
-	// scrolls from its first line to its last as the voice plays).
+	// scrolls from its first line to its last as the voice plays), and each lab message box as it shows.
 	static void Frame()
 	{
 		Player.Frame();
-		UIScrollList list = Game != null ? (UIScrollList)Get("m_SubtitlesList") : null;
+		if (Game == null) return;
+		UIScrollList list = (UIScrollList)Get("m_SubtitlesList");
 		string line = list && Shown(list.gameObject) && list.Count > 0 ? Texts(list.ItemAt(Mathf.RoundToInt(list.ScrollPosition * (list.Count - 1))).transform) : "";
 		if (line != "" && line != subtitle)
 			Console.WriteLine("subtitles at " + ((AudioSource)Get("m_VoicesSoundSource")).time.ToString("0.0", System.Globalization.CultureInfo.InvariantCulture) + " s: " + line);
 		subtitle = line;
+		string box = Shown(Game.m_MessageBox) ? Texts(Game.m_MessageBox.transform) : "";
+		if (box != "" && box != message) Console.WriteLine("message box: " + box);
+		message = box;
 	}
 
 	// Runs frames until nothing moves, loads or waits for a while (at most two minutes of game time).

@@ -53,7 +53,7 @@ public class DataPagesTests
 			pi.m_iTotalActions = 1000; pi.m_iBulletsShot = 17; pi.m_fPoundsOfFoodFed = 12.34f;
 			pi.m_completedAchievements[0] = true;
 		});
-		Assert.Contains("m_ListData: [0] m_MenuItemDataSpecimenPrefab [1] m_MenuItemDataLogsPrefab [2] m_MenuItemDataTapesPrefab [3] m_MenuItemDataNotesPrefab [4] m_MenuItemDataAchievementsPrefab [5] m_MenuItemDataStatsPrefab [6] m_MenuItemDataCreditsPrefab",
+		Assert.Contains("m_ListData: [0] Specimen [1] Logs [2] Tapes [3] Notes [4] Achievements [5] Stats [6] Credits",
 			Play.Do("tap m_ListMenu 5 OnMenuItemSelected"));
 
 		// Specimen: stats, and the background known at research level 1, told for a woman
@@ -121,7 +121,7 @@ public class DataPagesTests
 	{
 		// Level 3: logs, achievements, stats and credits only; levels 22 and 24 are dialogs, not logs
 		ResumeAt(3);
-		Assert.Contains("m_ListData: [0] m_MenuItemDataLogsPrefab [1] m_MenuItemDataAchievementsPrefab [2] m_MenuItemDataStatsPrefab [3] m_MenuItemDataCreditsPrefab\n",
+		Assert.Contains("m_ListData: [0] Logs [1] Achievements [2] Stats [3] Credits\n",
 			Play.Do("tap m_ListMenu 4 OnMenuItemSelected"));
 		ResumeAt(25);
 		Play.Do("tap m_ListMenu 5 OnMenuItemSelected");

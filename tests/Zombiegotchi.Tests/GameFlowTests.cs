@@ -143,9 +143,9 @@ public class GameFlowTests
 		Assert.Equal("m_MenuItemDataPrefab(Clone)", Play.Get<UIScrollList>("m_ListMenu").ItemAt(4).name);
 		SavedGame(4);
 		screen = Play.Do("press OnMenuResume");
-		Assert.Contains("[4] m_MenuItemResearchPrefab [5] m_MenuItemDataPrefab [6] m_MenuItemOptionsPrefab [7] m_MenuItemMenuPrefab", screen);
+		Assert.Contains("[4] Research [5] Data [6] Options [7] Menu", screen);
 		Assert.Contains("m_ListResearch: [0] Specimen / 100 RP", Play.Do("tap m_ListMenu 4 OnMenuItemSelected"));
-		Assert.Contains("m_ListData: [0] m_MenuItemDataSpecimenPrefab", Play.Do("press OnBackToMenu", "tap m_ListMenu 5 OnMenuItemSelected"));
+		Assert.Contains("m_ListData: [0] Specimen", Play.Do("press OnBackToMenu", "tap m_ListMenu 5 OnMenuItemSelected"));
 		Assert.Contains("m_ListMenu:", Play.Do("press OnBackToMenu"));
 
 		// Past the last story level the objectives page gives the conclusion
