@@ -47,32 +47,28 @@ public class UIScrollList : MonoBehaviour
         SelectedItem = null;
     }
 
-    bool Accepts()
+    // The item `index` gets the event, and becomes the selected and last clicked one; false when input is not taken.
+    bool Send(int index, POINTER_INFO.INPUT_EVENT evt)
     {
-        return !UIManager.InputBlocked && ControlBase.IsActiveInHierarchy(gameObject);
+        IUIListObject item = m_Items[index];
+        if (UIManager.InputBlocked || !ControlBase.IsActiveInHierarchy(gameObject)) return false;
+        SelectedItem = item;
+        LastClickedControl = item;
+        ControlBase control = item as ControlBase;
+        if (control) control.SendInput(evt);
+        return true;
     }
 
     // HOST: a finger goes down on item `index`.
     public bool PressItem(int index)
     {
-        IUIListObject item = m_Items[index];
-        if (!Accepts()) return false;
-        SelectedItem = item;
-        LastClickedControl = item;
-        ControlBase control = item as ControlBase;
-        if (control) control.SendInput(POINTER_INFO.INPUT_EVENT.PRESS);
-        return true;
+        return Send(index, POINTER_INFO.INPUT_EVENT.PRESS);
     }
 
     // HOST: the finger comes up on item `index`: the item gets RELEASE, then the list calls its method.
     public bool ReleaseItem(int index)
     {
-        IUIListObject item = m_Items[index];
-        if (!Accepts()) return false;
-        SelectedItem = item;
-        LastClickedControl = item;
-        ControlBase control = item as ControlBase;
-        if (control) control.SendInput(POINTER_INFO.INPUT_EVENT.RELEASE);
+        if (!Send(index, POINTER_INFO.INPUT_EVENT.RELEASE)) return false;
         ControlBase.InvokeMethod(scriptWithMethodToInvoke, methodToInvoke);
         return true;
     }

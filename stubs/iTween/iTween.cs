@@ -37,9 +37,14 @@ public class iTween : MonoBehaviour
 
     public static void MoveTo(GameObject target, Hashtable args)
     {
-        iTween t = Launch(target, Kind.Move, args);
+        VectorTo(target, Kind.Move, "position", args);
+    }
+
+    static void VectorTo(GameObject target, Kind kind, string key, Hashtable args)
+    {
+        iTween t = Launch(target, kind, args);
         if (t == null) return;
-        if (args.Contains("position")) t.SetTo((Vector3)args["position"]);
+        if (args.Contains(key)) t.SetTo((Vector3)args[key]);
         t.ReadAxis(args, "x", 0);
         t.ReadAxis(args, "y", 1);
         t.ReadAxis(args, "z", 2);
@@ -55,12 +60,7 @@ public class iTween : MonoBehaviour
 
     public static void ScaleTo(GameObject target, Hashtable args)
     {
-        iTween t = Launch(target, Kind.Scale, args);
-        if (t == null) return;
-        if (args.Contains("scale")) t.SetTo((Vector3)args["scale"]);
-        t.ReadAxis(args, "x", 0);
-        t.ReadAxis(args, "y", 1);
-        t.ReadAxis(args, "z", 2);
+        VectorTo(target, Kind.Scale, "scale", args);
     }
 
     public static void FadeTo(GameObject target, Hashtable args)
