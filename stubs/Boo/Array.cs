@@ -60,11 +60,6 @@ namespace UnityScript.Lang
 
         public Array sort() { return Sort(); }
 
-        public System.Array ToBuiltin(Type type)
-        {
-            return InnerList.ToArray(type);
-        }
-
         public override string ToString()
         {
             string[] parts = new string[InnerList.Count];

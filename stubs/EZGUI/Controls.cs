@@ -39,11 +39,6 @@ public class ControlBase : MonoBehaviour, IUIObject
         m_InputDelegates.Add(del);
     }
 
-    public void RemoveInputDelegate(EZInputDelegate del)
-    {
-        if (m_InputDelegates != null) m_InputDelegates.Remove(del);
-    }
-
     // Sends one input event to this control's input delegates.
     public void SendInput(POINTER_INFO.INPUT_EVENT evt)
     {

@@ -34,7 +34,6 @@ public class UIScrollList : MonoBehaviour
         m_Items.Add(item);
     }
 
-    public IUIListObject GetItem(int index) { return m_Items[index]; }
 
     public GameObject ItemAt(int index) { return m_Items[index].gameObject; }
 

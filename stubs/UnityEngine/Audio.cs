@@ -9,7 +9,7 @@ namespace UnityEngine
         public float length;
     }
 
-    public enum FFTWindow { Rectangular, Triangle, Hamming, Hanning, Blackman, BlackmanHarris }
+    public enum FFTWindow { Rectangular }
 
     public sealed class AudioSource : Behaviour
     {
@@ -17,9 +17,8 @@ namespace UnityEngine
         public float volume = 1f;
         public bool loop;
 
-        internal bool m_Playing, m_Paused;
+        internal bool m_Playing;
         internal double m_Start;
-        internal float m_PausedAt;
         internal AudioClip m_LastOneShot;
 
         public bool isPlaying
@@ -31,36 +30,21 @@ namespace UnityEngine
         {
             get
             {
-                if (m_Paused) return m_PausedAt;
                 if (!isPlaying) return 0f;
                 float t = (float)(Player.clock - m_Start);
                 return loop && clip.length > 0f ? t % clip.length : t;
             }
-            set
-            {
-                m_Start = Player.clock - value;
-                if (m_Paused) m_PausedAt = value;
-            }
+            set { m_Start = Player.clock - value; }
         }
 
         public void Play()
         {
-            m_Start = Player.clock - (m_Paused ? m_PausedAt : 0f);
+            m_Start = Player.clock;
             m_Playing = true;
-            m_Paused = false;
         }
 
         public void Stop()
         {
-            m_Playing = false;
-            m_Paused = false;
-        }
-
-        public void Pause()
-        {
-            if (!isPlaying) return;
-            m_PausedAt = time;
-            m_Paused = true;
             m_Playing = false;
         }
 

@@ -31,20 +31,9 @@ namespace UnityEngine
                 if (co.owner == (object)this && co.name == methodName) co.done = true;
         }
 
-        public void StopAllCoroutines()
-        {
-            foreach (Coroutine co in Player.coroutines)
-                if (co.owner == (object)this) co.done = true;
-        }
-
         public void Invoke(string methodName, float time)
         {
             Player.timed.Add(new Player.Timed { owner = this, method = methodName, due = Player.clock + time });
-        }
-
-        public void CancelInvoke()
-        {
-            Player.timed.RemoveAll(t => t.owner == (object)this && t.method != null);
         }
     }
 

@@ -17,7 +17,6 @@ namespace UnityEngine
             set { m_Name = value; }
         }
 
-        public int GetInstanceID() { return m_InstanceID; }
 
         public override bool Equals(object other) { return ReferenceEquals(this, other); }
         public override int GetHashCode() { return m_InstanceID; }

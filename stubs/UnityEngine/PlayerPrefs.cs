@@ -53,18 +53,6 @@ namespace UnityEngine
 
         public static bool HasKey(string key) { return s_Keys.ContainsKey(key); }
 
-        public static void DeleteKey(string key)
-        {
-            s_Keys.Remove(key);
-            Save();
-        }
-
-        public static void DeleteAll()
-        {
-            s_Keys.Clear();
-            Save();
-        }
-
         public static void Save()
         {
             if (string.IsNullOrEmpty(s_Path)) return;

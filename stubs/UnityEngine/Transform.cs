@@ -63,8 +63,6 @@ namespace UnityEngine
 
         public int childCount { get { return m_Children.Count; } }
 
-        public Transform GetChild(int index) { return m_Children[index]; }
-
         public Transform Find(string name)
         {
             Transform current = this;
@@ -86,15 +84,6 @@ namespace UnityEngine
                 current = next;
             }
             return current;
-        }
-
-        public void Translate(Vector3 translation) { position = position + translation; }
-
-        public void Translate(float x, float y, float z) { Translate(new Vector3(x, y, z)); }
-
-        public void Rotate(float xAngle, float yAngle, float zAngle)
-        {
-            m_LocalRotation = Quaternion.Mul(m_LocalRotation, Quaternion.Euler(xAngle, yAngle, zAngle));
         }
 
         public IEnumerator GetEnumerator() { return m_Children.ToArray().GetEnumerator(); }
