@@ -1,5 +1,6 @@
 // Boots the game as the example does and plays it through the host's commands.
 using System;
+using System.Collections.Generic;
 using System.IO;
 using System.Reflection;
 using UnityEngine;
@@ -45,4 +46,11 @@ public static class Play
 		Do("press OnMenuNewGame", "press OnGoToStorageRoom");
 		return Do("press OnAcceptZombie");
 	}
+}
+
+// Records the animation events an animator sends.
+public class Listener : DTMonoBehaviour
+{
+	public List<string> events = new List<string>();
+	public override void OnEvent(DTEvent e) { events.Add((e as DTFlashAnimationEvent).GetEventType()); }
 }

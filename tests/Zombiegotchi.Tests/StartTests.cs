@@ -1,15 +1,8 @@
-using System.Collections.Generic;
 using UnityEngine;
 using Xunit;
 
 public class StartTests
 {
-	class Recorder : DTMonoBehaviour
-	{
-		public List<string> events = new List<string>();
-		public override void OnEvent(DTEvent e) { events.Add((e as DTFlashAnimationEvent).GetEventType()); }
-	}
-
 	[Fact]
 	public void BootsFromIntroToTheTitleWithTheZombieIdling()
 	{
@@ -28,7 +21,7 @@ public class StartTests
 		Assert.Contains("OnMenuResume", Host.Screen());
 		DTFlashAnimator zombie = Play.Game.m_Zombie;
 		Assert.True(zombie.gameObject.active);
-		Recorder listener = new GameObject("listener").AddComponent(typeof(Recorder)) as Recorder;
+		Listener listener = new GameObject("listener").AddComponent(typeof(Listener)) as Listener;
 		zombie.AddEventListener(DTFlashAnimator.Event_AnimEvent, listener);
 		string first = zombie.GetCurrentAnim();
 		Assert.Contains("idle", first);

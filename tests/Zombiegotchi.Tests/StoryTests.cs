@@ -5,12 +5,6 @@ using Xunit;
 
 public class StoryTests
 {
-	class Listener : DTMonoBehaviour
-	{
-		public List<string> events = new List<string>();
-		public override void OnEvent(DTEvent e) { events.Add((e as DTFlashAnimationEvent).GetEventType()); }
-	}
-
 	// A saved game at the story level with the given goal counters and seen reactions, resumed at the menu.
 	static string Resume(int level, int actions, int tapes, int notes, int seen)
 	{
