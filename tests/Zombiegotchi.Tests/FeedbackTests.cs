@@ -204,7 +204,7 @@ public class FeedbackTests
 			i.m_iBulletsShot = 200;
 			i.m_iSpecimensTerminated = 5;
 			foreach (object w in ZGGame.AllWeapons) { i.UnlockItem((string)w, 1); i.UseItem((string)w); }
-			for (int f = 1; f < ZGGame.AllFood.length; ++f) { i.UnlockItem((string)ZGGame.AllFood[f], 1); i.UseItem((string)ZGGame.AllFood[f]); }	// all but the apple
+			for (int f = 1; f < ZGGame.AllFood.length; ++f) { i.UnlockItem((string)ZGGame.AllFood[f], 1); i.UseItem((string)ZGGame.AllFood[f]); }	// all but the apple, used below
 			foreach (object t in ZGGame.AllJawBreakTypes) i.SeeKillType((string)t);
 			for (int k = 1; k < ZGGame.AllKillTypes.length; ++k) i.SeeKillType((string)ZGGame.AllKillTypes[k]);	// all but one
 		});
@@ -212,8 +212,8 @@ public class FeedbackTests
 		Play.Do("tap m_ListMenu 2 OnMenuItemSelected");
 		string screen = Play.Do("tap m_ListFood 0");
 		Assert.Equal("Actions1 Actions2 NeutralReactions1 NeutralReactions2 PassiveReactions1 PassiveReactions2 PassiveReactions3 AdvancedReactions1 "
-			+ "AppropriateItems1 KillZombies1 KillZombies2 TryAllWeapons FeedPounds1 KillAnimals1 KillAnimals2 CutLimbs1 CutLimbs2 CutLimbs3 TriggerHappy AllBreakJawTypes", CompletedList());
-		Assert.Equal(60 + 50 + 100 + 50 + 100 + 50 + 100 + 250 + 50 + 50 + 50 + 100 + 500 + 50 + 50 + 100 + 50 + 100 + 250 + 250 + 250, Play.Info.m_iPoints);	// the reaction's, then each reward
+			+ "AppropriateItems1 KillZombies1 KillZombies2 TryAllWeapons TryAllFood FeedPounds1 KillAnimals1 KillAnimals2 CutLimbs1 CutLimbs2 CutLimbs3 TriggerHappy AllBreakJawTypes", CompletedList());
+		Assert.Equal(60 + 50 + 100 + 50 + 100 + 50 + 100 + 250 + 50 + 50 + 50 + 100 + 500 + 500 + 50 + 50 + 100 + 50 + 100 + 250 + 250 + 250, Play.Info.m_iPoints);	// the reaction's, then each reward
 
 		// One message box at a time, in order
 		Assert.Contains("m_MessageBox/Message: Do a total of 50 actions.", screen);

@@ -121,6 +121,7 @@ public partial class ZGGame : DTMonoBehaviour
 			m_PlayerInfo.m_iActions++;
         }
         m_PlayerInfo.m_iTotalActions++;
+        m_PlayerInfo.UseItem(item.m_szName);
         if (m_PlayerInfo.m_bShowingResults)
         {
             m_PlayerInfo.m_iReactionsShown++;
