@@ -8,9 +8,9 @@ public class ZGItemChainsaw : ZGItemWeapon
 		m_szActualName = "Chainsaw";
 		m_szDescription = "A craftsman chainsaw.  It was in one of the tool storage rooms.  That's a pretty brutal weapon to use on the specimens.";
 		SetAmmo(10);
-		m_iRefillCost = 25*m_iLevel;
 		
 		m_iLevel = 5;
+		m_iRefillCost = 25*m_iLevel;
 		m_iUnlockCost = 50*m_iLevel;
 		m_iResearchCost1 = 100*m_iLevel;
 		m_iResearchCost2 = 250*m_iLevel;

@@ -111,6 +111,12 @@ public class ReactionTests
 		Assert.Equal(12, Item("Pistol").m_iAmmo);
 		Assert.Equal(ZGGame.Section_WeaponTargeting, Play.Get<int>("m_iSection"));
 
+		// The refill costs 25 RP per item level: the chainsaw's 125
+		Resume(info => { info.UnlockItem("Chainsaw", 1); info.SetItemAmmo("Chainsaw", 0); info.m_iPoints = 200; });
+		Assert.Contains("Chainsaw 0/5 Refill / 125 RP", Play.Do("tap m_ListMenu 1 OnMenuItemSelected"));
+		Play.Do("tap m_ListWeapons 3");
+		Assert.Equal(75, Play.Info.m_iPoints);
+
 		// Short of points: nothing is charged and the item stays empty
 		Resume(info => { info.SetItemAmmo("Apple", 0); info.m_iPoints = 10; });
 		Play.Do("tap m_ListMenu 2 OnMenuItemSelected", "tap m_ListFood 0");
