@@ -38,19 +38,10 @@ namespace UnityScript.Lang
             }
         }
 
-        public int length
-        {
-            get { return InnerList.Count; }
-            set
-            {
-                if (value < InnerList.Count) InnerList.RemoveRange(value, InnerList.Count - value);
-                while (InnerList.Count < value) InnerList.Add(null);
-            }
-        }
+        public int length { get { return InnerList.Count; } }
 
         public void Add(object value) { InnerList.Add(value); }
         public void push(object value) { InnerList.Add(value); }
-        public void Push(object value) { InnerList.Add(value); }
 
         public Array Sort()
         {

@@ -51,13 +51,18 @@ public class ControlBase : MonoBehaviour, IUIObject
         }
     }
 
-    // True when the object and all its parents are active.
-    public static bool IsActiveInHierarchy(GameObject go)
+    // Input reaches a control while no UIManager blocks it and the control and all its parents are active.
+    internal static bool TakesInput(GameObject go)
     {
-        if (!go) return false;
-        for (Transform t = go.transform; t != null; t = t.parent)
-            if (!t.gameObject.active) return false;
-        return true;
+        return !UIManager.InputBlocked && go && go.ActiveInHierarchy;
+    }
+
+    // A click: PRESS then RELEASE to the input delegates, then the method on the script.
+    protected void Click(MonoBehaviour script, string method)
+    {
+        SendInput(POINTER_INFO.INPUT_EVENT.PRESS);
+        SendInput(POINTER_INFO.INPUT_EVENT.RELEASE);
+        InvokeMethod(script, method);
     }
 
     // Calls a method by name (any visibility, no arguments) on the script, as EZ GUI does for methodToInvoke.
@@ -87,10 +92,8 @@ public class UIButton : ControlBase
     // HOST: the player taps the button.
     public virtual bool Press()
     {
-        if (UIManager.InputBlocked || !IsActiveInHierarchy(gameObject)) return false;
-        SendInput(POINTER_INFO.INPUT_EVENT.PRESS);
-        SendInput(POINTER_INFO.INPUT_EVENT.RELEASE);
-        InvokeMethod(scriptWithMethodToInvoke, methodToInvoke);
+        if (!TakesInput(gameObject)) return false;
+        Click(scriptWithMethodToInvoke, methodToInvoke);
         return true;
     }
 }
@@ -112,11 +115,9 @@ public class UIStateToggleBtn : ControlBase
     // HOST: the player taps the toggle: it goes to its next state, then calls its method.
     public bool Press()
     {
-        if (UIManager.InputBlocked || !IsActiveInHierarchy(gameObject)) return false;
+        if (!TakesInput(gameObject)) return false;
         StateNum = (StateNum + 1) % Math.Max(1, stateCount);
-        SendInput(POINTER_INFO.INPUT_EVENT.PRESS);
-        SendInput(POINTER_INFO.INPUT_EVENT.RELEASE);
-        InvokeMethod(scriptWithMethodToInvoke, methodToInvoke);
+        Click(scriptWithMethodToInvoke, methodToInvoke);
         return true;
     }
 }
@@ -124,11 +125,6 @@ public class UIStateToggleBtn : ControlBase
 public class UIManager : MonoBehaviour
 {
     public bool blockInput;
-
-    static UIManager s_Instance;
-
-    // The scene's UIManager (the last one that woke up).
-    public static UIManager instance { get { return s_Instance ? s_Instance : null; } }
 
     // True while a live UIManager blocks input (the scene's one, or a stand-in one the game was given).
     public static bool InputBlocked
@@ -139,12 +135,5 @@ public class UIManager : MonoBehaviour
                 if (((UIManager)o).blockInput) return true;
             return false;
         }
-    }
-
-    void Awake() { s_Instance = this; }
-
-    void OnDestroy()
-    {
-        if (ReferenceEquals(s_Instance, this)) s_Instance = null;
     }
 }

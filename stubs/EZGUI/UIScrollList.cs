@@ -34,7 +34,6 @@ public class UIScrollList : MonoBehaviour
         m_Items.Add(item);
     }
 
-
     public GameObject ItemAt(int index) { return m_Items[index].gameObject; }
 
     public void ClearList(bool destroy)
@@ -50,7 +49,7 @@ public class UIScrollList : MonoBehaviour
     bool Send(int index, POINTER_INFO.INPUT_EVENT evt)
     {
         IUIListObject item = m_Items[index];
-        if (UIManager.InputBlocked || !ControlBase.IsActiveInHierarchy(gameObject)) return false;
+        if (!ControlBase.TakesInput(gameObject)) return false;
         SelectedItem = item;
         LastClickedControl = item;
         ControlBase control = item as ControlBase;

@@ -2,7 +2,7 @@
 // from the game's callers. Booleans are kept as ints 0/1. An array is one string value: its length, then each
 // element, separated by '|' ("3|a|b|c", "0" when empty); '\' and '|' inside an element are escaped with '\'.
 // Getting a missing key gives 0 / 0.0 / "" / false, and an empty Array for the array forms.
-using System.Collections.Generic;
+using System;
 using System.Globalization;
 using System.Text;
 using Boo.Lang.Runtime;
@@ -26,66 +26,40 @@ public static class PlayerPrefsX
     // Elements: any number (boxed int, float...), stored as ints.
     public static void SetInts(string key, Array values)
     {
-        List<string> items = new List<string>();
-        if (values != null)
-            foreach (object o in values) items.Add(RuntimeServices.UnboxInt32(o ?? 0).ToString(CultureInfo.InvariantCulture));
-        SetList(key, items);
+        SetList(key, values, o => RuntimeServices.UnboxInt32(o ?? 0).ToString(CultureInfo.InvariantCulture));
     }
 
-    public static Array GetInts(string key)
-    {
-        Array result = new Array();
-        foreach (string s in GetList(key)) result.Add(int.Parse(s, CultureInfo.InvariantCulture));
-        return result;
-    }
+    public static Array GetInts(string key) { return GetList(key, s => int.Parse(s, CultureInfo.InvariantCulture)); }
 
     // Elements: anything with a truth value (bool, 0/1...), stored as booleans.
-    public static void SetBooleans(string key, Array values)
-    {
-        List<string> items = new List<string>();
-        if (values != null)
-            foreach (object o in values) items.Add(RuntimeServices.ToBool(o) ? "1" : "0");
-        SetList(key, items);
-    }
+    public static void SetBooleans(string key, Array values) { SetList(key, values, o => RuntimeServices.ToBool(o) ? "1" : "0"); }
 
-    public static Array GetBooleans(string key)
-    {
-        Array result = new Array();
-        foreach (string s in GetList(key)) result.Add(s == "1");
-        return result;
-    }
+    public static Array GetBooleans(string key) { return GetList(key, s => s == "1"); }
 
     // Elements: strings (null is kept as "", other values as their text).
     public static void SetStrings(string key, Array values)
     {
-        List<string> items = new List<string>();
-        if (values != null)
-            foreach (object o in values) items.Add(o == null ? "" : System.Convert.ToString(o, CultureInfo.InvariantCulture));
-        SetList(key, items);
+        SetList(key, values, o => o == null ? "" : System.Convert.ToString(o, CultureInfo.InvariantCulture));
     }
 
-    public static Array GetStrings(string key)
-    {
-        Array result = new Array();
-        foreach (string s in GetList(key)) result.Add(s);
-        return result;
-    }
+    public static Array GetStrings(string key) { return GetList(key, s => s); }
 
-    static void SetList(string key, List<string> items)
+    static void SetList(string key, Array values, Func<object, string> item)
     {
+        int count = values != null ? values.Count : 0;
         StringBuilder sb = new StringBuilder();
-        sb.Append(items.Count.ToString(CultureInfo.InvariantCulture));
-        foreach (string item in items)
+        sb.Append(count.ToString(CultureInfo.InvariantCulture));
+        for (int i = 0; i < count; ++i)
         {
             sb.Append('|');
-            sb.Append(item.Replace("\\", "\\\\").Replace("|", "\\|"));
+            sb.Append(item(values[i]).Replace("\\", "\\\\").Replace("|", "\\|"));
         }
         PlayerPrefs.SetString(key, sb.ToString());
     }
 
-    static List<string> GetList(string key)
+    static Array GetList(string key, Func<string, object> item)
     {
-        List<string> items = new List<string>();
+        Array items = new Array();
         if (!PlayerPrefs.HasKey(key)) return items;
         string s = PlayerPrefs.GetString(key);
         StringBuilder cur = new StringBuilder();
@@ -94,7 +68,7 @@ public static class PlayerPrefsX
         {
             if (i == s.Length || s[i] == '|')
             {
-                if (!first) items.Add(cur.ToString());
+                if (!first) items.Add(item(cur.ToString()));
                 first = false;
                 cur.Length = 0;
             }

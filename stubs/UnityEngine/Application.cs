@@ -36,9 +36,9 @@ namespace UnityEngine
         public static void LogError(object message) { Console.Error.WriteLine("Error: " + (message ?? "Null")); }
     }
 
-    public enum KeyCode { None = 0, Backspace = 8, Tab = 9, Return = 13, Escape = 27, Space = 32 }
+    public enum KeyCode { Escape = 27 }
 
-    public enum TouchPhase { Began, Moved, Stationary, Ended, Canceled }
+    public enum TouchPhase { Ended, Canceled }
 
     public struct Touch
     {

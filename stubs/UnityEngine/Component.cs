@@ -23,16 +23,6 @@ namespace UnityEngine
 
         public Component GetComponent(Type type) { return m_GameObject?.GetComponent(type); }
         public Component[] GetComponents(Type type) { return m_GameObject?.GetComponents(type) ?? new Component[0]; }
-
-        public void SendMessage(string methodName, object value = null, SendMessageOptions options = SendMessageOptions.RequireReceiver)
-        {
-            Player.SendMessage(m_GameObject, methodName, value, options);
-        }
-
-        public void SendMessage(string methodName, SendMessageOptions options)
-        {
-            Player.SendMessage(m_GameObject, methodName, null, options);
-        }
     }
 
     public class Behaviour : Component

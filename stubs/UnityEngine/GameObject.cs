@@ -96,7 +96,7 @@ namespace UnityEngine
             var c = (Component)Activator.CreateInstance(type, true);
             // Unity serializes a string field as "", never null
             foreach (System.Reflection.FieldInfo f in type.GetFields(System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.Public))
-                if (f.FieldType == typeof(string) && (f.Attributes & System.Reflection.FieldAttributes.NotSerialized) == 0 && f.GetValue(c) == null) f.SetValue(c, "");
+                if (f.FieldType == typeof(string) && !Player.NotSerialized(f) && f.GetValue(c) == null) f.SetValue(c, "");
             c.m_GameObject = this;
             c.m_AwakePending = true;
             m_Components.Add(c);
@@ -129,51 +129,25 @@ namespace UnityEngine
             return found.ToArray();
         }
 
-        public Component[] GetComponentsInChildren(Type type) { return GetComponentsInChildren(type, false); }
-
-        public Component[] GetComponentsInChildren(Type type, bool includeInactive)
+        // Those on active objects only, as Unity 3 does.
+        public Component[] GetComponentsInChildren(Type type)
         {
             var found = new List<Component>();
-            CollectInChildren(type, includeInactive, found);
+            CollectInChildren(type, found);
             return found.ToArray();
         }
 
-        void CollectInChildren(Type type, bool includeInactive, List<Component> found)
+        void CollectInChildren(Type type, List<Component> found)
         {
-            if (m_Destroyed || (!includeInactive && !ActiveInHierarchy)) return;
+            if (m_Destroyed || !ActiveInHierarchy) return;
             found.AddRange(GetComponents(type));
             foreach (Transform child in m_Transform.m_Children)
-                child.m_GameObject.CollectInChildren(type, includeInactive, found);
+                child.m_GameObject.CollectInChildren(type, found);
         }
 
         public void SendMessage(string methodName, object value = null, SendMessageOptions options = SendMessageOptions.RequireReceiver)
         {
             Player.SendMessage(this, methodName, value, options);
-        }
-
-        public void SendMessage(string methodName, SendMessageOptions options)
-        {
-            Player.SendMessage(this, methodName, null, options);
-        }
-
-        public static GameObject Find(string name)
-        {
-            if (string.IsNullOrEmpty(name)) return null;
-            bool rooted = name.StartsWith("/");
-            string[] path = name.Trim('/').Split('/');
-            foreach (GameObject go in Player.objects)
-            {
-                if (!go.IsLive || !go.ActiveInHierarchy || go.name != path[path.Length - 1]) continue;
-                Transform t = go.m_Transform;
-                bool match = true;
-                for (int i = path.Length - 2; i >= 0 && match; i--)
-                {
-                    t = t.m_Parent;
-                    match = t != null && t.m_GameObject.name == path[i];
-                }
-                if (match && (!rooted || t.m_Parent == null)) return go;
-            }
-            return null;
         }
     }
 }

@@ -9,7 +9,7 @@ namespace UnityEngine
     {
         public Coroutine StartCoroutine(IEnumerator routine) { return Player.StartCoroutine(this, routine, null); }
 
-        public Coroutine StartCoroutine_Auto(IEnumerator routine) { return Player.StartCoroutine(this, routine, null); }
+        public Coroutine StartCoroutine_Auto(IEnumerator routine) { return StartCoroutine(routine); }
 
         public Coroutine StartCoroutine(string methodName) { return StartCoroutine(methodName, null); }
 
@@ -29,11 +29,6 @@ namespace UnityEngine
         {
             foreach (Coroutine co in Player.coroutines)
                 if (co.owner == (object)this && co.name == methodName) co.done = true;
-        }
-
-        public void Invoke(string methodName, float time)
-        {
-            Player.timed.Add(new Player.Timed { owner = this, method = methodName, due = Player.clock + time });
         }
     }
 

@@ -17,7 +17,6 @@ namespace UnityEngine
             set { m_Name = value; }
         }
 
-
         public override bool Equals(object other) { return ReferenceEquals(this, other); }
         public override int GetHashCode() { return m_InstanceID; }
         public override string ToString() { return name + " (" + GetType().Name + ")"; }
@@ -42,12 +41,6 @@ namespace UnityEngine
         }
 
         public static void Destroy(Object obj) { Player.DestroyNow(obj); }
-
-        public static void Destroy(Object obj, float delay)
-        {
-            if (delay <= 0f) Player.DestroyNow(obj);
-            else Player.timed.Add(new Player.Timed { target = obj, due = Player.clock + delay });
-        }
 
         public static void DontDestroyOnLoad(Object target)
         {

@@ -1,5 +1,5 @@
 // Plain stand-in for the Unity engine (UnityEngine), written for this port from the game's calls; not Unity's code.
-// Player is the host-facing part: it builds levels, runs frames (Start, Update, coroutines, Invoke) and keeps
+// Player is the host-facing part: it builds levels, runs frames (Start, Update, coroutines) and keeps
 // the lists of live objects. Missing scene data and art are filled with blank placeholders.
 using System;
 using System.Collections;
@@ -19,14 +19,6 @@ namespace UnityEngine
         const int MaxFillDepth = 3;
         const BindingFlags AnyInstance = BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly;
 
-        internal class Timed
-        {
-            public MonoBehaviour owner;
-            public string method;
-            public Object target;
-            public double due;
-        }
-
         class PendingLoad
         {
             public string name;
@@ -38,7 +30,6 @@ namespace UnityEngine
         internal static readonly List<MonoBehaviour> behaviours = new List<MonoBehaviour>();
         internal static readonly List<ScriptableObject> scriptables = new List<ScriptableObject>();
         internal static readonly List<Coroutine> coroutines = new List<Coroutine>();
-        internal static readonly List<Timed> timed = new List<Timed>();
         static readonly Dictionary<string, Action> s_Levels = new Dictionary<string, Action>();
         static readonly List<PendingLoad> s_Pending = new List<PendingLoad>();
         static bool s_Building;
@@ -91,7 +82,6 @@ namespace UnityEngine
                     if (!b.m_Destroyed && b.m_On && b.m_Started) CallMagic(b, "Update");
 
                 StepCoroutines();
-                RunTimed();
             }
             finally
             {
@@ -115,7 +105,6 @@ namespace UnityEngine
             scriptables.Clear();
             behaviours.Clear();
             coroutines.Clear();
-            timed.Clear();
             s_Levels.Clear();
             s_Pending.Clear();
             s_Building = false;
@@ -266,7 +255,6 @@ namespace UnityEngine
                 foreach (Coroutine co in coroutines)
                     if (co.owner == (object)mb) co.done = true;
                 coroutines.RemoveAll(co => co.done);
-                timed.RemoveAll(t => t.owner == (object)mb);
             }
         }
 
@@ -340,7 +328,7 @@ namespace UnityEngine
                 Debug.LogError("SendMessage " + methodName + " has no receiver on " + go.name);
         }
 
-        // ---------------------------------------------------------------- coroutines and Invoke
+        // ---------------------------------------------------------------- coroutines
 
         internal static Coroutine StartCoroutine(MonoBehaviour owner, IEnumerator routine, string name)
         {
@@ -421,25 +409,6 @@ namespace UnityEngine
             coroutines.RemoveAll(co => co.done);
         }
 
-        static void RunTimed()
-        {
-            foreach (Timed t in timed.ToArray())
-            {
-                if (clock < t.due - 1e-4) continue;
-                timed.Remove(t);
-                if (t.method == null)
-                {
-                    DestroyNow(t.target);
-                    continue;
-                }
-                if (t.owner is null || t.owner.m_Destroyed) continue;
-                MethodInfo m = FindMethod(t.owner.GetType(), t.method, null, false);
-                if (m == null || m.GetParameters().Length != 0)
-                    Debug.LogError("Trying to Invoke method: " + t.owner.GetType().Name + "." + t.method + " couldn't be called.");
-                else Call(m, t.owner, null);
-            }
-        }
-
         // ---------------------------------------------------------------- placeholders
 
         internal static bool CanMakeComponent(Type type)
@@ -455,7 +424,7 @@ namespace UnityEngine
         }
 
 #pragma warning disable SYSLIB0050
-        static bool NotSerialized(FieldInfo f) { return f.IsNotSerialized; }
+        internal static bool NotSerialized(FieldInfo f) { return f.IsNotSerialized; }
 #pragma warning restore SYSLIB0050
 
         static readonly Dictionary<Type, FieldInfo[]> s_FillFields = new Dictionary<Type, FieldInfo[]>();

@@ -34,22 +34,19 @@ namespace UnityEngine
         public static void SetFloat(string key, float value) { Set(key, 'f', value.ToString("R", CultureInfo.InvariantCulture)); }
         public static void SetString(string key, string value) { Set(key, 's', value ?? ""); }
 
-        public static int GetInt(string key) { return GetInt(key, 0); }
-        public static int GetInt(string key, int defaultValue)
+        public static int GetInt(string key)
         {
             string s = Get(key, 'i');
-            return s == null ? defaultValue : int.Parse(s, CultureInfo.InvariantCulture);
+            return s == null ? 0 : int.Parse(s, CultureInfo.InvariantCulture);
         }
 
-        public static float GetFloat(string key) { return GetFloat(key, 0f); }
-        public static float GetFloat(string key, float defaultValue)
+        public static float GetFloat(string key)
         {
             string s = Get(key, 'f');
-            return s == null ? defaultValue : float.Parse(s, CultureInfo.InvariantCulture);
+            return s == null ? 0f : float.Parse(s, CultureInfo.InvariantCulture);
         }
 
-        public static string GetString(string key) { return GetString(key, ""); }
-        public static string GetString(string key, string defaultValue) { return Get(key, 's') ?? defaultValue; }
+        public static string GetString(string key) { return Get(key, 's') ?? ""; }
 
         public static bool HasKey(string key) { return s_Keys.ContainsKey(key); }
 

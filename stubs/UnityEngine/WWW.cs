@@ -7,21 +7,18 @@ namespace UnityEngine
 {
     public sealed class WWW
     {
-        public readonly string url;
         readonly string m_Path;
         readonly string m_Text;
         AssetBundle m_Bundle;
 
         public WWW(string url)
         {
-            this.url = url;
             m_Path = url.StartsWith("file://") ? url.Substring("file://".Length) : url;
             if (File.Exists(m_Path)) m_Text = File.ReadAllText(m_Path);
         }
 
         public bool isDone { get { return true; } }
         public string error { get { return null; } }
-        public string text { get { return m_Text ?? ""; } }
 
         public AssetBundle assetBundle
         {

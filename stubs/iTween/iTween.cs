@@ -12,12 +12,7 @@ using UnityEngine;
 
 public class iTween : MonoBehaviour
 {
-    public enum EaseType
-    {
-        linear, easeInQuad, easeOutQuad, easeInOutQuad, easeInCubic, easeOutCubic, easeInOutCubic,
-        easeInQuart, easeOutQuart, easeInOutQuart, easeInSine, easeOutSine, easeInOutSine,
-        easeInElastic, easeOutElastic, easeInOutElastic, spring
-    }
+    public enum EaseType { linear, easeInQuart, easeOutQuart, easeInOutQuart, easeOutElastic }
 
     enum Kind { Move, Scale, Fade, Audio }
 
@@ -90,7 +85,6 @@ public class iTween : MonoBehaviour
     {
         Hashtable args = new Hashtable();
         args["volume"] = volume;
-        args["pitch"] = pitch;
         args["time"] = time;
         AudioTo(target, args);
     }
@@ -115,9 +109,7 @@ public class iTween : MonoBehaviour
         t.m_Kind = kind;
         if (args.Contains("time")) t.m_fTime = Math.Max(0f, F(args["time"]));
         if (args.Contains("delay")) t.m_fDelay = Math.Max(0f, F(args["delay"]));
-        object ease = args["easetype"];
-        if (ease is EaseType) t.m_Ease = (EaseType)ease;
-        else if (ease is string) Enum.TryParse((string)ease, true, out t.m_Ease);
+        if (args["easetype"] is EaseType) t.m_Ease = (EaseType)args["easetype"];
         t.m_OnStart = args["onstart"] as string;
         t.m_OnComplete = args["oncomplete"] as string;
         t.m_OnStartTarget = args.Contains("onstarttarget") ? args["onstarttarget"] as GameObject : target;
@@ -208,28 +200,21 @@ public class iTween : MonoBehaviour
         return p >= 1f ? m_To[axis] : m_From[axis] + (m_To[axis] - m_From[axis]) * p;
     }
 
+    // The axes given move, the others keep their value.
+    Vector3 Lerp(Vector3 v, float p)
+    {
+        if (m_Has[0]) v.x = Lerp(0, p);
+        if (m_Has[1]) v.y = Lerp(1, p);
+        if (m_Has[2]) v.z = Lerp(2, p);
+        return v;
+    }
+
     void Apply(float p)
     {
         switch (m_Kind)
         {
-            case Kind.Move:
-            {
-                Vector3 v = transform.position;
-                if (m_Has[0]) v.x = Lerp(0, p);
-                if (m_Has[1]) v.y = Lerp(1, p);
-                if (m_Has[2]) v.z = Lerp(2, p);
-                transform.position = v;
-                break;
-            }
-            case Kind.Scale:
-            {
-                Vector3 v = transform.localScale;
-                if (m_Has[0]) v.x = Lerp(0, p);
-                if (m_Has[1]) v.y = Lerp(1, p);
-                if (m_Has[2]) v.z = Lerp(2, p);
-                transform.localScale = v;
-                break;
-            }
+            case Kind.Move: transform.position = Lerp(transform.position, p); break;
+            case Kind.Scale: transform.localScale = Lerp(transform.localScale, p); break;
             case Kind.Fade:
                 if (!m_Has[0]) break;
                 for (int i = 0; i < m_Renderers.Count; ++i)
@@ -254,10 +239,6 @@ public class iTween : MonoBehaviour
     {
         switch (m_Ease)
         {
-            case EaseType.easeInQuad: return p * p;
-            case EaseType.easeOutQuad: return 1f - (1f - p) * (1f - p);
-            case EaseType.easeInCubic: return p * p * p;
-            case EaseType.easeOutCubic: return 1f - (1f - p) * (1f - p) * (1f - p);
             case EaseType.easeInQuart: return p * p * p * p;
             case EaseType.easeOutQuart: { float q = 1f - p; return 1f - q * q * q * q; }
             case EaseType.easeInOutQuart:
