@@ -86,6 +86,7 @@ namespace UnityEngine
             finally
             {
                 Input.EndFrame();
+                PlayerPrefs.Save();
                 frames++;
                 clock = frames / 30.0;
                 s_InFrame = false;

@@ -1,5 +1,6 @@
 // Plain stand-in for the Unity engine (UnityEngine), written for this port from the game's calls; not Unity's code.
-// Keys live in memory and in a text file (one "type<TAB>key<TAB>value" line each), rewritten on every change.
+// Keys live in memory and in a text file (one "type<TAB>key<TAB>value" line each), rewritten after a frame that
+// changed them (and on Save, or before another file is set).
 using System;
 using System.Collections.Generic;
 using System.Globalization;
@@ -12,12 +13,14 @@ namespace UnityEngine
     {
         static readonly Dictionary<string, KeyValuePair<char, string>> s_Keys = new Dictionary<string, KeyValuePair<char, string>>();
         static string s_Path;
+        static bool s_Dirty;
 
         public static string path
         {
             get { return s_Path; }
             set
             {
+                Save();
                 s_Path = value;
                 s_Keys.Clear();
                 if (string.IsNullOrEmpty(value) || !File.Exists(value)) return;
@@ -52,7 +55,8 @@ namespace UnityEngine
 
         public static void Save()
         {
-            if (string.IsNullOrEmpty(s_Path)) return;
+            if (!s_Dirty || string.IsNullOrEmpty(s_Path)) return;
+            s_Dirty = false;
             var sb = new StringBuilder();
             foreach (var entry in s_Keys)
                 sb.Append(entry.Value.Key).Append('\t').Append(Escape(entry.Key)).Append('\t').Append(Escape(entry.Value.Value)).Append('\n');
@@ -64,7 +68,7 @@ namespace UnityEngine
         static void Set(string key, char type, string value)
         {
             s_Keys[key] = new KeyValuePair<char, string>(type, value);
-            Save();
+            s_Dirty = true;
         }
 
         static string Get(string key, char type)
