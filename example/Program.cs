@@ -68,7 +68,11 @@ public static class Host
 
 	static Transform Find(string name)
 	{
-		object o = typeof(ZGGame).GetField(name).GetValue(Game);
+		return TransformOf(typeof(ZGGame).GetField(name).GetValue(Game));
+	}
+
+	static Transform TransformOf(object o)
+	{
 		return o is GameObject ? ((GameObject)o).transform : ((Component)o).transform;
 	}
 
@@ -81,11 +85,7 @@ public static class Host
 		foreach (GameObject slot in Game.m_AchievementSlots)
 			Place(slot.transform, Find("m_NotepadAchievements"));
 		for (int i = 0; i < BackButtons.Length; i += 2)
-		{
-			UIButton back = (UIButton)MakeButton(Player.Placeholder(BackButtons[i]), typeof(UIActionBtn), BackButtons[i], Game);
-			back.scriptWithMethodToInvoke = Game;
-			Place(back.transform, Find(BackButtons[i + 1]));
-		}
+			Place(MakeButton(Player.Placeholder(BackButtons[i]), typeof(UIActionBtn), BackButtons[i], Game).transform, Find(BackButtons[i + 1]));
 		FieldInfo[] fields = typeof(ZGGame).GetFields(BindingFlags.Instance | BindingFlags.Public);
 		foreach (FieldInfo f in fields)
 		{
@@ -94,7 +94,7 @@ public static class Host
 				if (p.FieldType == typeof(GameObject) && f.Name.StartsWith(p.Name) && f.Name != p.Name && (page == null || p.Name.Length > page.Name.Length)) page = p;
 			object o = f.GetValue(Game);
 			if (page != null && (o is GameObject || o is Component))
-				Place(o is GameObject ? ((GameObject)o).transform : ((Component)o).transform, ((GameObject)page.GetValue(Game)).transform);
+				Place(TransformOf(o), ((GameObject)page.GetValue(Game)).transform);
 		}
 	}
 
@@ -183,7 +183,7 @@ public static class Host
 	static bool Busy()
 	{
 		foreach (iTween tween in Object.FindObjectsOfType(typeof(iTween)))
-			if (Shown(tween.gameObject) && tween.gameObject != Get("m_MessageBox")) return true;	// the message box fades on its own
+			if (Shown(tween.gameObject) && tween.gameObject != Game.m_MessageBox) return true;	// the message box fades on its own
 		return Player.runningCoroutines > 0 || (int)Get("m_iLoadingMode") != ZGGame.LoadingMode_None || ((UIManager)Get("m_UIManager")).blockInput
 			|| Game.m_KillSequence.gameObject.active || (int)Get("m_iSection") == ZGGame.Section_Reaction;
 	}
