@@ -1,12 +1,12 @@
 // The host's part, over the engine stand-in of stubs/: Unity's player, what the game's scenes hold, and the player's
 // taps. It registers the levels, starts at "Intro", then reads one command a line:
 //   press <Method>              a button whose method is <Method>
-//   tap <list> <n> [<Method>]   item n of a ZGGame list (the list's method where the scene sets one)
+//   tap <list> <n>              item n of a ZGGame list
 //   hold <list> <n>             press and hold item n
 //   wait <seconds>
 //   quit                        Escape
 // After each command it runs frames until the game settles and prints what the screen shows (while a voice plays, it
-// prints each subtitle line as it scrolls into view).
+// prints each subtitle line as it scrolls into view, and each line of the update feed as it comes).
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -32,6 +32,10 @@ public static class Host
 		"m_HeadTarget", "OnHeadTarget", "m_TorsoTarget", "OnTorsoTarget", "m_LeftArmTarget", "OnLeftArmTarget",
 		"m_RightArmTarget", "OnRightArmTarget", "m_LeftLegTarget", "OnLeftLegTarget", "m_RightLegTarget", "OnRightLegTarget",
 		"m_LegsTarget", "OnLegsTarget", "m_GroundTarget", "OnGroundTarget" };
+	// The Game scene's lists that call a method of the game when an item is tapped; the item lists' items call it themselves.
+	static readonly string[] Lists = { "m_ListMenu", "OnMenuItemSelected", "m_ListResearch", "OnResearchSelected",
+		"m_ListResearchItems", "OnResearchItemSelected", "m_ListResearchTechniques", "OnResearchTechniqueSelected", "m_ListData", "OnDataSelected",
+		"m_ListDataLogs", "OnDataLogSelected", "m_ListDataTapes", "OnDataTapeSelected", "m_ListDataNotes", "OnDataNoteSelected" };
 	// Buttons that the scene wires to the game from the start.
 	static readonly string[] WiredAtStart = { "OnMenuNewGame", "OnMenuResume", "OnMenuRange", "OnMusicCB", "OnSoundCB", "OnVoiceCB",
 		"OnSubtitlesCB", "OnRecorderBack", "OnPreviousZombie", "OnNextZombie", "OnAcceptZombie", "OnAchievementsNext", "OnAchievementsPrevious", "OnItemDetailsResearch",
@@ -144,6 +148,12 @@ public static class Host
 			FieldInfo field = typeof(ZGGame).GetField(Buttons[i]);
 			field.SetValue(game, MakeButton(Player.Placeholder(Buttons[i]), field.FieldType, Buttons[i + 1], game));
 		}
+		for (int i = 0; i < Lists.Length; i += 2)
+		{
+			UIScrollList list = Player.Placeholder(Lists[i]).GetComponent(typeof(UIScrollList)) as UIScrollList;
+			list.methodToInvoke = Lists[i + 1];
+			typeof(ZGGame).GetField(Lists[i]).SetValue(game, list);
+		}
 		game.m_WoodArm = MakeAnimator("m_WoodArm", typeof(ZGFlashAnimatorWoodArm), "woodflash", "woodarm");
 		game.m_KillSequence = MakeAnimator("m_KillSequence", typeof(ZGFlashAnimatorKillSequence), "black", "pistolflash", "pistol");
 		GameObject dialog = Player.Placeholder("m_ConfirmationDialog");
@@ -189,9 +199,11 @@ public static class Host
 	}
 
 	static string subtitle = "", message = "";
+	static HashSet<Transform> fed = new HashSet<Transform>();
 
 	// Runs a frame, and prints each subtitle line as it comes in view with the voice's time (the subtitles list
-	// scrolls from its first line to its last as the voice plays), and each lab message box as it shows.
+	// scrolls from its first line to its last as the voice plays), each lab message box as it shows, and each line
+	// of the update feed as it enters its container.
 	static void Frame()
 	{
 		Player.Frame();
@@ -204,6 +216,8 @@ public static class Host
 		string box = Shown(Game.m_MessageBox) ? Texts(Game.m_MessageBox.transform) : "";
 		if (box != "" && box != message) Console.WriteLine("message box: " + box);
 		message = box;
+		foreach (Transform t in ((GameObject)Get("m_UpdateMessageContainer")).transform)
+			if (fed.Add(t)) Console.WriteLine("feed: " + Texts(t));
 	}
 
 	// Runs frames until nothing moves, loads or waits for a while (at most two minutes of game time).
@@ -227,16 +241,12 @@ public static class Host
 		if (w.Length == 0) return true;
 		bool ok = (w[0] == "press" && w.Length == 2) || (w[0] == "quit" && w.Length == 1)
 			|| (w[0] == "wait" && w.Length == 2 && float.TryParse(w[1], System.Globalization.NumberStyles.Float, System.Globalization.CultureInfo.InvariantCulture, out seconds))
-			|| (list != null && int.TryParse(w[2], out n) && n >= 0 && n < list.Count && (w[0] == "tap" ? w.Length <= 4 : w.Length == 3));
+			|| (list != null && int.TryParse(w[2], out n) && n >= 0 && n < list.Count && w.Length == 3);
 		if (!ok) return false;
 		try
 		{
 			if (w[0] == "press") Press(w[1]);
-			else if (w[0] == "tap")
-			{
-				if (w.Length > 3) list.methodToInvoke = w[3];
-				list.Tap(n);
-			}
+			else if (w[0] == "tap") list.Tap(n);
 			else if (w[0] == "hold")
 			{
 				list.PressItem(n);
@@ -359,7 +369,7 @@ public static class Host
 		while (!Player.quitRequested && (line = Console.ReadLine()) != null)
 		{
 			Console.WriteLine("> " + line);
-			if (!Run(line)) Console.WriteLine("commands (lists hold the items shown): press <Method> | tap <list> <n> [<Method>] | hold <list> <n> | wait <s> | quit");
+			if (!Run(line)) Console.WriteLine("commands (lists hold the items shown): press <Method> | tap <list> <n> | hold <list> <n> | wait <s> | quit");
 			else if (!Player.quitRequested) Console.Write(Screen());
 		}
 		return 0;

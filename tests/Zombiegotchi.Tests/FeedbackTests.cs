@@ -19,17 +19,6 @@ public class FeedbackTests
 		return prefs;
 	}
 
-	// Taps a list item and shows the screen 1.5 s later, before a voice the host would wait for has ended.
-	static string TapNow(string list, int n, string method)
-	{
-		UIScrollList l = Play.Get<UIScrollList>(list);
-		l.methodToInvoke = method;
-		l.Tap(n);
-		Player.RunFor(1.5f);
-		Assert.Null(Player.lastException);
-		return Host.Screen();
-	}
-
 	// The texts of the update feed, one a line.
 	static string Feed(string screen)
 	{
@@ -55,7 +44,7 @@ public class FeedbackTests
 	public void ReactionFeedShowsItsMessagesInTheirColoursWithTheirSoundThenFades()
 	{
 		Lab(i => { });
-		Play.Do("tap m_ListMenu 2 OnMenuItemSelected");
+		Play.Do("tap m_ListMenu 2");
 		Assert.Equal("[#CCFFCC]New Basic Reaction\n", Feed(Play.Do("tap m_ListFood 0")));
 
 		// The next reaction clears what is left of the feed: only its own messages follow, one by one
@@ -69,14 +58,14 @@ public class FeedbackTests
 	public void MaxRPTipShowsInTheLabOnceThenGoes()
 	{
 		Lab(i => { i.m_iStoryLevel = 5; i.m_Techniques[ZGGame.Technique_ResearchRate] = 2; });
-		Play.Do("tap m_ListMenu 4 OnMenuItemSelected", "tap m_ListResearch 0 OnResearchSelected");
-		string screen = TapNow("m_ListResearchTechniques", 1, "OnResearchTechniqueSelected");	// 350 RP > 300 max
+		Play.Do("tap m_ListMenu 4", "tap m_ListResearch 0");
+		string screen = Play.TapNow("m_ListResearchTechniques", 1);	// 350 RP > 300 max
 		Assert.Contains("m_MessageBox/Title: Maximum RP Exceeded", screen);
 		Assert.Contains("m_MessageBox/Message: You should research your Maximum RP technique.", screen);
 		Assert.Same(DB.m_MessageBoxSound, LastSfx());
 		Player.RunFor(4);
 		Assert.DoesNotContain("m_MessageBox", Host.Screen());
-		Assert.DoesNotContain("m_MessageBox", TapNow("m_ListResearchTechniques", 1, "OnResearchTechniqueSelected"));
+		Assert.DoesNotContain("m_MessageBox", Play.TapNow("m_ListResearchTechniques", 1));
 		Assert.Same(DB.m_ErrorSound, LastSfx());
 	}
 
@@ -87,7 +76,7 @@ public class FeedbackTests
 		string screen = Play.NewGameToLab();
 		Assert.DoesNotContain("m_MessageBox", screen);
 		Assert.Contains("m_MessageBox/Title: Know what to do", Play.Do("press OnNoteBackButton"));
-		Assert.DoesNotContain("m_MessageBox", Play.Do("wait 5", "tap m_ListMenu 2 OnMenuItemSelected", "press OnBackToMenu"));
+		Assert.DoesNotContain("m_MessageBox", Play.Do("wait 5", "tap m_ListMenu 2", "press OnBackToMenu"));
 
 		// Item research: from story level 4, once more than 50 actions are done
 		Lab(i => { i.m_iStoryLevel = 3; i.m_iTotalActions = 60; });
@@ -95,15 +84,15 @@ public class FeedbackTests
 		Lab(i => { i.m_iStoryLevel = 4; i.m_iTotalActions = 50; });
 		Assert.DoesNotContain("m_MessageBox", Host.Screen());
 		Play.Info.m_iTotalActions = 51;
-		screen = Play.Do("tap m_ListMenu 2 OnMenuItemSelected");
+		screen = Play.Do("tap m_ListMenu 2");
 		Assert.Contains("m_MessageBox/Title: Item Research", screen);
 		Assert.Contains("m_MessageBox/Message: Press and hold an item to access its information and research it.", screen);
 		Assert.DoesNotContain("m_MessageBox", Play.Do("wait 5", "press OnBackToMenu"));
 
 		// Max RP: not for a cost within the maximum
 		Lab(i => { i.m_iStoryLevel = 5; });
-		Play.Do("tap m_ListMenu 4 OnMenuItemSelected", "tap m_ListResearch 0 OnResearchSelected");
-		Assert.DoesNotContain("m_MessageBox", TapNow("m_ListResearchTechniques", 0, "OnResearchTechniqueSelected"));	// 250 RP, none owned
+		Play.Do("tap m_ListMenu 4", "tap m_ListResearch 0");
+		Assert.DoesNotContain("m_MessageBox", Play.TapNow("m_ListResearchTechniques", 0));	// 250 RP, none owned
 		Assert.Same(DB.m_ErrorSound, LastSfx());
 		Assert.False(Play.Info.m_bSeenMaxRPMessage);
 	}
@@ -112,10 +101,10 @@ public class FeedbackTests
 	public void StatAlertSoundsWhenHungerReachesItsHalf()
 	{
 		Lab(i => { i.m_fHunger = 74.9f; });
-		Assert.Equal("", Feed(TapNow("m_ListMenu", 2, "OnMenuItemSelected")));
+		Assert.Equal("", Feed(Play.TapNow("m_ListMenu", 2)));
 		Play.Do("press OnBackToMenu");
 		Play.Info.m_fHunger = 75;
-		Assert.Equal("[#FFCCCC]The specimen is half starved.\n", Feed(TapNow("m_ListMenu", 2, "OnMenuItemSelected")));
+		Assert.Equal("[#FFCCCC]The specimen is half starved.\n", Feed(Play.TapNow("m_ListMenu", 2)));
 		Assert.Same(DB.m_UpdateNegative, LastSfx());
 		Assert.True(Play.Get<AudioSource>("m_VoicesSoundSource").isPlaying);
 		Assert.True(Play.Info.m_bHeardHalfStarvationVoice);
@@ -146,7 +135,7 @@ public class FeedbackTests
 			Play.Info.m_fHunger = (float)steps[s];
 			Play.Info.m_fHumanity = (float)steps[s + 1];
 			Play.Info.m_fMood = (float)steps[s + 2];
-			string feed = Feed(TapNow("m_ListMenu", 2, "OnMenuItemSelected"));
+			string feed = Feed(Play.TapNow("m_ListMenu", 2));
 			Assert.Equal(steps[s + 3] == null ? "" : steps[s + 3] + "\n", feed);
 			if (steps[s + 4] != null) Assert.Same(steps[s + 4], LastSfx());
 		}
@@ -156,7 +145,7 @@ public class FeedbackTests
 	public void AchievementCompletesOnceWithItsRewardAndShowsOnItsPage()
 	{
 		string prefs = Lab(i => { i.m_iStoryLevel = 3; i.m_iTotalActions = 49; });
-		Play.Do("tap m_ListMenu 2 OnMenuItemSelected");
+		Play.Do("tap m_ListMenu 2");
 		string screen = Play.Do("tap m_ListFood 0");
 		Assert.Contains("m_MessageBox/Title: Achievement", screen);
 		Assert.Contains("m_MessageBox/Message: Do a total of 50 actions.", screen);
@@ -171,8 +160,8 @@ public class FeedbackTests
 
 		// Saved, and checked on the first achievements page
 		Play.Boot(prefs);
-		Play.Do("press OnMenuResume", "tap m_ListMenu 4 OnMenuItemSelected");
-		screen = Play.Do("tap m_ListData 1 OnDataSelected");
+		Play.Do("press OnMenuResume", "tap m_ListMenu 4");
+		screen = Play.Do("tap m_ListData 1");
 		Assert.Contains("m_AchievementSlots[0]/Description: Do a total of 50 actions.", screen);
 		Assert.Contains("m_AchievementSlots[0]/Checkbox: [x]", screen);
 		Assert.Contains("m_AchievementSlots[1]/Description: Do a total of 250 actions.", screen);
@@ -209,7 +198,7 @@ public class FeedbackTests
 			for (int k = 1; k < ZGGame.AllKillTypes.length; ++k) i.SeeKillType((string)ZGGame.AllKillTypes[k]);	// all but one
 		});
 		Assert.Equal("", CompletedList());
-		Play.Do("tap m_ListMenu 2 OnMenuItemSelected");
+		Play.Do("tap m_ListMenu 2");
 		string screen = Play.Do("tap m_ListFood 0");
 		Assert.Equal("Actions1 Actions2 NeutralReactions1 NeutralReactions2 PassiveReactions1 PassiveReactions2 PassiveReactions3 AdvancedReactions1 "
 			+ "AppropriateItems1 KillZombies1 KillZombies2 TryAllWeapons TryAllFood FeedPounds1 KillAnimals1 KillAnimals2 CutLimbs1 CutLimbs2 CutLimbs3 TriggerHappy AllBreakJawTypes", CompletedList());
@@ -241,7 +230,7 @@ public class FeedbackTests
 		});
 		Assert.False(Completed(ZGAchievement.CompleteGame));
 		Play.Info.m_iTotalNotes++;
-		Assert.Contains("m_MessageBox/Message: Reach 100% on your total completion statistic.", Play.Do("tap m_ListMenu 2 OnMenuItemSelected"));
+		Assert.Contains("m_MessageBox/Message: Reach 100% on your total completion statistic.", Play.Do("tap m_ListMenu 2"));
 		Assert.True(Completed(ZGAchievement.CompleteGame));
 	}
 }

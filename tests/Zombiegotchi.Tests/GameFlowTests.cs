@@ -58,7 +58,7 @@ public class GameFlowTests
 
 		Assert.Contains("m_ListMenu:", Play.Do("press OnNoteBackButton"));
 		Assert.Equal(2, Play.Info.m_iStoryLevel);
-		screen = Play.Do("tap m_ListMenu 1 OnMenuItemSelected");
+		screen = Play.Do("tap m_ListMenu 1");
 		Assert.Contains("m_ListWeapons: [0] Pistol 0/6 (12) [1] Beach / Ball 0/3 [2] Stick 0/6", screen);
 	}
 
@@ -125,15 +125,15 @@ public class GameFlowTests
 		UIScrollList menu = Play.Get<UIScrollList>("m_ListMenu");
 		Assert.Equal(6, menu.Count);
 
-		string screen = Play.Do("tap m_ListMenu 0 OnMenuItemSelected");
+		string screen = Play.Do("tap m_ListMenu 0");
 		Assert.Contains("Use items on the specimen / 0/5 /  / Discover enough reactions / 0/3", screen);
 		Assert.DoesNotContain("m_ListMenu:", screen);
 		Assert.Contains("m_ListMenu:", Play.Do("press OnBackToMenu"));
-		Assert.Contains("m_ListFood: [0] Apple 0/4 (8) [1] Chunk / of Meat 0/4 (10) [2] Kebab 0/4 (8)", Play.Do("tap m_ListMenu 2 OnMenuItemSelected"));
+		Assert.Contains("m_ListFood: [0] Apple 0/4 (8) [1] Chunk / of Meat 0/4 (10) [2] Kebab 0/4 (8)", Play.Do("tap m_ListMenu 2"));
 		Assert.Contains("m_ListMenu:", Play.Do("press OnBackToMenu"));
-		Assert.Contains("m_ListObjects: [0] Book", Play.Do("tap m_ListMenu 3 OnMenuItemSelected"));
+		Assert.Contains("m_ListObjects: [0] Book", Play.Do("tap m_ListMenu 3"));
 		Assert.Contains("m_ListMenu:", Play.Do("press OnBackToMenu"));
-		Assert.Contains("OnMusicCB[x]", Play.Do("tap m_ListMenu 4 OnMenuItemSelected"));
+		Assert.Contains("OnMusicCB[x]", Play.Do("tap m_ListMenu 4"));
 		Assert.Contains("m_ListMenu:", Play.Do("press OnBackToMenu"));
 
 		// Data from story level 3, Research from level 4
@@ -144,13 +144,13 @@ public class GameFlowTests
 		SavedGame(4);
 		screen = Play.Do("press OnMenuResume");
 		Assert.Contains("[4] Research [5] Data [6] Options [7] Menu", screen);
-		Assert.Contains("m_ListResearch: [0] Specimen / 100 RP", Play.Do("tap m_ListMenu 4 OnMenuItemSelected"));
-		Assert.Contains("m_ListData: [0] Specimen", Play.Do("press OnBackToMenu", "tap m_ListMenu 5 OnMenuItemSelected"));
+		Assert.Contains("m_ListResearch: [0] Specimen / 100 RP", Play.Do("tap m_ListMenu 4"));
+		Assert.Contains("m_ListData: [0] Specimen", Play.Do("press OnBackToMenu", "tap m_ListMenu 5"));
 		Assert.Contains("m_ListMenu:", Play.Do("press OnBackToMenu"));
 
 		// Past the last story level the objectives page gives the conclusion
 		SavedGame(ZGGame.NbStoryLevels);
-		Assert.Contains("No more objective / Research terminated", Play.Do("press OnMenuResume", "tap m_ListMenu 0 OnMenuItemSelected"));
+		Assert.Contains("No more objective / Research terminated", Play.Do("press OnMenuResume", "tap m_ListMenu 0"));
 	}
 
 	[Fact]
@@ -159,7 +159,7 @@ public class GameFlowTests
 		Play.NewGameToLab();
 		string prefs = PlayerPrefs.path;
 		int iZombie = Play.Info.m_iZombie;
-		string screen = Play.Do("press OnNoteBackButton", "tap m_ListMenu 5 OnMenuItemSelected");
+		string screen = Play.Do("press OnNoteBackButton", "tap m_ListMenu 5");
 		Assert.Contains("buttons: OnMenuNewGame OnMenuResume OnMenuRange", screen);
 		Assert.DoesNotContain("RP", screen);
 		Assert.Equal(ZGGame.Mode_Menu, Mode);
@@ -231,7 +231,7 @@ public class GameFlowTests
 		Assert.True(Play.Info.HasSeenReaction("StickA"));
 
 		// The second run resumes the same specimen, points and items
-		string screen = Play.Do("press OnMenuResume", "tap m_ListMenu 1 OnMenuItemSelected");
+		string screen = Play.Do("press OnMenuResume", "tap m_ListMenu 1");
 		Assert.Contains(Play.Info.m_iPoints + " RP", screen);
 		Assert.Contains("m_ListWeapons: [0] Pistol 0/6 (5) [1] Axe 0/4", screen);
 		Assert.Equal(4, Play.Info.m_iZombie);

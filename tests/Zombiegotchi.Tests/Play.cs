@@ -31,6 +31,15 @@ public static class Play
 		return Host.Screen();
 	}
 
+	// Taps a list item and shows the screen 1.5 s later, before a voice the host would wait for has ended.
+	public static string TapNow(string list, int n)
+	{
+		Assert.True(Get<UIScrollList>(list).Tap(n));
+		Player.RunFor(1.5f);
+		Assert.Null(Player.lastException);
+		return Host.Screen();
+	}
+
 	public static ZGGame Game { get { return ZGGame.GetInstance(); } }
 	public static ZGPlayerInfo Info { get { return ZGPlayerInfo.GetInstance(); } }
 

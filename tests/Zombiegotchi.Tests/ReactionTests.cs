@@ -36,7 +36,7 @@ public class ReactionTests
 	public void AStickOnTheChosenTargetHitsItAndTheZombieGoesBackToIdle()
 	{
 		Lab();
-		string screen = Play.Do("tap m_ListMenu 1 OnMenuItemSelected", "tap m_ListWeapons 2");
+		string screen = Play.Do("tap m_ListMenu 1", "tap m_ListWeapons 2");
 		Assert.Equal(ZGGame.Section_WeaponTargeting, Play.Get<int>("m_iSection"));
 		foreach (string target in new[] { "OnHeadTarget", "OnTorsoTarget", "OnLeftArmTarget", "OnRightArmTarget", "OnLeftLegTarget", "OnRightLegTarget" })
 			Assert.Contains(target, screen);
@@ -59,7 +59,7 @@ public class ReactionTests
 	public void FeedingAnAppleEndsInItsReaction()
 	{
 		Lab();
-		string screen = Play.Do("tap m_ListMenu 2 OnMenuItemSelected", "tap m_ListFood 0");
+		string screen = Play.Do("tap m_ListMenu 2", "tap m_ListFood 0");
 		Assert.True(Play.Info.HasSeenReaction("Apple_Neutral"));
 		Assert.Contains("Apple 1/4 (8)", screen);	// the neutral reaction does not eat it up
 		Assert.Contains("m_Points: 60 RP", screen);
@@ -70,7 +70,7 @@ public class ReactionTests
 	public void GivingAnObjectEndsInItsReaction()
 	{
 		Lab();
-		string screen = Play.Do("tap m_ListMenu 3 OnMenuItemSelected", "tap m_ListObjects 0");
+		string screen = Play.Do("tap m_ListMenu 3", "tap m_ListObjects 0");
 		Assert.True(Play.Info.HasSeenReaction("Book_Neutral"));
 		Assert.Contains("Book 1/4", screen);
 		Assert.Contains("m_Points: 60 RP", screen);
@@ -82,7 +82,7 @@ public class ReactionTests
 	{
 		Lab();
 		int actions = Play.Info.m_iTotalActions;
-		string screen = Play.Do("tap m_ListMenu 2 OnMenuItemSelected", "tap m_ListFood 0", "wait 4");
+		string screen = Play.Do("tap m_ListMenu 2", "tap m_ListFood 0", "wait 4");
 		Assert.Contains("New Basic Reaction", screen);
 		Assert.Contains("Research Points: 60", screen);	// a new basic reaction pays 3 x 20
 		Assert.Contains("Mood plus 0.1%", screen);
@@ -104,7 +104,7 @@ public class ReactionTests
 	public void AnEmptyItemIsRefilledForItsCostOrRefused()
 	{
 		string screen = Resume(info => { info.SetItemAmmo("Pistol", 0); info.m_iPoints = 100; });
-		screen = Play.Do("tap m_ListMenu 1 OnMenuItemSelected");
+		screen = Play.Do("tap m_ListMenu 1");
 		Assert.Contains("Refill / 25 RP", screen);
 		screen = Play.Do("tap m_ListWeapons 0");
 		Assert.Contains("m_Points: 75 RP", screen);
@@ -113,13 +113,19 @@ public class ReactionTests
 
 		// The refill costs 25 RP per item level: the chainsaw's 125
 		Resume(info => { info.UnlockItem("Chainsaw", 1); info.SetItemAmmo("Chainsaw", 0); info.m_iPoints = 200; });
-		Assert.Contains("Chainsaw 0/5 Refill / 125 RP", Play.Do("tap m_ListMenu 1 OnMenuItemSelected"));
+		Assert.Contains("Chainsaw 0/5 Refill / 125 RP", Play.Do("tap m_ListMenu 1"));
 		Play.Do("tap m_ListWeapons 3");
 		Assert.Equal(75, Play.Info.m_iPoints);
 
+		// The research-cost technique lowers the price shown and the price charged alike
+		Resume(info => { info.SetItemAmmo("Pistol", 0); info.m_iPoints = 100; info.m_Techniques[ZGGame.Technique_ResearchCost] = 2; });
+		Assert.Contains("Refill / 20 RP", Play.Do("tap m_ListMenu 1"));
+		Play.Do("tap m_ListWeapons 0");
+		Assert.Equal(80, Play.Info.m_iPoints);
+
 		// Short of points: nothing is charged and the item stays empty
 		Resume(info => { info.SetItemAmmo("Apple", 0); info.m_iPoints = 10; });
-		Play.Do("tap m_ListMenu 2 OnMenuItemSelected", "tap m_ListFood 0");
+		Play.Do("tap m_ListMenu 2", "tap m_ListFood 0");
 		Assert.Equal(10, Play.Info.m_iPoints);
 		Assert.Equal(0, Item("Apple").m_iAmmo);
 		Assert.False(Play.Info.HasSeenReaction("Apple_Neutral"));
@@ -129,8 +135,14 @@ public class ReactionTests
 	public void AHeadShotTerminatesTheSpecimenWhichIsThenReplaced()
 	{
 		Lab();
-		Play.Do("tap m_ListMenu 1 OnMenuItemSelected", "tap m_ListWeapons 0");
-		string screen = Play.Do("press OnHeadTarget");
+		Play.Do("tap m_ListMenu 1", "tap m_ListWeapons 0");
+		System.IO.StringWriter printed = new System.IO.StringWriter();
+		System.IO.TextWriter console = Console.Out;
+		Console.SetOut(printed);	// the feed line goes while the voice plays: the host prints it as it comes
+		string screen;
+		try { screen = Play.Do("press OnHeadTarget"); }
+		finally { Console.SetOut(console); }
+		Assert.Contains("feed: [#FF8888]Specimen terminated.", printed.ToString());
 		Assert.True(Play.Game.IsZombieDead());
 		Assert.Equal(1, Play.Info.m_iSpecimensTerminated);
 		Assert.Equal(ZGGame.Section_ReadyToSelectZombie, Play.Get<int>("m_iSection"));
@@ -164,7 +176,7 @@ public class ReactionTests
 
 		// Both legs cut: incapacitated, and the legless idle
 		Resume(info => Play.Game.TryUnlockItem("Axe", 1));
-		Play.Do("tap m_ListMenu 1 OnMenuItemSelected", "tap m_ListWeapons 3", "press OnLegsTarget");
+		Play.Do("tap m_ListMenu 1", "tap m_ListWeapons 3", "press OnLegsTarget");
 		Assert.True(Play.Game.IsZombieIncapacitated());
 		Assert.Equal(1, Play.Info.m_iSpecimensTerminated);
 		Assert.Equal(ZGGame.Section_ReadyToSelectZombie, Play.Get<int>("m_iSection"));
@@ -218,7 +230,7 @@ public class ReactionTests
 
 		// Played: a new advanced reaction pays 5 x 20
 		Resume(info => { ready(info); info.m_fMood = 80; });
-		Play.Do("tap m_ListMenu 2 OnMenuItemSelected", "tap m_ListFood 0");
+		Play.Do("tap m_ListMenu 2", "tap m_ListFood 0");
 		Assert.True(Play.Info.HasSeenReaction("Apple_Advanced"));
 		Assert.Equal("Advanced", Play.Game.GetSpriteText(Play.Game.m_NewReaction, "Name").Text);
 		Assert.Equal(1, Play.Info.m_iAdvancedReactions);
@@ -237,7 +249,7 @@ public class ReactionTests
 	public void OveruseCutsTheRewardAndTheRewardStopsAtMaxRP()
 	{
 		Lab();
-		Play.Do("tap m_ListMenu 2 OnMenuItemSelected");
+		Play.Do("tap m_ListMenu 2");
 		int[] points = new int[4];
 		string screen = "";
 		for (int i = 0; i < 4; ++i) { screen = Play.Do("tap m_ListFood 0", "wait 4"); points[i] = Play.Info.m_iPoints; }
@@ -245,7 +257,7 @@ public class ReactionTests
 		Assert.Contains("Overuse Penalty", screen);
 
 		Resume(info => info.m_iPoints = ZGGame.MaxPoints - 10);
-		screen = Play.Do("tap m_ListMenu 2 OnMenuItemSelected", "tap m_ListFood 0", "wait 4");
+		screen = Play.Do("tap m_ListMenu 2", "tap m_ListFood 0", "wait 4");
 		Assert.Equal(ZGGame.MaxPoints, Play.Info.m_iPoints);
 		Assert.Contains("Research Points: 10", screen);
 		Assert.Contains("Max RP Reached", screen);
@@ -258,7 +270,7 @@ public class ReactionTests
 	{
 		Resume(info => info.m_RightArmDamageInfo.m_iHealth = 0);
 		int actions = Play.Info.m_iTotalActions;
-		Play.Do("tap m_ListMenu 2 OnMenuItemSelected", "tap m_ListFood 0");
+		Play.Do("tap m_ListMenu 2", "tap m_ListFood 0");
 		Assert.Same(Play.Game.m_AssetsDB.m_MissingArmVoice, Play.Get<Transform>("m_VoicePrefab"));
 		Assert.False(Play.Info.HasSeenReaction("Apple_Neutral"));
 		Assert.Equal(actions, Play.Info.m_iTotalActions);
@@ -266,7 +278,7 @@ public class ReactionTests
 		Assert.True(Play.Info.HasSeenReaction("Kebab_Neutral"));
 
 		Resume(info => info.m_JawDamageInfo.m_iHealth = 0);
-		Play.Do("tap m_ListMenu 2 OnMenuItemSelected", "tap m_ListFood 2");
+		Play.Do("tap m_ListMenu 2", "tap m_ListFood 2");
 		Assert.Same(Play.Game.m_AssetsDB.m_MissingJawVoice, Play.Get<Transform>("m_VoicePrefab"));
 		Assert.False(Play.Info.HasSeenReaction("Kebab_Neutral"));
 		Assert.Equal(ZGGame.Section_Food, Play.Get<int>("m_iSection"));

@@ -41,7 +41,7 @@ public class ResearchTests
 	static string ResearchAndReview(params string[] taps)
 	{
 		Play.Info.m_iPoints = 250;
-		Play.Do("tap m_ListMenu 4 OnMenuItemSelected");
+		Play.Do("tap m_ListMenu 4");
 		Play.Do(taps);
 		Assert.Contains("OnCancelResearch", Play.Do("wait 10"));
 		Assert.Contains("OnReviewResearch", Play.Do("wait 100"));
@@ -52,7 +52,7 @@ public class ResearchTests
 	public void J16_HoldingAnItemShowsItsDetailsTabsAndResearch()
 	{
 		ResumeAt(ZGGame.ItemResearchStoryLevel, 100);
-		string s = Play.Do("tap m_ListMenu 2 OnMenuItemSelected", "hold m_ListFood 0");
+		string s = Play.Do("tap m_ListMenu 2", "hold m_ListFood 0");
 		Assert.Contains("m_NotepadItemDetailsItemName: Apple", s);
 		Assert.Contains("m_NotepadItemDetailsItemDescription: Description /  / A bunch of red delicious apples", s);
 		Assert.Contains("m_NotepadItemDetailsResearchCost: 20 RP", s);
@@ -71,7 +71,7 @@ public class ResearchTests
 		Assert.Equal(20, Play.Info.m_iResearchCost);
 
 		// A location-based weapon has no research; below the item research level a hold shows nothing
-		Assert.Contains("m_NotepadItemDetailsItemName: Pistol", Play.Do("press OnBackToMenu", "tap m_ListMenu 1 OnMenuItemSelected", "hold m_ListWeapons 0"));
+		Assert.Contains("m_NotepadItemDetailsItemName: Pistol", Play.Do("press OnBackToMenu", "tap m_ListMenu 1", "hold m_ListWeapons 0"));
 		s = Play.Do("press OnItemDetailsBasic");
 		Assert.Contains("This location based item does not have mood related reactions", s);
 		Assert.DoesNotContain("OnItemDetailsResearch", s);
@@ -84,19 +84,19 @@ public class ResearchTests
 	public void J17_TheResearchMenuStartsEachKindForItsCost()
 	{
 		ResumeAt(10, 250);
-		string s = Play.Do("tap m_ListMenu 4 OnMenuItemSelected");
+		string s = Play.Do("tap m_ListMenu 4");
 		Assert.Contains("m_ListResearch: [0] Items (13) [1] Techniques (4) [2] Specimen / 100 RP [3] Alpha Tapes / 50 RP [4] Alpha Notes / 50 RP", s);
-		s = Play.Do("tap m_ListResearch 0 OnResearchSelected");
+		s = Play.Do("tap m_ListResearch 0");
 		Assert.Contains("m_ListResearchItems: [0] Baseballs 100 RP [1] Eggs 100 RP [2] Knife 50 RP", s);
-		s = Play.Do("tap m_ListResearchItems 2 OnResearchItemSelected");
+		s = Play.Do("tap m_ListResearchItems 2");
 		Assert.Contains("m_ResearchPanelName: Knife", s);
 		Assert.Contains("m_Points: 200 RP", s);
 		Assert.Equal("Knife", Play.Info.m_szResearchedItem);
 		Assert.Contains("m_Points: 250 RP", Play.Do("press OnCancelResearch"));
 
-		s = Play.Do("tap m_ListResearch 1 OnResearchSelected");
+		s = Play.Do("tap m_ListResearch 1");
 		Assert.Contains("m_ListResearchTechniques: [0] Workflow / Optimization 250 RP Level 1 [1] Lab / Organization 100 RP Level 0", s);
-		s = Play.Do("tap m_ListResearchTechniques 1 OnResearchTechniqueSelected");
+		s = Play.Do("tap m_ListResearchTechniques 1");
 		Assert.Contains("m_ResearchPanelName: Lab / Organization", s);
 		Assert.Contains("m_Points: 150 RP", s);
 		Assert.Equal(ZGGame.Technique_ResearchCost, Play.Info.m_iResearchedTechnique);
@@ -105,7 +105,7 @@ public class ResearchTests
 		string[] kinds = { "2", "Specimen", "150", "3", "Alpha Tape", "200", "4", "Alpha Note", "200" };
 		for (int i = 0; i < kinds.Length; i += 3)
 		{
-			s = Play.Do("tap m_ListResearch " + kinds[i] + " OnResearchSelected");
+			s = Play.Do("tap m_ListResearch " + kinds[i]);
 			Assert.Contains("m_ResearchPanelName: " + kinds[i + 1], s);
 			Assert.Contains("m_Points: " + kinds[i + 2] + " RP", s);
 			Assert.Contains("m_Points: 250 RP", Play.Do("press OnCancelResearch"));
@@ -117,7 +117,7 @@ public class ResearchTests
 	{
 		// An item researched to its next level
 		ResumeAt(8, 250);
-		Play.Do("tap m_ListMenu 2 OnMenuItemSelected", "hold m_ListFood 0");
+		Play.Do("tap m_ListMenu 2", "hold m_ListFood 0");
 		string s = Play.Do("press OnItemDetailsResearch");
 		Assert.Contains("m_Points: 230 RP", s);
 		s = Play.Do("wait 40");
@@ -137,8 +137,8 @@ public class ResearchTests
 		Assert.Equal("", Play.Info.m_szResearchName);
 
 		// A technique researched to its next level
-		Play.Do("press OnItemDetailsBack", "tap m_ListMenu 4 OnMenuItemSelected", "tap m_ListResearch 1 OnResearchSelected");
-		s = Play.Do("tap m_ListResearchTechniques 1 OnResearchTechniqueSelected");
+		Play.Do("press OnItemDetailsBack", "tap m_ListMenu 4", "tap m_ListResearch 1");
+		s = Play.Do("tap m_ListResearchTechniques 1");
 		Assert.Contains("m_ResearchPanelName: Lab / Organization", s);
 		Assert.Contains("m_Points: 130 RP", s);
 		Assert.Contains("m_ResearchPanelPercentage: 100%", Play.Do("wait 110"));
@@ -153,35 +153,35 @@ public class ResearchTests
 	public void CostsTakeTheTechniqueModifierAndShortfallsAreRefused()
 	{
 		ResumeAt(10, 300, ZGGame.Technique_ResearchCost, 3);	// costs x0.7
-		string s = Play.Do("tap m_ListMenu 4 OnMenuItemSelected");
+		string s = Play.Do("tap m_ListMenu 4");
 		Assert.Contains("[2] Specimen / 70 RP [3] Alpha Tapes / 35 RP [4] Alpha Notes / 35 RP", s);
-		Assert.Contains("[0] Baseballs 70 RP [1] Eggs 70 RP [2] Knife 35 RP", Play.Do("tap m_ListResearch 0 OnResearchSelected"));
-		Assert.Contains("m_Points: 265 RP", Play.Do("tap m_ListResearchItems 2 OnResearchItemSelected"));
+		Assert.Contains("[0] Baseballs 70 RP [1] Eggs 70 RP [2] Knife 35 RP", Play.Do("tap m_ListResearch 0"));
+		Assert.Contains("m_Points: 265 RP", Play.Do("tap m_ListResearchItems 2"));
 		// Cancel refunds what was charged
 		Assert.Contains("m_Points: [#FF8888]300 RP", Play.Do("press OnCancelResearch"));
 		Assert.Equal("", Play.Info.m_szResearchName);
-		Assert.Contains("m_NotepadItemDetailsResearchCost: 14 RP", Play.Do("press OnBackToMenu", "tap m_ListMenu 2 OnMenuItemSelected", "hold m_ListFood 0"));
+		Assert.Contains("m_NotepadItemDetailsResearchCost: 14 RP", Play.Do("press OnBackToMenu", "tap m_ListMenu 2", "hold m_ListFood 0"));
 		Assert.Contains("m_Points: 286 RP", Play.Do("press OnItemDetailsResearch"));
 		Assert.Contains("m_ListResearch: [0] Items", Play.Do("press OnCancelResearch"));
 		Assert.Equal(300, Play.Info.m_iPoints);
 
 		// Short of points: nothing starts, the not-enough-points voice plays; the max-RP tip only when the cost is over the maximum
 		Play.Info.m_iPoints = 20;
-		s = Play.Do("tap m_ListResearch 2 OnResearchSelected");
+		s = Play.Do("tap m_ListResearch 2");
 		Assert.Equal(20, Play.Info.m_iPoints);
 		Assert.Equal("", Play.Info.m_szResearchName);
 		Assert.Same(Play.Game.m_AssetsDB.m_AllNotEnoughPointsVoices, Play.Get<Transform>("m_VoicePrefab"));
 		Assert.False(Play.Info.m_bSeenMaxRPMessage);
 		Play.Info.m_iPoints = 300;
-		Assert.Contains("Lab / Organization 350 RP Level 3", Play.Do("tap m_ListResearch 1 OnResearchSelected"));
-		Play.Do("tap m_ListResearchTechniques 1 OnResearchTechniqueSelected");
+		Assert.Contains("Lab / Organization 350 RP Level 3", Play.Do("tap m_ListResearch 1"));
+		Play.Do("tap m_ListResearchTechniques 1");
 		Assert.Equal(300, Play.Info.m_iPoints);
 		Assert.True(Play.Info.m_bSeenMaxRPMessage);
 		SpriteText title = Play.Game.m_MessageBox.transform.Find("Title").GetComponent(typeof(SpriteText)) as SpriteText;
 		Assert.Equal("Maximum RP Exceeded", title.Text);
 		// The tip is shown once
 		title.Text = "";
-		Play.Do("tap m_ListResearchTechniques 1 OnResearchTechniqueSelected");
+		Play.Do("tap m_ListResearchTechniques 1");
 		Assert.Equal("", title.Text);
 	}
 
@@ -189,7 +189,7 @@ public class ResearchTests
 	public void ResearchAdvancesAtTheRateItsTechniqueGives()
 	{
 		ResumeAt(8, 250);
-		Play.Do("tap m_ListMenu 4 OnMenuItemSelected", "tap m_ListResearch 2 OnResearchSelected");
+		Play.Do("tap m_ListMenu 4", "tap m_ListResearch 2");
 		float fPercent = Play.Info.m_fResearchPercentage, fTime = Time.time;
 		Play.Do("wait 20");
 		Assert.Equal(ZGGame.ResearchRate, (Play.Info.m_fResearchPercentage - fPercent) / (Time.time - fTime), 4);
@@ -208,28 +208,28 @@ public class ResearchTests
 	{
 		ResumeAt(21, 250);
 		// A new item (the Taser also gives its object)
-		Play.Do("tap m_ListMenu 4 OnMenuItemSelected", "tap m_ListResearch 0 OnResearchSelected");
+		Play.Do("tap m_ListMenu 4", "tap m_ListResearch 0");
 		int iTaser = IndexOf("m_ListResearchItems", "Taser");
 		Play.Do("press OnBackToResearch", "press OnBackToMenu");
-		string s = ResearchAndReview("tap m_ListResearch 0 OnResearchSelected", "tap m_ListResearchItems " + iTaser + " OnResearchItemSelected");
+		string s = ResearchAndReview("tap m_ListResearch 0", "tap m_ListResearchItems " + iTaser);
 		Assert.Equal(1, Play.Info.GetItemLevel("Taser"));
 		Assert.Equal(1, Play.Info.GetItemLevel("TaserObject"));
 		Assert.Contains("m_NotepadItemDetailsItemName: Taser", s);
 		Play.Do("press OnItemDetailsBack");
 
 		// A technique's next level
-		s = ResearchAndReview("tap m_ListResearch 1 OnResearchSelected", "tap m_ListResearchTechniques 2 OnResearchTechniqueSelected");
+		s = ResearchAndReview("tap m_ListResearch 1", "tap m_ListResearchTechniques 2");
 		Assert.Equal(1, Convert.ToInt32(Play.Info.m_Techniques[ZGGame.Technique_ResearchRate]));
 		Assert.Contains("My research speed now has a 25% Bonus", s);
 		Play.Do("press OnNoteBackButton");
 
 		// The specimen data level, twice: a fully researched specimen counts for its achievement
-		s = ResearchAndReview("tap m_ListResearch 2 OnResearchSelected");
+		s = ResearchAndReview("tap m_ListResearch 2");
 		Assert.Equal(1, Play.Info.m_iSpecimenResearchLevel);
 		Assert.Contains("m_NotepadSpecimenDetails:", s);
 		Assert.Contains("Preferred items: Unknown", s);
 		Play.Do("press OnSpecimenDataBack");
-		s = ResearchAndReview("tap m_ListResearch 2 OnResearchSelected");
+		s = ResearchAndReview("tap m_ListResearch 2");
 		Assert.Equal(2, Play.Info.m_iSpecimenResearchLevel);
 		Assert.Contains("Preferred Items: ", s);
 		Play.Do("press OnSpecimenDataBack");
@@ -237,7 +237,7 @@ public class ResearchTests
 		Assert.True(Convert.ToBoolean(Play.Info.m_completedAchievements[ZGAchievement.FullResearchSpecimens1]));
 
 		// An alpha tape in the recorder
-		ResearchAndReview("tap m_ListResearch 3 OnResearchSelected");
+		ResearchAndReview("tap m_ListResearch 3");
 		Assert.Equal(1, Play.Info.m_iTotalTapes);
 		Assert.Equal(1, Play.Info.m_iTapes);
 		int iTape = Convert.ToInt32(ZGGame.AlphaTapeUnlockOrder[0]);
@@ -245,7 +245,7 @@ public class ResearchTests
 		Assert.Equal(ZGGame.RecorderMode_Play, Play.Get<int>("m_iRecorderMode"));
 
 		// An alpha note on the notepad
-		s = ResearchAndReview("tap m_ListResearch 4 OnResearchSelected");
+		s = ResearchAndReview("tap m_ListResearch 4");
 		Assert.Equal(1, Play.Info.m_iTotalNotes);
 		Assert.Contains(": " + ((string)ZGGame.AlphaNotesInfos[2]).Replace("\n", " / "), s);
 		Assert.Equal("", Play.Info.m_szResearchName);

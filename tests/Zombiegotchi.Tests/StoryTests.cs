@@ -34,7 +34,7 @@ public class StoryTests
 		Assert.Contains("m_ListMenu", screen);
 
 		// The twelfth action meets the goals: the level's log plays in the recorder, then its tutorial note
-		screen = Play.Do("tap m_ListMenu 2 OnMenuItemSelected", "tap m_ListFood 0");
+		screen = Play.Do("tap m_ListMenu 2", "tap m_ListFood 0");
 		Assert.Equal("Log 07 - Rationing", Play.Game.m_RecorderTapeText.Text);
 		Assert.Contains("Supplies", screen);
 		Assert.Equal(7, Play.Info.m_iStoryLevel);
@@ -48,7 +48,7 @@ public class StoryTests
 		Assert.Equal(0, Play.Info.m_iActions + Play.Info.m_iTapes + Play.Info.m_iNotes);
 
 		// Back at the menu, the objectives are the new level's
-		screen = Play.Do("press OnNoteBackButton", "tap m_ListMenu 0 OnMenuItemSelected");
+		screen = Play.Do("press OnNoteBackButton", "tap m_ListMenu 0");
 		Assert.Contains("Use items on the specimen / 0/15", screen);
 		Assert.Contains("Discover enough reactions / 23/27", screen);
 		Assert.Contains("the Alpha Team / 0/1", screen);
@@ -88,16 +88,16 @@ public class StoryTests
 		Assert.Contains("Reactions Shown: 0/10", screen);
 
 		// No weapons during the demonstration
-		screen = Play.Do("tap m_ListMenu 1 OnMenuItemSelected");
+		screen = Play.Do("tap m_ListMenu 1");
 		Assert.Equal(ZGGame.Section_Menu, Play.Get<int>("m_iSection"));
 
-		Play.Do("tap m_ListMenu 2 OnMenuItemSelected");
+		Play.Do("tap m_ListMenu 2");
 		for (int i = 1; i < 4; ++i) Assert.Contains("Reactions Shown: " + i + "/10", Feed());
 
 		// A resumed demonstration goes on where it was
 		Play.Boot(prefs);
 		Assert.Contains("Reactions Shown: 3/10", Play.Do("press OnMenuResume"));
-		Play.Do("tap m_ListMenu 2 OnMenuItemSelected");
+		Play.Do("tap m_ListMenu 2");
 		for (int i = 4; i < 10; ++i) Feed();
 		Assert.Equal(22, Play.Info.m_iStoryLevel);
 

@@ -343,7 +343,7 @@ public partial class ZGGame	: DTMonoBehaviour
 						SetupItemPanel( item3.gameObject, item.m_szActualName, iSeen + "/" + (item.m_Reactions.length + ((item.m_AdvancedReaction != null && item.m_AdvancedReaction.m_szName != String.Empty ) ? 1 : 0)) );
 						
 						// Refill info
-						if ( item.m_iAmmo == 0 )		SetupRefillPanel( item3.gameObject, "Refill\n" + item.m_iRefillCost + " RP" );
+						if ( item.m_iAmmo == 0 )		SetupRefillPanel( item3.gameObject, "Refill\n" + Mathf.RoundToInt(item.m_iRefillCost * GetTechniqueModifier(Technique_ResearchCost)) + " RP" );
 						if ( item.m_iMaxAmmo != -1 )	SetupAmmoPanel( item3.gameObject, "(" + item.m_iAmmo + ")" );
 						
 						scrollList.AddItem( item3.gameObject );
