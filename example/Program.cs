@@ -53,7 +53,7 @@ public static class Host
 		Player.RegisterLevel("Preloader", BuildPreloader);
 		Player.RegisterLevel("AssetsDB", BuildAssetsDB);
 		Player.RegisterLevel("Game", BuildGame);
-		Player.LoadLevel("Intro");
+		Application.LoadLevel("Intro");
 		Player.Frame();
 		(Object.FindObjectOfType(typeof(ZGNGIntro)) as ZGNGIntro).EndIntro();
 		Settle();

@@ -34,7 +34,6 @@ namespace UnityEngine
                 float t = (float)(Player.clock - m_Start);
                 return loop && clip.length > 0f ? t % clip.length : t;
             }
-            set { m_Start = Player.clock - value; }
         }
 
         public void Play()

@@ -38,13 +38,6 @@ namespace UnityEngine
         // Rotation about z, in degrees (0..360); the game is 2D.
         public Vector3 eulerAngles
         {
-            get
-            {
-                double angle = 2.0 * Math.Atan2(z, w) * 180.0 / Math.PI;
-                angle %= 360.0;
-                if (angle < 0) angle += 360.0;
-                return new Vector3(0f, 0f, (float)angle);
-            }
             set { this = Euler(value.x, value.y, value.z); }
         }
 
@@ -68,13 +61,6 @@ namespace UnityEngine
                 a.w * b.y + a.y * b.w + a.z * b.x - a.x * b.z,
                 a.w * b.z + a.z * b.w + a.x * b.y - a.y * b.x,
                 a.w * b.w - a.x * b.x - a.y * b.y - a.z * b.z);
-        }
-
-        internal static Quaternion Inverse(Quaternion q)
-        {
-            float n = q.x * q.x + q.y * q.y + q.z * q.z + q.w * q.w;
-            if (n == 0f) return identity;
-            return new Quaternion(-q.x / n, -q.y / n, -q.z / n, q.w / n);
         }
 
         public override string ToString() { return "(" + x + ", " + y + ", " + z + ", " + w + ")"; }

@@ -42,7 +42,6 @@ namespace UnityEngine
 
         public static void RegisterLevel(string name, Action build) { s_Levels[name] = build; }
 
-        public static void LoadLevel(string name) { Application.LoadLevel(name); }
 
         public static void MakePrefab(GameObject go)
         {
@@ -520,7 +519,7 @@ namespace UnityEngine
             GameObject copy = CloneTree(source, map, pairs);
             copy.name = source.name + "(Clone)";
             copy.m_Transform.m_LocalPosition = position ?? source.m_Transform.position;
-            copy.m_Transform.m_LocalRotation = rotation ?? source.m_Transform.rotation;
+            copy.m_Transform.m_LocalRotation = rotation ?? source.m_Transform.m_LocalRotation;
             foreach (var pair in pairs)
             {
                 CopyFields(pair.Key, pair.Value, map);

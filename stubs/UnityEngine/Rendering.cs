@@ -10,7 +10,6 @@ namespace UnityEngine
 
     public class Renderer : Component
     {
-        public bool enabled = true;
         [SerializeField] Material m_SharedMaterial;
         bool m_Instanced;
 

@@ -23,12 +23,6 @@ namespace UnityEngine
             set { m_LocalPosition = m_Parent is null ? value : value - m_Parent.position; }
         }
 
-        public Quaternion rotation
-        {
-            get { return m_Parent is null ? m_LocalRotation : Quaternion.Mul(m_Parent.rotation, m_LocalRotation); }
-            set { m_LocalRotation = m_Parent is null ? value : Quaternion.Mul(Quaternion.Inverse(m_Parent.rotation), value); }
-        }
-
         public Transform parent
         {
             get { return m_Parent; }
@@ -42,12 +36,10 @@ namespace UnityEngine
             for (Transform t = newParent; !(t is null); t = t.m_Parent)
                 if (ReferenceEquals(t, this)) { Debug.LogError("Cannot make a transform its own descendant"); return; }
             Vector3 worldPosition = position;
-            Quaternion worldRotation = rotation;
             m_Parent?.m_Children.Remove(this);
             m_Parent = newParent;
             newParent?.m_Children.Add(this);
             position = worldPosition;
-            rotation = worldRotation;
             Player.RefreshTree(m_GameObject);
         }
 

@@ -42,7 +42,6 @@ public class iTween : MonoBehaviour
         if (args.Contains(key)) t.SetTo((Vector3)args[key]);
         t.ReadAxis(args, "x", 0);
         t.ReadAxis(args, "y", 1);
-        t.ReadAxis(args, "z", 2);
     }
 
     public static void MoveTo(GameObject target, Vector3 position, float time)

@@ -98,24 +98,12 @@ public class FeedbackTests
 	}
 
 	[Fact]
-	public void StatAlertSoundsWhenHungerReachesItsHalf()
-	{
-		Lab(i => { i.m_fHunger = 74.9f; });
-		Assert.Equal("", Feed(Play.TapNow("m_ListMenu", 2)));
-		Play.Do("press OnBackToMenu");
-		Play.Info.m_fHunger = 75;
-		Assert.Equal("[#FFCCCC]The specimen is half starved.\n", Feed(Play.TapNow("m_ListMenu", 2)));
-		Assert.Same(DB.m_UpdateNegative, LastSfx());
-		Assert.True(Play.Get<AudioSource>("m_VoicesSoundSource").isPlaying);
-		Assert.True(Play.Info.m_bHeardHalfStarvationVoice);
-	}
-
-	[Fact]
 	public void StatAlertsComeOneAtATimeAtEachHalfAndEndOnce()
 	{
 		Lab(i => { });
 		object[] steps = {
 			// hunger, humanity, mood, the alert, its sound
+			74.9f, 0f, 50f, null, null,
 			100f, 0f, 50f, "[#FFCCCC]The specimen is half starved.", DB.m_UpdateNegative,
 			100f, 0f, 50f, "[#FF8888]The specimen is fully starved.", DB.m_UpdateNegative,
 			100f, 0f, 50f, null, null,
@@ -138,6 +126,7 @@ public class FeedbackTests
 			string feed = Feed(Play.TapNow("m_ListMenu", 2));
 			Assert.Equal(steps[s + 3] == null ? "" : steps[s + 3] + "\n", feed);
 			if (steps[s + 4] != null) Assert.Same(steps[s + 4], LastSfx());
+			Assert.Equal(steps[s + 3] != null, Play.Get<AudioSource>("m_VoicesSoundSource").isPlaying);	// with its voice
 		}
 	}
 

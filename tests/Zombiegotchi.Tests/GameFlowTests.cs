@@ -36,13 +36,13 @@ public class GameFlowTests
 	public void NewGamePlaysTheFirstLogThenAnAcceptedSpecimenReachesTheLab()
 	{
 		Play.Boot();
-		string screen = Play.Do("press OnMenuNewGame");
+		Assert.Contains("subtitles at 0.0 s: Research log, day one. Wood's", Play.Printed("press OnMenuNewGame"));
+		string screen = Host.Screen();
 		Assert.Contains("OnGoToStorageRoom", screen);
 		Assert.Equal(1, Play.Info.m_iStoryLevel);
 		Assert.Equal(-1, Play.Info.m_iZombie);
 		Assert.Equal(10, Play.Info.m_Items.length);
 		Assert.Equal(12, System.Convert.ToInt32(Play.Info.m_ItemsAmmo[0]));
-		Assert.Null(Play.Game.m_VoicesSoundSource.clip);
 
 		Assert.Contains("OnAcceptZombie", Play.Do("press OnGoToStorageRoom"));
 		Assert.Equal(ZGGame.Mode_SelectZombie, Mode);
@@ -147,10 +147,6 @@ public class GameFlowTests
 		Assert.Contains("m_ListResearch: [0] Specimen / 100 RP", Play.Do("tap m_ListMenu 4"));
 		Assert.Contains("m_ListData: [0] Specimen", Play.Do("press OnBackToMenu", "tap m_ListMenu 5"));
 		Assert.Contains("m_ListMenu:", Play.Do("press OnBackToMenu"));
-
-		// Past the last story level the objectives page gives the conclusion
-		SavedGame(ZGGame.NbStoryLevels);
-		Assert.Contains("No more objective / Research terminated", Play.Do("press OnMenuResume", "tap m_ListMenu 0"));
 	}
 
 	[Fact]

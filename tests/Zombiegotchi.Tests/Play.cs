@@ -7,13 +7,26 @@ using UnityEngine;
 using Xunit;
 
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
+[assembly: Play.DeleteSaves]
 
 public static class Play
 {
+	static List<string> saves = new List<string>();
+
+	// Deletes the temporary saves when the test ends.
+	public class DeleteSaves : Xunit.Sdk.BeforeAfterTestAttribute
+	{
+		public override void After(MethodInfo test)
+		{
+			foreach (string save in saves) File.Delete(save);
+			saves.Clear();
+		}
+	}
+
 	// A fresh boot on a new temporary save (or on the given one, to read a saved game back).
 	public static string Boot(string prefs = null)
 	{
-		prefs = prefs ?? Path.Combine(Path.GetTempPath(), "zg-" + Guid.NewGuid().ToString("N") + ".prefs");
+		if (prefs == null) saves.Add(prefs = Path.Combine(Path.GetTempPath(), "zg-" + Guid.NewGuid().ToString("N") + ".prefs"));
 		UnityEngine.Random.seed = 1234;
 		Host.Boot(prefs);
 		Assert.Null(Player.lastException);
@@ -29,6 +42,17 @@ public static class Play
 			Assert.True(Player.lastException == null, c + ": " + Player.lastException);
 		}
 		return Host.Screen();
+	}
+
+	// Runs the commands as Do does, and returns what the host printed as the frames ran (lines said under a voice).
+	public static string Printed(params string[] commands)
+	{
+		StringWriter printed = new StringWriter();
+		TextWriter console = Console.Out;
+		Console.SetOut(printed);
+		try { Do(commands); }
+		finally { Console.SetOut(console); }
+		return printed.ToString();
 	}
 
 	// Taps a list item and shows the screen 1.5 s later, before a voice the host would wait for has ended.

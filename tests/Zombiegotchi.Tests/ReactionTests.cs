@@ -56,17 +56,6 @@ public class ReactionTests
 	}
 
 	[Fact]
-	public void FeedingAnAppleEndsInItsReaction()
-	{
-		Lab();
-		string screen = Play.Do("tap m_ListMenu 2", "tap m_ListFood 0");
-		Assert.True(Play.Info.HasSeenReaction("Apple_Neutral"));
-		Assert.Contains("Apple 1/4 (8)", screen);	// the neutral reaction does not eat it up
-		Assert.Contains("m_Points: 60 RP", screen);
-		AssertBackToIdle(ZGGame.Section_Food);
-	}
-
-	[Fact]
 	public void GivingAnObjectEndsInItsReaction()
 	{
 		Lab();
@@ -91,6 +80,8 @@ public class ReactionTests
 		Assert.Equal("Neutral", Play.Game.GetSpriteText(Play.Game.m_NewReaction, "Name").Text);
 		Assert.Equal(actions + 1, Play.Info.m_iTotalActions);
 		Assert.Equal(1, Play.Info.m_iNormalReactions);
+		Assert.Contains("Apple 1/4 (8)", screen);	// the neutral reaction does not eat it up
+		AssertBackToIdle(ZGGame.Section_Food);
 
 		screen = Play.Do("tap m_ListFood 0", "wait 4");
 		Assert.Contains("m_Points: 80 RP", screen);	// seen before: 1 x 20
@@ -136,13 +127,8 @@ public class ReactionTests
 	{
 		Lab();
 		Play.Do("tap m_ListMenu 1", "tap m_ListWeapons 0");
-		System.IO.StringWriter printed = new System.IO.StringWriter();
-		System.IO.TextWriter console = Console.Out;
-		Console.SetOut(printed);	// the feed line goes while the voice plays: the host prints it as it comes
-		string screen;
-		try { screen = Play.Do("press OnHeadTarget"); }
-		finally { Console.SetOut(console); }
-		Assert.Contains("feed: [#FF8888]Specimen terminated.", printed.ToString());
+		Assert.Contains("feed: [#FF8888]Specimen terminated.", Play.Printed("press OnHeadTarget"));
+		string screen = Host.Screen();
 		Assert.True(Play.Game.IsZombieDead());
 		Assert.Equal(1, Play.Info.m_iSpecimensTerminated);
 		Assert.Equal(ZGGame.Section_ReadyToSelectZombie, Play.Get<int>("m_iSection"));

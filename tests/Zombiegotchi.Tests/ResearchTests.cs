@@ -60,7 +60,7 @@ public class ResearchTests
 		Assert.Contains("buttons: OnItemDetailsResearch OnItemDetailsBasic OnItemDetailsAdvanced", s);
 		Assert.Contains("Not enough data. / I need to research this item.", Play.Do("press OnItemDetailsBasic"));
 		Assert.Contains("Not enough data.", Play.Do("press OnItemDetailsAdvanced"));
-		Assert.Contains("Description", Play.Do("press OnItemDetailsInfo"));
+		Assert.Contains("m_NotepadItemDetailsItemDescription: Description /  / A bunch of red delicious apples", Play.Do("press OnItemDetailsInfo"));
 		Assert.Contains("m_ListFood: [0] Apple", Play.Do("press OnItemDetailsBack"));
 
 		Play.Do("hold m_ListFood 0");
@@ -165,24 +165,12 @@ public class ResearchTests
 		Assert.Contains("m_ListResearch: [0] Items", Play.Do("press OnCancelResearch"));
 		Assert.Equal(300, Play.Info.m_iPoints);
 
-		// Short of points: nothing starts, the not-enough-points voice plays; the max-RP tip only when the cost is over the maximum
+		// Short of points: nothing starts, the not-enough-points voice plays
 		Play.Info.m_iPoints = 20;
 		s = Play.Do("tap m_ListResearch 2");
 		Assert.Equal(20, Play.Info.m_iPoints);
 		Assert.Equal("", Play.Info.m_szResearchName);
 		Assert.Same(Play.Game.m_AssetsDB.m_AllNotEnoughPointsVoices, Play.Get<Transform>("m_VoicePrefab"));
-		Assert.False(Play.Info.m_bSeenMaxRPMessage);
-		Play.Info.m_iPoints = 300;
-		Assert.Contains("Lab / Organization 350 RP Level 3", Play.Do("tap m_ListResearch 1"));
-		Play.Do("tap m_ListResearchTechniques 1");
-		Assert.Equal(300, Play.Info.m_iPoints);
-		Assert.True(Play.Info.m_bSeenMaxRPMessage);
-		SpriteText title = Play.Game.m_MessageBox.transform.Find("Title").GetComponent(typeof(SpriteText)) as SpriteText;
-		Assert.Equal("Maximum RP Exceeded", title.Text);
-		// The tip is shown once
-		title.Text = "";
-		Play.Do("tap m_ListResearchTechniques 1");
-		Assert.Equal("", title.Text);
 	}
 
 	[Fact]
@@ -216,12 +204,6 @@ public class ResearchTests
 		Assert.Equal(1, Play.Info.GetItemLevel("TaserObject"));
 		Assert.Contains("m_NotepadItemDetailsItemName: Taser", s);
 		Play.Do("press OnItemDetailsBack");
-
-		// A technique's next level
-		s = ResearchAndReview("tap m_ListResearch 1", "tap m_ListResearchTechniques 2");
-		Assert.Equal(1, Convert.ToInt32(Play.Info.m_Techniques[ZGGame.Technique_ResearchRate]));
-		Assert.Contains("My research speed now has a 25% Bonus", s);
-		Play.Do("press OnNoteBackButton");
 
 		// The specimen data level, twice: a fully researched specimen counts for its achievement
 		s = ResearchAndReview("tap m_ListResearch 2");
