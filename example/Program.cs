@@ -199,7 +199,7 @@ public static class Host
 	}
 
 	static string subtitle = "", message = "";
-	static HashSet<Transform> fed = new HashSet<Transform>();
+	static HashSet<Transform> fed = new HashSet<Transform>();	// the feed lines in the container at the last frame
 
 	// Runs a frame, and prints each subtitle line as it comes in view with the voice's time (the subtitles list
 	// scrolls from its first line to its last as the voice plays), each lab message box as it shows, and each line
@@ -216,8 +216,10 @@ public static class Host
 		string box = Shown(Game.m_MessageBox) ? Texts(Game.m_MessageBox.transform) : "";
 		if (box != "" && box != message) Console.WriteLine("message box: " + box);
 		message = box;
+		HashSet<Transform> lines = new HashSet<Transform>();
 		foreach (Transform t in ((GameObject)Get("m_UpdateMessageContainer")).transform)
-			if (fed.Add(t)) Console.WriteLine("feed: " + Texts(t));
+			if (lines.Add(t) && !fed.Contains(t)) Console.WriteLine("feed: " + Texts(t));
+		fed = lines;
 	}
 
 	// Runs frames until nothing moves, loads or waits for a while (at most two minutes of game time).

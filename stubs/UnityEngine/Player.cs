@@ -42,7 +42,6 @@ namespace UnityEngine
 
         public static void RegisterLevel(string name, Action build) { s_Levels[name] = build; }
 
-
         public static void MakePrefab(GameObject go)
         {
             go.m_Prefab = true;
