@@ -48,7 +48,7 @@ public static class Host
 		Player.Reset();
 		ZGAssetsDBInfo.m_bDoneLoading = false;
 		PlayerPrefs.path = prefsPath;
-		Application.dataPath = Path.Combine(AppContext.BaseDirectory, "Bundles") + Path.DirectorySeparatorChar;
+		Application.dataPath = Path.Combine(AppContext.BaseDirectory, "Bundles");
 		Player.RegisterLevel("Intro", delegate { new GameObject("Intro").AddComponent(typeof(ZGNGIntro)); });
 		Player.RegisterLevel("Preloader", BuildPreloader);
 		Player.RegisterLevel("AssetsDB", BuildAssetsDB);

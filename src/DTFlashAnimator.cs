@@ -238,6 +238,9 @@ public class DTFlashAnimator : DTMonoBehaviour {
                     TriggerInitialEvents();
                     UpdateAnimationForward();
                 }
+                else if (!m_bAnimChanged) {
+                    m_bPlaying = false;
+                }
             }
 
             if (!m_bAnimChanged) {
@@ -409,7 +412,7 @@ public class DTFlashAnimator : DTMonoBehaviour {
 			if (!m_ActiveParts.ContainsKey(szPartName))
 			{
 				DTFlashAnimationPart part = m_NamedParts[szPartName] as DTFlashAnimationPart;
-				if (part.gameObject.active) {
+				if (part && part.gameObject.active) {
 					part.gameObject.SetActiveRecursively(false);
 				}
 			}

@@ -421,7 +421,7 @@ public partial class ZGGame : DTMonoBehaviour
 		m_PlayerInfo = ZGPlayerInfo.GetInstance();
 		m_PlayerInfo.LoadPlayerInfo();
 		m_AssetsDB = UnityEngine.Object.FindObjectOfType( typeof(ZGAssetsDB) ) as ZGAssetsDB;
-		m_szBundlePath = UnityEngine.Application.dataPath;
+		m_szBundlePath = "file://" + UnityEngine.Application.dataPath + "/";
 
 		// One of each item, with its saved ammo
 		foreach ( UnityScript.Lang.Array names in new UnityScript.Lang.Array[] { AllWeapons, AllFood, AllObjects } )

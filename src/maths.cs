@@ -59,7 +59,7 @@ public class Maths {
 	}
 	
 	public static int RandomInt(int iRange) {
-		return Mathf.FloorToInt(Random.value * iRange);
+		return Mathf.Min(Mathf.FloorToInt(Random.value * iRange), iRange - 1);
 	}
 	
 	

@@ -17,8 +17,6 @@ public class ZGSpinner : MonoBehaviour
 	
 	public virtual void Update ()
 	{
-		Quaternion rotation		= transform.localRotation;
-		rotation.z				= rotation.z + m_fSpeed * Time.deltaTime;
-		transform.localRotation	= rotation;
+		transform.Rotate(0, 0, m_fSpeed * Time.deltaTime);
 	}
 }

@@ -17,6 +17,9 @@ namespace UnityEngine
         public Quaternion localRotation { get { return m_LocalRotation; } set { m_LocalRotation = value; } }
         public Vector3 localScale { get { return m_LocalScale; } set { m_LocalScale = value; } }
 
+        // Turns by the given degrees about the object's own axes.
+        public void Rotate(float xAngle, float yAngle, float zAngle) { m_LocalRotation = Quaternion.Mul(m_LocalRotation, Quaternion.Euler(xAngle, yAngle, zAngle)); }
+
         public Vector3 position
         {
             get { return m_Parent is null ? m_LocalPosition : m_Parent.position + m_LocalPosition; }

@@ -99,7 +99,7 @@ public class DataPagesTests
 		Assert.Contains("m_NotepadStatsActions: 1000", page);
 		Assert.Contains("m_NotepadStatsBulletsShot: 17", page);
 		Assert.Contains("m_NotepadStatsPoundsOfFoodFed: 12.3", page);
-		Assert.Contains("m_NotepadStatsCompletion: 55%", page);
+		Assert.Contains("m_NotepadStatsCompletion: 55.3%", page);
 		Assert.DoesNotContain("m_AchievementSlots", page);
 		Play.Do("press OnBackToData");
 

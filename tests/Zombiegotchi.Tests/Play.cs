@@ -81,9 +81,9 @@ public static class Play
 	}
 }
 
-// Records the animation events an animator sends.
+// Records the animation events an animator sends (its anim-ended event by its name).
 public class Listener : DTMonoBehaviour
 {
 	public List<string> events = new List<string>();
-	public override void OnEvent(DTEvent e) { events.Add((e as DTFlashAnimationEvent).GetEventType()); }
+	public override void OnEvent(DTEvent e) { events.Add(e is DTFlashAnimationEvent ? (e as DTFlashAnimationEvent).GetEventType() : e.GetName()); }
 }

@@ -64,6 +64,12 @@ public class ReactionTests
 		Assert.Contains("Book 1/4", screen);
 		Assert.Contains("m_Points: 60 RP", screen);
 		AssertBackToIdle(ZGGame.Section_Objects);
+
+		// No reaction after a new one: nothing is announced as new
+		UnityScript.Lang.Array feed = Play.Get<UnityScript.Lang.Array>("m_UpdateMessages");
+		int n = feed.length;
+		Play.Game.ReactToItem(Item("Book"), ZGGame.Target_Item, ZGGame.Section_Objects, null);
+		Assert.Equal("[#FFFFFF]Basic Reaction", Play.Game.GetSpriteText((feed[n] as Transform).gameObject).Text);
 	}
 
 	[Fact]
@@ -241,6 +247,7 @@ public class ReactionTests
 		for (int i = 0; i < 4; ++i) { screen = Play.Do("tap m_ListFood 0", "wait 4"); points[i] = Play.Info.m_iPoints; }
 		Assert.Equal(new[] { 60, 80, 100, 105 }, points);	// uses 1, 6, 11: the 4th pays a quarter
 		Assert.Contains("Overuse Penalty", screen);
+		Assert.Equal(2, Play.Info.m_UsedReactions.length);	// one entry for the reaction, its count updated
 
 		Resume(info => info.m_iPoints = ZGGame.MaxPoints - 10);
 		screen = Play.Do("tap m_ListMenu 2", "tap m_ListFood 0", "wait 4");

@@ -30,4 +30,35 @@ public class StartTests
 		Assert.Contains("idle", zombie.GetCurrentAnim());
 		Assert.Null(Player.lastException);
 	}
+
+	[Fact]
+	public void AClipThatDoesNotLoopEndsOnceAndASpinnerTurnsSteadily()
+	{
+		Play.Boot();
+		// An animator whose parts hold one that is not an animated part
+		GameObject go = new GameObject("animator");
+		Transform parts = new GameObject("Parts").transform;
+		parts.parent = go.transform;
+		new GameObject("head").AddComponent(typeof(DTFlashAnimationPart)).transform.parent = parts;
+		new GameObject("label").transform.parent = parts;
+		DTFlashAnimator animator = go.AddComponent(typeof(DTFlashAnimator)) as DTFlashAnimator;
+		animator.m_bLoopAnim = false;
+		animator.m_szDefaultAnim = "nod";
+		animator.AddAnimation("nod", new UnityScript.Lang.Array(new object[] { 10, "0,head,0,0,0,1,1,100|10,head,50,0,90,1,1,100" }));
+		Listener listener = go.AddComponent(typeof(Listener)) as Listener;
+		animator.AddEventListener(DTFlashAnimator.Event_AnimEnded, listener);
+		Player.RunFor(2);
+		Assert.Null(Player.lastException);
+		Assert.Equal(new[] { DTFlashAnimator.Event_AnimEnded }, listener.events);
+
+		// 90 degrees a second about z: a quarter turn, then three
+		ZGSpinner spinner = new GameObject("spinner").AddComponent(typeof(ZGSpinner)) as ZGSpinner;
+		spinner.m_fSpeed = 90;
+		Player.RunFor(1);
+		Assert.Equal(0.7071f, spinner.transform.localRotation.z, 3);
+		Assert.Equal(0.7071f, spinner.transform.localRotation.w, 3);
+		Player.RunFor(2);
+		Assert.Equal(0.7071f, spinner.transform.localRotation.z, 3);
+		Assert.Equal(-0.7071f, spinner.transform.localRotation.w, 3);
+	}
 }

@@ -613,6 +613,8 @@ public class ZGPlayerInfo : ScriptableObject
 	
 	public virtual void UseReaction(String szReaction)
 	{
+		bool bFound = false;
+		
 		// Reduce all used reactions by 1
 		for (int i=0; i<m_UsedReactions.length; i+=2)
 		{
@@ -625,6 +627,7 @@ public class ZGPlayerInfo : ScriptableObject
 			if (szCurReaction == szReaction)
 			{
 				m_UsedReactions[iULoc] = "" + (iCurReactionUses + 5);
+				bFound = true;
 			}
 			else
 			{
@@ -632,8 +635,11 @@ public class ZGPlayerInfo : ScriptableObject
 			}
 		}
 	
-		m_UsedReactions.Add(szReaction);
-		m_UsedReactions.Add("1");
+		if (!bFound)
+		{
+			m_UsedReactions.Add(szReaction);
+			m_UsedReactions.Add("1");
+		}
 	}
 	
 	public virtual int GetReactionUses(String szReaction)

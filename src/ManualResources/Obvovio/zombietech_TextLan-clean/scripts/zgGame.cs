@@ -234,7 +234,7 @@ public partial class ZGGame : DTMonoBehaviour
           m_NotepadStatsAnimalsKilled.Text = string.Empty+m_PlayerInfo.m_iAnimalsKilled;
           m_NotepadStatsSpecimensTerminated.Text = string.Empty+m_PlayerInfo.m_iSpecimensTerminated;
           var fCompletion = GetCompletion();
-          m_NotepadStatsCompletion.Text = (Mathf.FloorToInt(fCompletion*1000)/10)+"%";
+          m_NotepadStatsCompletion.Text = (Mathf.FloorToInt(fCompletion*1000)/10f)+"%";
         }
         
         m_NotepadCredits.SetActiveRecursively(m_iSection==Section_DataCredits);

@@ -10,6 +10,7 @@ public partial class ZGGame : DTMonoBehaviour
         int i;
         string anim = string.Empty;
         m_bShowingNewReaction = false;
+        m_bHasSeenReaction = true;
         m_bBreakingJaw = false;
         m_ActiveItem = item;
         bool bAppropriateItem = false;
