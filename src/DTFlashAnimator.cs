@@ -100,7 +100,7 @@ public class DTFlashAnimator : DTMonoBehaviour {
 
                     if (bDestroy)
                     {
-                        TryDestroyMaterialRecursively(t.transform);
+                        TryDestroyMaterialRecursively(t);
                         Object.Destroy(t.gameObject);
                     }
                     break;
@@ -193,8 +193,7 @@ public class DTFlashAnimator : DTMonoBehaviour {
 
                 if (track.m_iCurrentFrame != -1 && track.m_iCurrentFrame < track.m_KeyFrames.Count - 1)
                 {
-                    keyframe = track.m_KeyFrames[track.m_iCurrentFrame + 1] as DTFlashAnimationKeyFrame;
-                    track.m_NextFrame = keyframe;
+                    track.m_NextFrame = track.m_KeyFrames[track.m_iCurrentFrame + 1] as DTFlashAnimationKeyFrame;
                 }
             }
         }
@@ -211,8 +210,7 @@ public class DTFlashAnimator : DTMonoBehaviour {
                 {
                     for (int j = 0; j < track.m_CurrentFrame.m_Events.Count; ++j)
                     {
-                        string sz = track.m_CurrentFrame.m_Events[j] as string;
-                        DispatchAnimEvent(sz);
+                        DispatchAnimEvent(track.m_CurrentFrame.m_Events[j] as string);
                     }
                 }
             }
@@ -223,8 +221,7 @@ public class DTFlashAnimator : DTMonoBehaviour {
         m_bAnimChanged = false;
         if (m_CurrentAnim && m_bPlaying)
         {
-            double currentSpeed = Time.deltaTime * m_fAnimationSpeed;
-            m_fCummulativeTime = (float)(m_fCummulativeTime + currentSpeed);				
+            m_fCummulativeTime += Time.deltaTime * m_fAnimationSpeed;				
             m_fTime = Mathf.Ceil(m_fCummulativeTime / 0.033333334f);
 
             UpdateAnimationForward();
@@ -283,8 +280,7 @@ public class DTFlashAnimator : DTMonoBehaviour {
 
                 if (track.m_iCurrentFrame != -1 && track.m_iCurrentFrame < track.m_KeyFrames.Count - 1)
                 {
-                    firstKeyframe = track.m_KeyFrames[track.m_iCurrentFrame + 1] as DTFlashAnimationKeyFrame;
-                    track.m_NextFrame = firstKeyframe;
+                    track.m_NextFrame = track.m_KeyFrames[track.m_iCurrentFrame + 1] as DTFlashAnimationKeyFrame;
                 }
             }
 
@@ -329,11 +325,11 @@ public class DTFlashAnimator : DTMonoBehaviour {
 			if (track.m_CurrentFrame && track.m_CurrentFrame.m_szObjectName != "") {
 				int iDup = 1;
 				
-				string species = track.m_CurrentFrame.m_szObjectName;
-				string szPartName = species;
-				DTFlashAnimationPart part = m_NamedParts[szPartName] as DTFlashAnimationPart;;
+				string szBaseName = track.m_CurrentFrame.m_szObjectName;
+				string szPartName = szBaseName;
+				DTFlashAnimationPart part = m_NamedParts[szPartName] as DTFlashAnimationPart;
 				
-				for (; part != null && m_ActiveParts.ContainsKey(szPartName); szPartName = species + "_" + iDup, part = m_NamedParts[szPartName] as DTFlashAnimationPart) {
+				for (; part != null && m_ActiveParts.ContainsKey(szPartName); szPartName = szBaseName + "_" + iDup, part = m_NamedParts[szPartName] as DTFlashAnimationPart) {
 					++iDup;
 				}
 				
@@ -350,13 +346,13 @@ public class DTFlashAnimator : DTMonoBehaviour {
 					if (m_bIsManaged) {
 						int drawLayer = (m_CurrentAnim.m_Tracks.Count*1000) - (i*1000);
 						PackedSprite packedSprite = part.GetComponent(typeof(PackedSprite)) as PackedSprite;
-						if (packedSprite && packedSprite.@managed && packedSprite.manager) {
+						if (packedSprite && packedSprite.managed && packedSprite.manager) {
 							packedSprite.SetDrawLayer (drawLayer);
 						}
 						foreach (Transform child in part.m_Transform)
 						{
 							PackedSprite pk = child.GetComponent(typeof(PackedSprite)) as PackedSprite;
-							if (pk && pk.@managed && pk.manager)
+							if (pk && pk.managed && pk.manager)
 							{
 								pk.SetDrawLayer(Mathf.RoundToInt(drawLayer + Mathf.Round (-child.localPosition.z*100)));
 							}
@@ -374,29 +370,24 @@ public class DTFlashAnimator : DTMonoBehaviour {
 					Vector2 v2Scale = GetScale(track);
 					float fAlpha = GetAlpha(track);
 						
-					float xPos = v2Pos.x * (m_fFlashToUnityScale / 1000.0f);
 					Vector3 posX = part.m_Transform.localPosition;
-					posX.x = xPos;
+					posX.x = v2Pos.x * (m_fFlashToUnityScale / 1000.0f);
 					part.m_Transform.localPosition = posX;
 					
-					float yPos = v2Pos.y *(m_fFlashToUnityScale / 1000.0f);
 					Vector3 posY = part.m_Transform.localPosition;
-					posY.y = yPos;
+					posY.y = v2Pos.y *(m_fFlashToUnityScale / 1000.0f);
 					part.m_Transform.localPosition = posY;
 					
-					Vector3 rot = new Vector3(0.0f,0.0f,fRot);
 					Quaternion rotation = part.m_Transform.localRotation;			
-					rotation.eulerAngles = rot;
+					rotation.eulerAngles = new Vector3(0.0f,0.0f,fRot);
 					part.m_Transform.localRotation = rotation;
 					
-					float scaleX = v2Scale.x;
 					Vector3 localScaleX = part.m_Transform.localScale;
-					localScaleX.x = scaleX;
+					localScaleX.x = v2Scale.x;
 					part.m_Transform.localScale = localScaleX;
 					
-					float scaleY = v2Scale.y;
 					Vector3 localScaleY = part.m_Transform.localScale;
-					localScaleY.y = scaleY;
+					localScaleY.y = v2Scale.y;
 					part.m_Transform.localScale = localScaleY;
 					SetAlphaRecursively(part, fAlpha);		
 				}
@@ -430,8 +421,7 @@ public class DTFlashAnimator : DTMonoBehaviour {
 		else
 		{
 			float p = (m_fTime - track.m_CurrentFrame.m_fTime) / (track.m_NextFrame.m_fTime - track.m_CurrentFrame.m_fTime);
-			Vector2 v2 = new Vector2((1.0f-p)*track.m_CurrentFrame.m_fPosX + p*track.m_NextFrame.m_fPosX, (1.0f-p)*track.m_CurrentFrame.m_fPosY + p*track.m_NextFrame.m_fPosY);
-			result = v2;
+			result = new Vector2((1.0f-p)*track.m_CurrentFrame.m_fPosX + p*track.m_NextFrame.m_fPosX, (1.0f-p)*track.m_CurrentFrame.m_fPosY + p*track.m_NextFrame.m_fPosY);
 		}
 		
 		return result;
@@ -447,8 +437,7 @@ public class DTFlashAnimator : DTMonoBehaviour {
 		else
 		{
 			float p = (m_fTime - track.m_CurrentFrame.m_fTime) / (track.m_NextFrame.m_fTime - track.m_CurrentFrame.m_fTime);
-			float f = track.m_CurrentFrame.m_fRot + p*(Mathf.DeltaAngle(track.m_CurrentFrame.m_fRot, track.m_NextFrame.m_fRot));
-			result = f;
+			result = track.m_CurrentFrame.m_fRot + p*(Mathf.DeltaAngle(track.m_CurrentFrame.m_fRot, track.m_NextFrame.m_fRot));
 		}
 		
 		return result;
@@ -465,8 +454,7 @@ public class DTFlashAnimator : DTMonoBehaviour {
 		else
 		{
 			float p = (m_fTime - track.m_CurrentFrame.m_fTime) / (track.m_NextFrame.m_fTime - track.m_CurrentFrame.m_fTime);
-			Vector2 v2 = new Vector2((1.0f-p)*track.m_CurrentFrame.m_fScaleX + p*track.m_NextFrame.m_fScaleX, (1.0f-p)*track.m_CurrentFrame.m_fScaleY + p*track.m_NextFrame.m_fScaleY);
-			result = v2;			
+			result = new Vector2((1.0f-p)*track.m_CurrentFrame.m_fScaleX + p*track.m_NextFrame.m_fScaleX, (1.0f-p)*track.m_CurrentFrame.m_fScaleY + p*track.m_NextFrame.m_fScaleY);
 		}
 		
 		return result;
@@ -483,8 +471,7 @@ public class DTFlashAnimator : DTMonoBehaviour {
         else
         {
             float p = (m_fTime - track.m_CurrentFrame.m_fTime) / (track.m_NextFrame.m_fTime - track.m_CurrentFrame.m_fTime);
-            float a = (1.0f - p) * track.m_CurrentFrame.m_fAlpha + p * track.m_NextFrame.m_fAlpha;
-            result = a;
+            result = (1.0f - p) * track.m_CurrentFrame.m_fAlpha + p * track.m_NextFrame.m_fAlpha;
         }
 
         return result;

@@ -14,12 +14,10 @@ public class Maths {
 	public static float InterpolateNumber(float fActualValue, float fTargetValue, float fSpeed, float fDeltaTime) {
 		
 		if (fTargetValue > fActualValue) {
-			fActualValue = Mathf.Min(fActualValue + fSpeed * fDeltaTime, fTargetValue);
-			return fActualValue;
+			return Mathf.Min(fActualValue + fSpeed * fDeltaTime, fTargetValue);
 		}
 		else if (fTargetValue < fActualValue) {
-			fActualValue = Mathf.Max(fActualValue - fSpeed * fDeltaTime, fTargetValue);
-			return fActualValue;
+			return Mathf.Max(fActualValue - fSpeed * fDeltaTime, fTargetValue);
 		}				
 		
 		return fTargetValue;

@@ -142,29 +142,16 @@ public class ZGAssetsDB : MonoBehaviour
 	{
 		if (!ZGAssetsDBInfo.m_bDoneLoading)
 		{
-			Transform[] array;
-			int num;
-			array = this.m_ZombieCommonPrefabs;
-			m_iCommonPrefab = (num = m_iCommonPrefab) + 1;
-			Transform transform;
-			transform = (UnityEngine.Transform) UnityEngine.Object.Instantiate(array[num], new Vector3(-1000, -1000, 0), Quaternion.identity);
-			transform.parent = this.transform;
+			Transform commonPrefab;
+			commonPrefab = (UnityEngine.Transform) UnityEngine.Object.Instantiate(m_ZombieCommonPrefabs[m_iCommonPrefab++], new Vector3(-1000, -1000, 0), Quaternion.identity);
+			commonPrefab.parent = this.transform;
 			Transform parts;
-			parts = transform.Find("Parts");
-			System.Collections.IEnumerator enumerator;
-			enumerator = UnityScript.Lang.UnityRuntimeServices.GetEnumerator(parts);
-			while (enumerator.MoveNext())
+			parts = commonPrefab.Find("Parts");
+			foreach (Transform part in parts)
 			{
-				object part;
-				part = enumerator.Current;
-				if (!(part is UnityEngine.Transform))
-				{
-					part = ((UnityEngine.Transform) Boo.Lang.Runtime.RuntimeServices.Coerce(part, typeof(UnityEngine.Transform)));
-				}
 				m_ZombieCommonParts.Add(part);
-				UnityScript.Lang.UnityRuntimeServices.Update(enumerator, part);
 			}
-			if (m_iCommonPrefab == UnityScript.Lang.Extensions.get_length(m_ZombieCommonPrefabs))
+			if (m_iCommonPrefab == m_ZombieCommonPrefabs.Length)
 			{
 				ZGAssetsDBInfo.m_bDoneLoading = true;
 			}

@@ -110,7 +110,7 @@ public class ZGDamageInfo
 	{
 		if (this.m_iHealth > 0)
 		{
-			this.m_iHealth = ((int) UnityEngine.Mathf.Max(this.m_iHealth - iDamage, 0));
+			this.m_iHealth = UnityEngine.Mathf.Max(this.m_iHealth - iDamage, 0);
 			return this.m_iHealth == 0;
 		}
 		return false;

@@ -12,11 +12,11 @@ public class ZGDotAnimator : MonoBehaviour
 	{
 		int iCount;
 		m_fDots += UnityEngine.Time.deltaTime * 8;
-		iCount = ((int) UnityEngine.Mathf.FloorToInt(m_fDots)) % 13;
+		iCount = UnityEngine.Mathf.FloorToInt(m_fDots) % 13;
 		m_SpriteText.Text = string.Empty;
 		for (int i = 0; i < iCount; i++)
 		{
-			m_SpriteText.Text = Boo.Lang.Runtime.RuntimeServices.op_Addition(m_SpriteText.Text, ". ");
+			m_SpriteText.Text += ". ";
 		}
 		return;
 	}

@@ -74,7 +74,7 @@ public partial class ZGGame : DTMonoBehaviour
     public virtual void TryUseWeapon(int iTarget)
     {
         m_iActiveWeaponTarget = iTarget;
-        StartCoroutine_Auto(TryReactToItem(((ZGItem)(m_ActiveWeapon)), iTarget, Section_Weapons));
+        StartCoroutine_Auto(TryReactToItem(m_ActiveWeapon, iTarget, Section_Weapons));
     }
 
     public virtual void PlayItemSound(UnityEngine.AudioClip sound)
@@ -141,7 +141,7 @@ public partial class ZGGame : DTMonoBehaviour
 
     public virtual void PlayZombieVoice(UnityEngine.AudioClip sound, bool bForce)
     {
-        if (!((Component) m_Zombie).gameObject.active || m_iMode == Mode_Menu || m_iSection == Section_GoToMenu)
+        if (!m_Zombie.gameObject.active || m_iMode == Mode_Menu || m_iSection == Section_GoToMenu)
         {
             return;
         }
@@ -179,8 +179,7 @@ public partial class ZGGame : DTMonoBehaviour
         int iReactionGoal = 0;
         for (int iLv = 0; iLv <= iLevel; iLv++)
         {
-            int iGoal = Boo.Lang.Runtime.RuntimeServices.UnboxInt32(((object) (ReactionGoals[iLv])));
-            iReactionGoal += iGoal;
+            iReactionGoal += Boo.Lang.Runtime.RuntimeServices.UnboxInt32(ReactionGoals[iLv]);
         }
 
         return iReactionGoal;
@@ -195,9 +194,9 @@ public partial class ZGGame : DTMonoBehaviour
 
         for (int r = 0; r < item.m_Reactions.length; r++)
         {
-            ZGReaction bReaction = ((ZGReaction)(item.m_Reactions[r]));
-            string szAchievementName = Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition(item.m_szName, "_"), bReaction.m_szName);
-            if (!m_PlayerInfo.HasSeenReaction(szAchievementName))
+            ZGReaction reaction = ((ZGReaction)(item.m_Reactions[r]));
+            string szReactionId = item.m_szName + "_" + reaction.m_szName;
+            if (!m_PlayerInfo.HasSeenReaction(szReactionId))
             {
                 return false;
             }
@@ -216,13 +215,13 @@ public partial class ZGGame : DTMonoBehaviour
             m_fTargetMixVolume = fVolume;
             if (m_PlayerInfo.m_bMusic)
             {
-                iTween.AudioTo(((Component) m_MusicSoundSource).gameObject, fVolume, 1, 0.25f);
+                iTween.AudioTo(m_MusicSoundSource.gameObject, fVolume, 1, 0.25f);
             }
 
             if (m_PlayerInfo.m_bSound)
             {
-                iTween.AudioTo(((Component) m_SFXSoundSource).gameObject, fVolume, 1, 0.25f);
-                iTween.AudioTo(((Component) m_ZombieVoice).gameObject, fVolume, 1, 0.25f);
+                iTween.AudioTo(m_SFXSoundSource.gameObject, fVolume, 1, 0.25f);
+                iTween.AudioTo(m_ZombieVoice.gameObject, fVolume, 1, 0.25f);
             }
         }
     }
@@ -237,15 +236,15 @@ public partial class ZGGame : DTMonoBehaviour
             GetSpriteText(m_MessageBox, "Points").Text =
                 ((string) Boo.Lang.Runtime.RuntimeServices.Coerce(msgbox.m_szPoints, typeof(string)));
             m_MessageBox.SetActiveRecursively(true);
-            Color titleColor = ((Component) GetSpriteText(m_MessageBox, "Title")).renderer.material.color;
+            Color titleColor = GetSpriteText(m_MessageBox, "Title").renderer.material.color;
             titleColor.a = 0;
-            ((Component) GetSpriteText(m_MessageBox, "Title")).renderer.material.color = titleColor;
-            Color messageColor = ((Component) GetSpriteText(m_MessageBox, "Message")).renderer.material.color;
+            GetSpriteText(m_MessageBox, "Title").renderer.material.color = titleColor;
+            Color messageColor = GetSpriteText(m_MessageBox, "Message").renderer.material.color;
             messageColor.a = 0;
-            ((Component) GetSpriteText(m_MessageBox, "Message")).renderer.material.color = messageColor;
-            Color pointsColor = ((Component) GetSpriteText(m_MessageBox, "Points")).renderer.material.color;
+            GetSpriteText(m_MessageBox, "Message").renderer.material.color = messageColor;
+            Color pointsColor = GetSpriteText(m_MessageBox, "Points").renderer.material.color;
             pointsColor.a = 0;
-            ((Component) GetSpriteText(m_MessageBox, "Points")).renderer.material.color = pointsColor;
+            GetSpriteText(m_MessageBox, "Points").renderer.material.color = pointsColor;
             m_MessageBoxes.RemoveAt(0);
             PlaySFXSound(m_AssetsDB.m_MessageBoxSound);
             m_TweenParams.Clear();
@@ -253,7 +252,7 @@ public partial class ZGGame : DTMonoBehaviour
             m_TweenParams["alpha"] = 1;
             m_TweenParams["easetype"] = iTween.EaseType.easeOutQuart;
             m_TweenParams["oncomplete"] = "OnMessageBoxIn";
-            m_TweenParams["oncompletetarget"] = ((Component) this).gameObject;
+            m_TweenParams["oncompletetarget"] = gameObject;
             iTween.FadeTo(m_MessageBox, m_TweenParams);
         }
     }
@@ -266,7 +265,7 @@ public partial class ZGGame : DTMonoBehaviour
         m_TweenParams["alpha"] = 0;
         m_TweenParams["easetype"] = iTween.EaseType.easeInQuart;
         m_TweenParams["oncomplete"] = "OnMessageBoxGone";
-        m_TweenParams["oncompletetarget"] = ((Component) this).gameObject;
+        m_TweenParams["oncompletetarget"] = gameObject;
         iTween.FadeTo(m_MessageBox, m_TweenParams);
     }
 
@@ -295,16 +294,16 @@ public partial class ZGGame : DTMonoBehaviour
         }
 
         m_ConfirmationDialog.SetActiveRecursively(true);
-        ((UIButton) GetActionButton(m_ConfirmationDialog, "YesButton")).scriptWithMethodToInvoke = this;
-        ((UIButton) GetActionButton(m_ConfirmationDialog, "NoButton")).scriptWithMethodToInvoke = this;
+        GetActionButton(m_ConfirmationDialog, "YesButton").scriptWithMethodToInvoke = this;
+        GetActionButton(m_ConfirmationDialog, "NoButton").scriptWithMethodToInvoke = this;
         DoFlash(1, 0.5f);
     }
 
     public virtual void HideConfirmation()
     {
         m_ConfirmationDialog.SetActiveRecursively(false);
-        ((UIButton) GetActionButton(m_ConfirmationDialog, "YesButton")).scriptWithMethodToInvoke = null;
-        ((UIButton) GetActionButton(m_ConfirmationDialog, "NoButton")).scriptWithMethodToInvoke = null;
+        GetActionButton(m_ConfirmationDialog, "YesButton").scriptWithMethodToInvoke = null;
+        GetActionButton(m_ConfirmationDialog, "NoButton").scriptWithMethodToInvoke = null;
     }
 
     public virtual void OnConfirmationYes()
@@ -401,7 +400,7 @@ public partial class ZGGame : DTMonoBehaviour
         if (!Boo.Lang.Runtime.RuntimeServices.ToBool(m_PlayerInfo.m_completedAchievements[iAchievement]))
         {
             int iReward = Boo.Lang.Runtime.RuntimeServices.UnboxInt32(ZGAchievement.m_Rewards[iAchievement]);
-            ShowLabMessageBox("Achievement", ((string) Boo.Lang.Runtime.RuntimeServices.Coerce(ZGAchievement.m_Hints[iAchievement], typeof(string))), Boo.Lang.Runtime.RuntimeServices.op_Addition(((object) (iReward)), " RP"));
+            ShowLabMessageBox("Achievement", ((string) Boo.Lang.Runtime.RuntimeServices.Coerce(ZGAchievement.m_Hints[iAchievement], typeof(string))), Boo.Lang.Runtime.RuntimeServices.op_Addition(iReward, " RP"));
             m_PlayerInfo.m_iPoints += iReward;
             UpdatePointsDisplay();
             m_PlayerInfo.m_completedAchievements[iAchievement] = true;
@@ -594,10 +593,10 @@ public partial class ZGGame : DTMonoBehaviour
     public virtual void CheckResearchAchievements()
     {
         int iFullResearchedItems = 0;
-        for (int aI = 0; aI < m_AllItems.length; aI++)
+        for (int i = 0; i < m_AllItems.length; i++)
         {
-            ZGItem aItem = m_AllItems[aI] as ZGItem;
-            if (m_PlayerInfo.GetItemLevel(aItem.m_szName) == MaxItemResearchLevel)
+            ZGItem item = m_AllItems[i] as ZGItem;
+            if (m_PlayerInfo.GetItemLevel(item.m_szName) == MaxItemResearchLevel)
             {
                 iFullResearchedItems++;
             }
@@ -666,8 +665,7 @@ public partial class ZGGame : DTMonoBehaviour
     {
         if (!Boo.Lang.Runtime.RuntimeServices.ToBool(m_PlayerInfo.m_completedAchievements[ZGAchievement.CompleteGame]))
         {
-            float fCompletion = GetCompletion();
-            if (fCompletion >= 1)
+            if (GetCompletion() >= 1)
             {
                 CompleteAchievement(ZGAchievement.CompleteGame);
             }

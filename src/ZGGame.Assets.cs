@@ -110,10 +110,10 @@ public partial class ZGGame : DTMonoBehaviour {
 	}
 	
 	public virtual void SetupRefillPanel(GameObject listItem, string szName) {
-		GameObject techniqueLevelPanel = (Instantiate(m_AssetsDB.m_RefillPanelPrefab, new Vector3(listItem.transform.position.x, listItem.transform.position.y, listItem.transform.position.z+1), Quaternion.identity) as Transform).gameObject;
-		SpriteText text = GetSpriteText(techniqueLevelPanel, "Name");
+		GameObject refillPanel = (Instantiate(m_AssetsDB.m_RefillPanelPrefab, new Vector3(listItem.transform.position.x, listItem.transform.position.y, listItem.transform.position.z+1), Quaternion.identity) as Transform).gameObject;
+		SpriteText text = GetSpriteText(refillPanel, "Name");
 		text.Text = szName;
-		techniqueLevelPanel.transform.parent = listItem.transform;
+		refillPanel.transform.parent = listItem.transform;
 	}
 	
 	public virtual UIListItemContainer GetListItemContainer(IUIObject @object) {
@@ -217,7 +217,7 @@ public partial class ZGGame : DTMonoBehaviour {
 				Destroy(m_LoadedVoicePrefab.gameObject);
 			m_LoadedVoicePrefab = Instantiate(prefab) as Transform;
 		}
-		return (((ZGSoundContainerGenericArray)m_LoadedVoicePrefab.GetComponent(typeof(ZGSoundContainerGenericArray))) as ZGSoundContainerGenericArray).m_Sounds;
+		return ((ZGSoundContainerGenericArray)m_LoadedVoicePrefab.GetComponent(typeof(ZGSoundContainerGenericArray))).m_Sounds;
 	}
 	
 	public virtual void SetRoomMode(bool bLab) {

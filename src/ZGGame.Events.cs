@@ -16,9 +16,8 @@ public override void OnEvent(DTEvent @event)
     {
         ResetZoom();
         m_Flash.SetActiveRecursively(true); 
-        float alpha = 1f;
         Color colour = m_Flash.renderer.material.color;
-        colour.a = alpha;
+        colour.a = 1f;
         m_Flash.renderer.material.color = colour;
         DoFlash(1f,-1f);
         UnloadItemAssets();
@@ -60,8 +59,7 @@ public override void OnEvent(DTEvent @event)
     {
         m_KillSequence.StopAnim();
         m_KillSequence.gameObject.SetActiveRecursively(false);    
-        AudioClip PostKillSequenceVoice=LoadSoundFromPrefab(m_AssetsDB.m_PostKillSequenceVoice) as AudioClip;
-        PlayStoryDialog(PostKillSequenceVoice,PostKillSequenceSubtitles);    
+        PlayStoryDialog(LoadSoundFromPrefab(m_AssetsDB.m_PostKillSequenceVoice),PostKillSequenceSubtitles);    
     }
     else
         // Play Sounds

@@ -4,26 +4,26 @@ using System;
 using UnityEngine;
 public partial class ZGGame : DTMonoBehaviour
 {
-	internal sealed partial class s : Boo.Lang.GenericGenerator<WaitForSeconds>
+	internal sealed class StartPostReactionGenerator : Boo.Lang.GenericGenerator<WaitForSeconds>
 	{
 		internal ZGGame game;
 		
-		public s(ZGGame self_)
+		public StartPostReactionGenerator(ZGGame self_)
 		{
 			game = self_;
 		}
 		
 		public override IEnumerator<WaitForSeconds> GetEnumerator()
 		{
-			return new ZGGame.s.t(game);
+			return new ZGGame.StartPostReactionGenerator.Enumerator(game);
 		}
 		
 		[Serializable()]
-		internal sealed class t : Boo.Lang.GenericGeneratorEnumerator<WaitForSeconds>, System.Collections.IEnumerator
+		internal sealed class Enumerator : Boo.Lang.GenericGeneratorEnumerator<WaitForSeconds>, System.Collections.IEnumerator
 		{
 			internal ZGGame game;
 			
-			public t(ZGGame self_)
+			public Enumerator(ZGGame self_)
 			{
 				game = self_;
 			}
@@ -51,18 +51,18 @@ public partial class ZGGame : DTMonoBehaviour
 		}
 	}
 	[Serializable()]
-	internal sealed class u : Boo.Lang.GenericGenerator<WaitForSeconds>
+	internal sealed class OnStoryVoiceEndedGenerator : Boo.Lang.GenericGenerator<WaitForSeconds>
 	{
 		internal ZGGame game;
 		
-		public u(ZGGame self_)
+		public OnStoryVoiceEndedGenerator(ZGGame self_)
 		{
 			game = self_;
 		}
 		
 		public override IEnumerator<WaitForSeconds> GetEnumerator()
 		{
-			return new ZGGame.u.Enumerator(game);
+			return new ZGGame.OnStoryVoiceEndedGenerator.Enumerator(game);
 		}
 		
 		[Serializable()]
@@ -135,18 +135,18 @@ public partial class ZGGame : DTMonoBehaviour
 		}
 	}
 	[Serializable()]
-	internal sealed class w : Boo.Lang.GenericGenerator<WaitForSeconds>
+	internal sealed class OnVoiceEndGenerator : Boo.Lang.GenericGenerator<WaitForSeconds>
 	{
 		internal ZGGame game;
 		
-		public w(ZGGame self_)
+		public OnVoiceEndGenerator(ZGGame self_)
 		{
 			game = self_;
 		}
 		
 		public override IEnumerator<WaitForSeconds> GetEnumerator()
 		{
-			return new ZGGame.w.Enumerator(game);
+			return new ZGGame.OnVoiceEndGenerator.Enumerator(game);
 		}
 		
 		[Serializable()]

@@ -314,7 +314,7 @@ public partial class ZGGame	: DTMonoBehaviour
         {
 			string name							= m_PlayerInfo.m_Items[i] as string;
 			ZGItem item							= m_AllItemsHash[ name ] as ZGItem;
-			string name2						= null;
+			string szReactionId						= null;
 			if ( item.m_szType == szItemType )
 			{
 				if ( m_PlayerInfo.GetItemLevel(item.m_szName) > 0 )
@@ -323,30 +323,30 @@ public partial class ZGGame	: DTMonoBehaviour
 					for ( int j = 0 ; j < item.m_Reactions.length ; ++j )
 					{
 						ZGReaction reaction				= item.m_Reactions[j] as ZGReaction;
-						name2							= item.m_szName + "_" + reaction.m_szName;
-						if ( m_PlayerInfo.HasSeenReaction( name2 ) )
+						szReactionId							= item.m_szName + "_" + reaction.m_szName;
+						if ( m_PlayerInfo.HasSeenReaction( szReactionId ) )
 							++iSeen;
 					}
 					
 					if ( item.m_AdvancedReaction != null && item.m_AdvancedReaction.m_szName != String.Empty )
 					{
-						name2							= item.m_szName + "_" + item.m_AdvancedReaction.m_szName;
-						if ( m_PlayerInfo.HasSeenReaction( name2 ) )
+						szReactionId							= item.m_szName + "_" + item.m_AdvancedReaction.m_szName;
+						if ( m_PlayerInfo.HasSeenReaction( szReactionId ) )
 							++iSeen;
 					}
 
 					{
-						UIListItemContainer item3		= ( Instantiate( m_AssetsDB.m_ListItemPrefab, Vector3.zero, Quaternion.identity ) as Transform ).GetComponent(typeof(UIListItemContainer)) as UIListItemContainer;
-						item3.Data			= item;
+						UIListItemContainer listItem		= ( Instantiate( m_AssetsDB.m_ListItemPrefab, Vector3.zero, Quaternion.identity ) as Transform ).GetComponent(typeof(UIListItemContainer)) as UIListItemContainer;
+						listItem.Data			= item;
 	
-						SetupItemIcon( item3.gameObject, item.m_szIcon );
-						SetupItemPanel( item3.gameObject, item.m_szActualName, iSeen + "/" + (item.m_Reactions.length + ((item.m_AdvancedReaction != null && item.m_AdvancedReaction.m_szName != String.Empty ) ? 1 : 0)) );
+						SetupItemIcon( listItem.gameObject, item.m_szIcon );
+						SetupItemPanel( listItem.gameObject, item.m_szActualName, iSeen + "/" + (item.m_Reactions.length + ((item.m_AdvancedReaction != null && item.m_AdvancedReaction.m_szName != String.Empty ) ? 1 : 0)) );
 						
 						// Refill info
-						if ( item.m_iAmmo == 0 )		SetupRefillPanel( item3.gameObject, "Refill\n" + Mathf.RoundToInt(item.m_iRefillCost * GetTechniqueModifier(Technique_ResearchCost)) + " RP" );
-						if ( item.m_iMaxAmmo != -1 )	SetupAmmoPanel( item3.gameObject, "(" + item.m_iAmmo + ")" );
+						if ( item.m_iAmmo == 0 )		SetupRefillPanel( listItem.gameObject, "Refill\n" + Mathf.RoundToInt(item.m_iRefillCost * GetTechniqueModifier(Technique_ResearchCost)) + " RP" );
+						if ( item.m_iMaxAmmo != -1 )	SetupAmmoPanel( listItem.gameObject, "(" + item.m_iAmmo + ")" );
 						
-						scrollList.AddItem( item3.gameObject );
+						scrollList.AddItem( listItem.gameObject );
 					}
 				}
 			}

@@ -117,11 +117,11 @@ public partial class ZGGame : DTMonoBehaviour {
     {
         for (int i = 0; (i < this.m_PlayerInfo.m_iTotalTapes); i++) 
         {
-            int ti = RuntimeServices.UnboxInt32(AlphaTapeUnlockOrder[i]);
+            int iTape = RuntimeServices.UnboxInt32(AlphaTapeUnlockOrder[i]);
             UIListItemContainer item = ((GameObject.Instantiate(this.m_AssetsDB.m_ListItemNoDelegatePrefab, Vector3.zero, Quaternion.identity) as Transform).GetComponent(typeof(UIListItemContainer)) as UIListItemContainer);
-            item.Data = ti;
+            item.Data = iTape;
             this.SetupItemIcon(item.gameObject, "Tape");
-            this.SetupItemSimplePanel(item.gameObject, AlphaTapesInfos[(ti * 3)].ToString());
+            this.SetupItemSimplePanel(item.gameObject, AlphaTapesInfos[(iTape * 3)].ToString());
             this.m_ListDataTapes.AddItem(item.gameObject);
         }
         this.m_ListDataTapes.ScrollListTo(this.m_fDataTapesScroll);
@@ -167,11 +167,10 @@ public partial class ZGGame : DTMonoBehaviour {
     {
         if ((this.m_iSection == Section_Research))
         {
-            int i = default(int);
             if (this.m_MenuItemResearchItemsLabel)
             {
                 int quantity = 0;
-                for (i = 0; (i < this.m_AllItems.length); i++) 
+                for (int i = 0; (i < this.m_AllItems.length); i++) 
                 {
                     ZGItem info = (this.m_AllItems[i] as ZGItem);
                     if ((this.m_PlayerInfo.GetItemLevel(info.m_szName) == 0))
@@ -184,7 +183,7 @@ public partial class ZGGame : DTMonoBehaviour {
             if (this.m_MenuItemResearchTechniquesLabel)
             {
                 int quantity = 0;
-                for (i = 0; (i < Technique_Max); i++) 
+                for (int i = 0; (i < Technique_Max); i++) 
                 {
                     int curlevel = RuntimeServices.UnboxInt32(this.m_PlayerInfo.m_Techniques[i]);
                     if (((curlevel >= 0) 
@@ -214,7 +213,6 @@ public partial class ZGGame : DTMonoBehaviour {
                     }
                     else
                     {
-                        int ti = RuntimeServices.UnboxInt32(AlphaTapeUnlockOrder[this.m_PlayerInfo.m_iTapes]);
                         this.m_MenuItemResearchTapesLabel.Text = ("Alpha Tapes\n" + Mathf.RoundToInt(((50 + (this.m_PlayerInfo.m_iTotalTapes * 10)) * this.GetTechniqueModifier(Technique_ResearchCost))) + " RP");
                     }
                 }
@@ -292,10 +290,9 @@ public partial class ZGGame : DTMonoBehaviour {
         this.m_RecorderBackButton.gameObject.SetActiveRecursively(!(this.m_PlayerInfo.m_iZombie == -1));
         if (first)
         {
-            float ify = (SceneMenuPosY + (RecorderPosY - this.m_fScenePosY));
-            Vector3 tvec = this.m_Recorder.transform.position;
-            tvec.y = ify;
-            this.m_Recorder.transform.position = tvec;
+            Vector3 newPos = this.m_Recorder.transform.position;
+            newPos.y = (SceneMenuPosY + (RecorderPosY - this.m_fScenePosY));
+            this.m_Recorder.transform.position = newPos;
             this.m_TweenParams.Clear();
             this.m_TweenParams["time"] = (first ? 10 : 3);
             this.m_TweenParams["delay"] = (first ? 5 : 0);
@@ -311,30 +308,30 @@ public partial class ZGGame : DTMonoBehaviour {
         this.m_MenuResumeButton.scriptWithMethodToInvoke = null;
         this.m_MenuNewGameButton.scriptWithMethodToInvoke = null;
         this.m_TweenParams.Clear();
-        this.m_TweenParams["time"] = (float)(0.5f);
+        this.m_TweenParams["time"] = 0.5f;
         this.m_TweenParams["alpha"] = 0;
         this.m_TweenParams["oncomplete"] = "OnMenuRangeButtonFadeOut";
         this.m_TweenParams["oncompletetarget"] = this.gameObject;
         iTween.FadeTo(this.GetSpriteText(this.m_MenuRangeButton.gameObject, "Text").gameObject, this.m_TweenParams);
         this.m_TweenParams.Clear();
-        this.m_TweenParams["time"] = (float)(0.5f);
+        this.m_TweenParams["time"] = 0.5f;
         this.m_TweenParams["alpha"] = 0;
         this.m_TweenParams["oncompletetarget"] = this.gameObject;
         iTween.FadeTo(this.m_MenuRangeButton.gameObject, this.m_TweenParams);
         this.m_TweenParams.Clear();
-        this.m_TweenParams["time"] = (float)(0.5f);
+        this.m_TweenParams["time"] = 0.5f;
         this.m_TweenParams["alpha"] = 0;
         this.m_TweenParams["oncomplete"] = "OnMenuResumeButtonFadeOut";
         this.m_TweenParams["oncompletetarget"] = this.gameObject;
         iTween.FadeTo(this.GetSpriteText(this.m_MenuResumeButton.gameObject, "Text").gameObject, this.m_TweenParams);
         this.m_TweenParams.Clear();
-        this.m_TweenParams["time"] = (float)(0.5f);
+        this.m_TweenParams["time"] = 0.5f;
         this.m_TweenParams["alpha"] = 0;
         this.m_TweenParams["oncomplete"] = "OnMenuNewGameButtonFadeOut";
         this.m_TweenParams["oncompletetarget"] = this.gameObject;
         iTween.FadeTo(this.GetSpriteText(this.m_MenuNewGameButton.gameObject, "Text").gameObject, this.m_TweenParams);
         this.m_TweenParams.Clear();
-        this.m_TweenParams["time"] = (float)(0.5f);
+        this.m_TweenParams["time"] = 0.5f;
         this.m_TweenParams["alpha"] = 0;
         this.m_TweenParams["oncomplete"] = "OnMenuTitleFadeOut";
         this.m_TweenParams["oncompletetarget"] = this.gameObject;
@@ -441,11 +438,11 @@ public partial class ZGGame : DTMonoBehaviour {
         this.m_MenuResumeButton.gameObject.SetActiveRecursively(true);
         this.m_MenuNewGameButton.gameObject.SetActiveRecursively(true);
         this.m_MenuTitle.gameObject.SetActiveRecursively(true);
-        iTween.FadeTo(this.GetSpriteText(this.m_MenuRangeButton.gameObject, "Text").gameObject, 1, (float)0.5f);
-        iTween.FadeTo(this.m_MenuRangeButton.gameObject, 1, (float)0.5f);
-        iTween.FadeTo(this.GetSpriteText(this.m_MenuResumeButton.gameObject, "Text").gameObject, 1, (float)0.5f);
-        iTween.FadeTo(this.GetSpriteText(this.m_MenuNewGameButton.gameObject, "Text").gameObject, 1, (float)0.5f);
-        iTween.FadeTo(this.m_MenuTitle, 1, (float)0.5f);
+        iTween.FadeTo(this.GetSpriteText(this.m_MenuRangeButton.gameObject, "Text").gameObject, 1, 0.5f);
+        iTween.FadeTo(this.m_MenuRangeButton.gameObject, 1, 0.5f);
+        iTween.FadeTo(this.GetSpriteText(this.m_MenuResumeButton.gameObject, "Text").gameObject, 1, 0.5f);
+        iTween.FadeTo(this.GetSpriteText(this.m_MenuNewGameButton.gameObject, "Text").gameObject, 1, 0.5f);
+        iTween.FadeTo(this.m_MenuTitle, 1, 0.5f);
         this.m_MenuRangeButton.scriptWithMethodToInvoke = this;
         this.m_MenuResumeButton.scriptWithMethodToInvoke = this;
         this.m_MenuNewGameButton.scriptWithMethodToInvoke = this;

@@ -7,7 +7,6 @@ public partial class ZGGame : DTMonoBehaviour
 {
     public virtual void ReactToItem(ZGItem item, int iTarget, int iNextSection, ZGReaction validReaction)
     {
-        int i;
         string anim = string.Empty;
         m_bShowingNewReaction = false;
         m_bHasSeenReaction = true;
@@ -16,29 +15,22 @@ public partial class ZGGame : DTMonoBehaviour
         bool bAppropriateItem = false;
         bool bPreferredItem = false;
         bool bOveruse = false;
-        bool bOveruseWarning = false;
+        bool bAdvancedReaction = false;
         int iItemReward = item.m_iReward;
         float fRPModifier = 1f;
-        float fCleanupModifier = 1f;
         float fPrevMood = m_PlayerInfo.m_fMood;
         float fPrevHumanity = m_PlayerInfo.m_fHumanity;
         float fPrevHunger = m_PlayerInfo.m_fHunger;
         if (validReaction != null)
         {
             anim = item.GetReactionAnim(validReaction);
-            string szReactionId = RuntimeServices.op_Addition(RuntimeServices.op_Addition(item.m_szName, "_"), validReaction.m_szName);
+            string szReactionId = item.m_szName + "_" + validReaction.m_szName;
             float fModifier = 1f;
             if (m_PlayerInfo.m_iSpecimenResearchLevel >= 1)
             {
-                object background = ZombieBackgrounds[m_PlayerInfo.m_iZombieBackground];
-                if (!(background is UnityScript.Lang.Array)) background = RuntimeServices.Coerce(background, typeof(UnityScript.Lang.Array));
-                UnityScript.Lang.Array knownItems = (UnityScript.Lang.Array)background;
-                object appropriateData = knownItems[2];
-                if (!(appropriateData is UnityScript.Lang.Array)) appropriateData = RuntimeServices.Coerce(appropriateData, typeof(UnityScript.Lang.Array));
-                UnityScript.Lang.Array appropriateItems = (UnityScript.Lang.Array)appropriateData;
-                i = 0;
-                
-				for ( ; i < appropriateItems.length; i++)
+                UnityScript.Lang.Array background = (UnityScript.Lang.Array)ZombieBackgrounds[m_PlayerInfo.m_iZombieBackground];
+                UnityScript.Lang.Array appropriateItems = (UnityScript.Lang.Array)background[2];
+				for (int i = 0; i < appropriateItems.length; i++)
 				if (RuntimeServices.EqualityOperator(item.m_szName, appropriateItems[i]))
 				{
 				    fModifier *= AppropriateItemBonus;
@@ -46,11 +38,8 @@ public partial class ZGGame : DTMonoBehaviour
 				}
                 if (m_PlayerInfo.m_iSpecimenResearchLevel >= 2)
                 {
-					object preferredData = knownItems[3];
-					if (!(preferredData is UnityScript.Lang.Array)) preferredData = RuntimeServices.Coerce(preferredData, typeof(UnityScript.Lang.Array));
-				    UnityScript.Lang.Array preferredItems = (UnityScript.Lang.Array)preferredData;
-					i = 0;
-					for ( ; i < preferredItems.length; i++)
+				    UnityScript.Lang.Array preferredItems = (UnityScript.Lang.Array)background[3];
+					for (int i = 0; i < preferredItems.length; i++)
 					if (RuntimeServices.EqualityOperator(item.m_szName, preferredItems[i]))
 					{
 					    fModifier *= PreferredItemBonus;
@@ -58,14 +47,14 @@ public partial class ZGGame : DTMonoBehaviour
 					}
 				}
             }
-			if (RuntimeServices.EqualityOperator(validReaction, item.m_AdvancedReaction))
-			bOveruseWarning = true;
+			if (validReaction == item.m_AdvancedReaction)
+			bAdvancedReaction = true;
 			if (m_PlayerInfo.GetReactionUses(szReactionId) > 10)
 			bOveruse = true;
 			m_PlayerInfo.UseReaction(szReactionId);
 			m_ActiveReaction = validReaction;
 			item.OnDoReaction(validReaction);
-			if (RuntimeServices.EqualityOperator(validReaction, item.m_AdvancedReaction))
+			if (validReaction == item.m_AdvancedReaction)
 			m_PlayerInfo.m_iTotalAdvancedReactions++;
 			else
 			if (!(validReaction.m_fMoodRequirement <= 50))
@@ -82,12 +71,12 @@ public partial class ZGGame : DTMonoBehaviour
             m_bHasSeenReaction = m_PlayerInfo.HasSeenReaction(szReactionId);
             if (!m_bHasSeenReaction)
             {
-                if (RuntimeServices.EqualityOperator(validReaction, item.m_AdvancedReaction))
+                if (validReaction == item.m_AdvancedReaction)
                 fRPModifier *= 5f;
                 else
                 fRPModifier *= 3f;
 				m_PlayerInfo.SeeReaction(szReactionId);
-				if (RuntimeServices.EqualityOperator(validReaction, item.m_AdvancedReaction))
+				if (validReaction == item.m_AdvancedReaction)
 				m_PlayerInfo.m_iAdvancedReactions++;
 				else
 				if (!(validReaction.m_fMoodRequirement <= 50))
@@ -98,7 +87,7 @@ public partial class ZGGame : DTMonoBehaviour
 				else
 				m_PlayerInfo.m_iNormalReactions++;
             }
-            else if (RuntimeServices.EqualityOperator(validReaction, item.m_AdvancedReaction)) fRPModifier *= 1.5f;
+            else if (validReaction == item.m_AdvancedReaction) fRPModifier *= 1.5f;
             if (bOveruse)
             {
                 fRPModifier *= 0.25f;
@@ -128,17 +117,17 @@ public partial class ZGGame : DTMonoBehaviour
             m_PlayerInfo.m_iReactionsShown++;
             UpdateShownReactions();
         }
-        int iPointsBeforeReward = Mathf.RoundToInt(MaxPoints * GetTechniqueModifier(Technique_MaxRP));
+        int iMaxPoints = Mathf.RoundToInt(MaxPoints * GetTechniqueModifier(Technique_MaxRP));
         int iCurrentPoints = m_PlayerInfo.m_iPoints;
-        int iPointsReward = Mathf.RoundToInt(iItemReward * fRPModifier * fCleanupModifier * GetTechniqueModifier(Technique_RewardModifier));
-		iPointsReward = (int) Maths.Clamp(iPointsBeforeReward - m_PlayerInfo.m_iPoints, 0, iPointsReward);
+        int iPointsReward = Mathf.RoundToInt(iItemReward * fRPModifier * GetTechniqueModifier(Technique_RewardModifier));
+		iPointsReward = (int) Maths.Clamp(iMaxPoints - m_PlayerInfo.m_iPoints, 0, iPointsReward);
 		if (iPointsReward > 0) {
 		    m_PlayerInfo.m_iPoints += iPointsReward;
 		    UpdatePointsDisplay();
 		}
-		if (bOveruseWarning)
-		AddUpdateMessage(RuntimeServices.op_Addition(m_bHasSeenReaction ? string.Empty : "New ", "Advanced Reaction"), m_bHasSeenReaction ? ColorGood : ColorVeryGood, m_AssetsDB.m_UpdatePositive);
-		else AddUpdateMessage(RuntimeServices.op_Addition(m_bHasSeenReaction ? string.Empty : "New ", "Basic Reaction"), m_bHasSeenReaction ? ColorNeutral : ColorGood, m_AssetsDB.m_UpdateMessageSound);
+		if (bAdvancedReaction)
+		AddUpdateMessage((m_bHasSeenReaction ? string.Empty : "New ") + "Advanced Reaction", m_bHasSeenReaction ? ColorGood : ColorVeryGood, m_AssetsDB.m_UpdatePositive);
+		else AddUpdateMessage((m_bHasSeenReaction ? string.Empty : "New ") + "Basic Reaction", m_bHasSeenReaction ? ColorNeutral : ColorGood, m_AssetsDB.m_UpdateMessageSound);
 		if (bAppropriateItem) AddUpdateMessage("Appropriate Item Bonus", ColorGood, m_AssetsDB.m_UpdatePositive);
 		if (bPreferredItem) AddUpdateMessage("Preferred Item Bonus", ColorVeryGood, m_AssetsDB.m_UpdatePositive);
 		if (bOveruse) AddUpdateMessage("Overuse Penalty", ColorVeryBad, m_AssetsDB.m_UpdateNegative);
@@ -147,7 +136,7 @@ public partial class ZGGame : DTMonoBehaviour
 		    AddUpdateMessage(RuntimeServices.op_Addition("Research Points: ", fPointsEarned), ColorNeutral, m_AssetsDB.m_UpdateMessageSound);
 		    m_PlayerInfo.m_iTotalRPEarned = (int) (m_PlayerInfo.m_iTotalRPEarned + fPointsEarned);
 		}
-		if (m_PlayerInfo.m_iPoints >= iPointsBeforeReward) AddUpdateMessage("Max RP Reached", ColorVeryBad, m_AssetsDB.m_UpdateNegative);
+		if (m_PlayerInfo.m_iPoints >= iMaxPoints) AddUpdateMessage("Max RP Reached", ColorVeryBad, m_AssetsDB.m_UpdateNegative);
 		float fMoodChange = Maths.Round(m_PlayerInfo.m_fMood - fPrevMood, 0.01f);
 		if (fMoodChange != 0) AddUpdateMessage(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition("Mood ", fMoodChange <= 0 ? "minus " : "plus "), Mathf.Abs(fMoodChange)), "%"), fMoodChange <= 0 ? ColorBad : ColorGood, m_AssetsDB.m_UpdateMessageSound);
 		float fHumanityChange = Maths.Round(m_PlayerInfo.m_fHumanity - fPrevHumanity, 0.01f);
@@ -197,15 +186,13 @@ public partial class ZGGame : DTMonoBehaviour
         if (bCandidate)
         {
             bool bOK = true;
-            if (bOK) if (!(reaction.m_fMoodRequirement <= 50) && m_PlayerInfo.m_fMood < reaction.m_fMoodRequirement || !(reaction.m_fMoodRequirement >= 50) && !(m_PlayerInfo.m_fMood <= reaction.m_fMoodRequirement)) bOK = false;
+            if (!(reaction.m_fMoodRequirement <= 50) && m_PlayerInfo.m_fMood < reaction.m_fMoodRequirement || !(reaction.m_fMoodRequirement >= 50) && !(m_PlayerInfo.m_fMood <= reaction.m_fMoodRequirement)) bOK = false;
             if (bOK && reaction.m_fHumanityRequirement > 0 && !(m_PlayerInfo.m_fHumanity >= reaction.m_fHumanityRequirement)) bOK = false;
             if (bOK) if (!(reaction.m_fHungerRequirement <= 50) && m_PlayerInfo.m_fHunger < reaction.m_fHungerRequirement || !(reaction.m_fHungerRequirement >= 50) && !(m_PlayerInfo.m_fHunger <= reaction.m_fHungerRequirement)) bOK = false;
             if (bOK && reaction.m_ReactionRequirements != null)
                 for (int i = 0; i < reaction.m_ReactionRequirements.length; i++)
                 {
-                    object requirement = reaction.m_ReactionRequirements[i];
-                    if (!(requirement is string)) requirement = RuntimeServices.Coerce(requirement, typeof(string));
-                    if (!m_PlayerInfo.HasSeenReaction((string)requirement))
+                    if (!m_PlayerInfo.HasSeenReaction((string)reaction.m_ReactionRequirements[i]))
                     {
                         bOK = false;
                         break;
@@ -219,7 +206,7 @@ public partial class ZGGame : DTMonoBehaviour
     public virtual void SetMode(int iMode)
     {
         m_iMode = iMode;
-        SetRoomMode(!(iMode == Mode_SelectZombie));
+        SetRoomMode(iMode != Mode_SelectZombie);
         if (iMode == Mode_Play)
         {
             m_PreviousZombieButton.gameObject.SetActiveRecursively(false);
@@ -232,17 +219,15 @@ public partial class ZGGame : DTMonoBehaviour
             Vector3 newZombiePosition = m_ZombieContainer.position;
             newZombiePosition.y = fZombieNewPosY;
             m_ZombieContainer.position = newZombiePosition;
-            float fScenePosY = SceneMenuPosY;
             Vector3 sceneNewPosition = m_Room.transform.position;
-            sceneNewPosition.y = fScenePosY;
+            sceneNewPosition.y = SceneMenuPosY;
             m_Room.transform.position = sceneNewPosition;
             m_bMenuSlidingDown = false;
         }
-        else if (!(iMode != Mode_SelectZombie))
+        else if (iMode == Mode_SelectZombie)
         {
-            float fZombieNewPosY = m_fZombiePosY;
             Vector3 newZombiePosition = m_ZombieContainer.position;
-            newZombiePosition.y = fZombieNewPosY;
+            newZombiePosition.y = m_fZombiePosY;
             m_ZombieContainer.position = newZombiePosition;
             m_PlayerInfo.ResetZombie();
             ClearUpdateMessages();
@@ -259,7 +244,7 @@ public partial class ZGGame : DTMonoBehaviour
             m_MenuUnderground3.SetActiveRecursively(m_iMode == Mode_Menu);
             m_MenuUnderground4.SetActiveRecursively(m_iMode == Mode_Menu);
         }
-        m_Points.gameObject.SetActiveRecursively(m_iMode == Mode_Play && !(m_PlayerInfo.m_iZombie == -1) && !(m_iSection == Section_GoToMenu));
+        m_Points.gameObject.SetActiveRecursively(m_iMode == Mode_Play && m_PlayerInfo.m_iZombie != -1 && !(m_iSection == Section_GoToMenu));
         m_ListMenu.gameObject.SetActiveRecursively(m_iMode == Mode_Play);
         m_ListWeapons.gameObject.SetActiveRecursively(m_iMode == Mode_Play);
         m_ListFood.gameObject.SetActiveRecursively(m_iMode == Mode_Play);
@@ -278,8 +263,8 @@ public partial class ZGGame : DTMonoBehaviour
         m_ResearchPanel.SetActiveRecursively(m_iMode == Mode_Play);
         m_SelectNewZombie.gameObject.SetActiveRecursively(m_iMode == Mode_Play);
         m_ShowingResults.gameObject.SetActiveRecursively(m_iMode == Mode_Play && m_PlayerInfo.m_bShowingResults);
-        bool recAct = m_iMode == Mode_Menu && m_PlayerInfo.m_iZombie == -1;
-        if (recAct != m_Recorder.active) m_Recorder.SetActiveRecursively(recAct);
+        bool bRecorderActive = m_iMode == Mode_Menu && m_PlayerInfo.m_iZombie == -1;
+        if (bRecorderActive != m_Recorder.active) m_Recorder.SetActiveRecursively(bRecorderActive);
         m_RecorderBackButton.gameObject.SetActiveRecursively(true);
         m_Notepad.SetActiveRecursively(false);
         UpdateResearchLabels();
@@ -295,11 +280,10 @@ public partial class ZGGame : DTMonoBehaviour
     {
         EndLoadZombie();
         PlayIdleAnimation();
-        bool bZombieActive = !(m_PlayerInfo.m_iZombie == -1) && !IsZombieDead() && !IsZombieIncapacitated();
+        bool bZombieActive = m_PlayerInfo.m_iZombie != -1 && !IsZombieDead() && !IsZombieIncapacitated();
         if (bZombieActive != m_Zombie.gameObject.active) m_Zombie.gameObject.SetActiveRecursively(bZombieActive);
-        float fZombieNewPosX = m_fOriginalZombiePosX;
         Vector3 newZombiePosition = m_ZombieContainer.position;
-        newZombiePosition.x = fZombieNewPosX;
+        newZombiePosition.x = m_fOriginalZombiePosX;
         m_ZombieContainer.position = newZombiePosition;
         m_PreviousZombieButton.gameObject.SetActiveRecursively(m_iMode == Mode_SelectZombie);
         m_NextZombieButton.gameObject.SetActiveRecursively(m_iMode == Mode_SelectZombie);

@@ -3,7 +3,7 @@ using UnityScript.Lang;
 
 public partial class ZGGame : DTMonoBehaviour
 {	
-	// Override the section setter
+	// Section setter
 	public virtual void SetSection(int iSection)
 	{
 	
@@ -92,22 +92,22 @@ public partial class ZGGame : DTMonoBehaviour
       
       // Animate back to menu button
       var bBackToMenuVisible = (m_iSection==Section_Weapons || m_iSection==Section_Food || m_iSection==Section_Objects || m_iSection==Section_Research || m_iSection==Section_Data || m_iSection==Section_ResearchInProgress);
-      m_BackToMenuButton.scriptWithMethodToInvoke = (bBackToMenuVisible)?this:(MonoBehaviour)null;
+      m_BackToMenuButton.scriptWithMethodToInvoke = (bBackToMenuVisible)?this:null;
       iTween.MoveTo(m_BackToMenuButton.gameObject, new Vector3(0,((bBackToMenuVisible)?ListPosY:HiddenListPosY)+BackButtonPosYOffset,m_BackToMenuButton.transform.position.z), 0.5f);
   
       // Animate back to weapons button
       var bBackToWeaponsVisible = m_iSection==Section_WeaponTargeting;
-      m_BackToWeaponsButton.scriptWithMethodToInvoke = (bBackToWeaponsVisible)?this:(MonoBehaviour)null;
+      m_BackToWeaponsButton.scriptWithMethodToInvoke = (bBackToWeaponsVisible)?this:null;
       iTween.MoveTo(m_BackToWeaponsButton.gameObject, new Vector3(0,((bBackToWeaponsVisible)?ListPosY:HiddenListPosY)+BackButtonPosYOffset,m_BackToWeaponsButton.transform.position.z), 0.5f);
   
       // Animate back to research button
       var bBackToResearchVisible = (m_iSection==Section_ResearchItems || m_iSection==Section_ResearchTechniques);
-      m_BackToResearchButton.scriptWithMethodToInvoke = (bBackToResearchVisible)?this:(MonoBehaviour)null;
+      m_BackToResearchButton.scriptWithMethodToInvoke = (bBackToResearchVisible)?this:null;
       iTween.MoveTo(m_BackToResearchButton.gameObject, new Vector3(0,((bBackToResearchVisible)?ListPosY:HiddenListPosY)+BackButtonPosYOffset,m_BackToResearchButton.transform.position.z), 0.5f);
 
       // Animate back to data button
       var bBackToDataVisible = (m_iSection==Section_DataLogs || m_iSection==Section_DataTapes || m_iSection==Section_DataNotes);
-      m_BackToDataButton.scriptWithMethodToInvoke = (bBackToDataVisible)?this:(MonoBehaviour)null;
+      m_BackToDataButton.scriptWithMethodToInvoke = (bBackToDataVisible)?this:null;
       iTween.MoveTo(m_BackToDataButton.gameObject, new Vector3(0,((bBackToDataVisible)?ListPosY:HiddenListPosY)+BackButtonPosYOffset,m_BackToDataButton.transform.position.z), 0.5f);
       
       // Animate menu bars
@@ -186,7 +186,7 @@ public partial class ZGGame : DTMonoBehaviour
           m_NotepadSpecimenHunger.Text = Maths.Round(m_PlayerInfo.m_fHunger,0.01f)+"%";
           var szDetails = (m_PlayerInfo.m_iSpecimenResearchLevel>0)?string.Empty:"No data yet.\nI should research this specimen.\n\n";
           Array bgItems = (Array)ZombieBackgrounds[m_PlayerInfo.m_iZombieBackground];
-          string iniName = null;
+          string szItemName = null;
           ZGItem item = null;
           if (m_PlayerInfo.m_iSpecimenResearchLevel>=1)
           {
@@ -194,10 +194,10 @@ public partial class ZGGame : DTMonoBehaviour
             Array appItems = (Array)bgItems[2];
             for (int j=0; j<appItems.length; j++)
             {
-              iniName = appItems[j] as string;
-              item = m_AllItemsHash[iniName] as ZGItem;
+              szItemName = appItems[j] as string;
+              item = m_AllItemsHash[szItemName] as ZGItem;
               if (item) { if (j>0) szDetails += ", "; szDetails += item.m_szActualName.Replace("\n"," "); }
-              else Debug.Log("Error: item "+iniName+" doesn't exist.");
+              else Debug.Log("Error: item "+szItemName+" doesn't exist.");
             }
           }
           else                                 szDetails += "Appropriate items: Unknown";
@@ -207,10 +207,10 @@ public partial class ZGGame : DTMonoBehaviour
             Array prefItems = (Array)bgItems[3];
             for (int k=0; k<prefItems.length; k++)
             {
-              iniName = prefItems[k] as string;
-              item = m_AllItemsHash[iniName] as ZGItem;
+              szItemName = prefItems[k] as string;
+              item = m_AllItemsHash[szItemName] as ZGItem;
               if (item) { if (k>0) szDetails += ", "; szDetails += item.m_szActualName.Replace("\n"," "); }
-              else Debug.Log("Error: item "+iniName+" doesn't exist.");
+              else Debug.Log("Error: item "+szItemName+" doesn't exist.");
             }
           }
           else                                 szDetails += "\n\nPreferred items: Unknown";
@@ -304,9 +304,8 @@ public partial class ZGGame : DTMonoBehaviour
           StartCoroutine(OnRecorderDown(0.5f));
         }
         
-        var fVolLeft = 0;
         var tempScale = m_RecorderDataSpectrum.transform.localScale;
-        tempScale.y = fVolLeft;
+        tempScale.y = 0;
         m_RecorderDataSpectrum.transform.localScale = tempScale;
         m_RecorderDataLight.renderer.material.color = new Color(1,1,1,0);
       }

@@ -187,7 +187,7 @@ public partial class ZGGame : DTMonoBehaviour
 			{
 				m_PlayerInfo.m_bHeardResearchCompletedVoice = true;
 				AudioClip[] voices = LoadVoiceArrayFromPrefab(m_AssetsDB.m_AllResearchCompletedVoices);
-				PlayVoice(voices[m_iResearchCompletedVoice] as AudioClip);
+				PlayVoice(voices[m_iResearchCompletedVoice]);
 				m_iResearchCompletedVoice = (m_iResearchCompletedVoice + 1) % voices.Length;
 			}
 		}
@@ -201,7 +201,6 @@ public partial class ZGGame : DTMonoBehaviour
 	}
 	virtual public void ReviewResearch()
 	{
-		AudioClip voiceClip = null;
 		AudioClip[] voices = null;
 		if (m_PlayerInfo.m_iResearchType == ResearchType_Tape)
 		{
@@ -217,7 +216,7 @@ public partial class ZGGame : DTMonoBehaviour
 			m_PlayerInfo.m_iNotes++;
 			m_PlayerInfo.m_iTotalNotes++;
 			voices = LoadVoiceArrayFromPrefab(m_AssetsDB.m_AllAlphaNoteVoices);
-			PlayVoice(voices[m_iAlphaNoteVoice] as AudioClip);
+			PlayVoice(voices[m_iAlphaNoteVoice]);
 			m_iAlphaNoteVoice = (m_iAlphaNoteVoice + 1) % voices.Length;
 			DisplayAlphaNote(m_PlayerInfo.m_iTotalNotes-1, Section_Menu);
 		}
@@ -226,13 +225,11 @@ public partial class ZGGame : DTMonoBehaviour
 			m_PlayerInfo.m_iSpecimenResearchLevel++;
 			if (m_PlayerInfo.m_iSpecimenResearchLevel == 1)
 			{
-				voiceClip = LoadVoiceFromPrefab(m_AssetsDB.m_NewSpecimenResearch1Voice);
-				PlayVoice(voiceClip);
+				PlayVoice(LoadVoiceFromPrefab(m_AssetsDB.m_NewSpecimenResearch1Voice));
 			}
 			else if (m_PlayerInfo.m_iSpecimenResearchLevel == 2)
 			{
-				voiceClip = LoadVoiceFromPrefab(m_AssetsDB.m_NewSpecimenResearch2Voice);
-				PlayVoice(voiceClip);
+				PlayVoice(LoadVoiceFromPrefab(m_AssetsDB.m_NewSpecimenResearch2Voice));
 				m_PlayerInfo.m_iFullResearchSpecimens++;
 			}
 			GotoSpecimenData(Section_Menu);
@@ -248,21 +245,18 @@ public partial class ZGGame : DTMonoBehaviour
 			if (iItemLevel == 1)
 			{
 				voices = LoadVoiceArrayFromPrefab(m_AssetsDB.m_AllNewItemUnlockedVoices);
-				PlayVoice(voices[m_iNewItemUnlockedVoice] as AudioClip);
+				PlayVoice(voices[m_iNewItemUnlockedVoice]);
 				m_iNewItemUnlockedVoice = (m_iNewItemUnlockedVoice + 1) % voices.Length;
 			}
 			else if (iItemLevel == 2)
 			{
-				voiceClip = LoadVoiceFromPrefab(m_AssetsDB.m_NewItemLevel1Voice);
-				PlayVoice(voiceClip);
+				PlayVoice(LoadVoiceFromPrefab(m_AssetsDB.m_NewItemLevel1Voice));
 			}
 			else if (iItemLevel == 3)
 			{
-				voiceClip = LoadVoiceFromPrefab(m_AssetsDB.m_NewItemLevel2Voice);
-				PlayVoice(voiceClip);
+				PlayVoice(LoadVoiceFromPrefab(m_AssetsDB.m_NewItemLevel2Voice));
 			}
-			var theItem = m_AllItemsHash[m_PlayerInfo.m_szResearchedItem] as ZGItem;
-			DisplayItemDetails(theItem, Section_Menu, iItemLevel - 1);
+			DisplayItemDetails(m_AllItemsHash[szItemName] as ZGItem, Section_Menu, iItemLevel - 1);
 		}
 		else if (m_PlayerInfo.m_iResearchType == ResearchType_Technique)
 		{
@@ -270,7 +264,7 @@ public partial class ZGGame : DTMonoBehaviour
 			var iNewLevel = iCurrLevel + 1;
 			m_PlayerInfo.UnlockTechnique(m_PlayerInfo.m_iResearchedTechnique, iNewLevel);
 			voices = LoadVoiceArrayFromPrefab(m_AssetsDB.m_AllTechniqueResearchedVoices);
-			PlayVoice(voices[m_iTechniqueResearchedVoice] as AudioClip);
+			PlayVoice(voices[m_iTechniqueResearchedVoice]);
 			m_iTechniqueResearchedVoice = (m_iTechniqueResearchedVoice + 1) % voices.Length;
 			DisplayResearchNote(m_PlayerInfo.m_iResearchedTechnique, iNewLevel, Section_Menu);
 		}

@@ -1,4 +1,3 @@
-using System;
 using UnityEngine;
 
 [System.Serializable]
@@ -6,12 +5,11 @@ public class ZGMovieClipChain : ZGMovieClipZombiePart
 {
 	public override void ApplyZombiePart()
 	{
-		float returnValue;
+		float alpha;
 		if (ZGGame.GetInstance().m_iMode != ZGGame.Mode_SelectZombie && transform.root.gameObject == ZGGame.GetInstance().m_ZombieContainer.gameObject)
-			returnValue = Convert.ToSingle(1);
+			alpha = 1f;
 		else
-			returnValue = Convert.ToSingle(0);
-		float alpha = returnValue;
+			alpha = 0f;
 		Color color = renderer.material.color;
 		color.a = alpha;
 		renderer.material.color = color;

@@ -209,7 +209,7 @@ public class ZGPlayerInfo : ScriptableObject
 		m_LeftLegDamageInfo = new ZGDamageInfo();
 		m_RightLegDamageInfo = new ZGDamageInfo();
 		
-		m_iResearchType		   	   = 0;
+		m_iResearchType		   	   = ZGGame.ResearchType_None;
 		m_szResearchName 		   = String.Empty;
 		m_fResearchPercentage	   = 0;
 		m_szResearchedItem		   = String.Empty;
@@ -496,8 +496,7 @@ public class ZGPlayerInfo : ScriptableObject
 		
 		for (int i=0; i<values.length; i++)
 		{
-			object value = values[i];
-			hashtable.Add( value, true );		
+			hashtable.Add( values[i], true );		
 		}
 	}
 	
@@ -565,7 +564,7 @@ public class ZGPlayerInfo : ScriptableObject
 		
 			if (szCurItem == szItem)
 			{
-				return ( object.Equals(m_ItemsUsed[i], 1) ) ? true : false;
+				return object.Equals(m_ItemsUsed[i], 1);
 			}
 		}
 		

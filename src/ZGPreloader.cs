@@ -53,8 +53,6 @@ public class ZGPreloader : MonoBehaviour
 	
 	public virtual bool IsAssetsDBLoaded ()
 	{
-		bool bLoaded = m_LoadAssetsDBOperation != null && m_LoadAssetsDBOperation.isDone;
-		
-		return bLoaded;	
+		return m_LoadAssetsDBOperation != null && m_LoadAssetsDBOperation.isDone;
 	}
 }

@@ -1,7 +1,6 @@
-// Plain stand-in for UnityScript's runtime library (UnityBuiltins, Extensions, UnityRuntimeServices),
+// Plain stand-in for UnityScript's runtime library (UnityBuiltins),
 // written from the game's callers.
 using System;
-using System.Collections;
 using System.Globalization;
 
 namespace UnityScript.Lang
@@ -15,22 +14,5 @@ namespace UnityScript.Lang
                 return f;
             return float.NaN;
         }
-    }
-
-    public static class Extensions
-    {
-        public static int get_length(System.Array a) { return a.Length; }
-    }
-
-    public static class UnityRuntimeServices
-    {
-        public static IEnumerator GetEnumerator(object obj)
-        {
-            IEnumerable e = obj as IEnumerable;
-            return e != null ? e.GetEnumerator() : new object[] { obj }.GetEnumerator();
-        }
-
-        // Writes a changed loop variable back into an array; nothing to do for other collections.
-        public static void Update(IEnumerator e, object value) { }
     }
 }

@@ -1,4 +1,4 @@
-// Jobs J11 (objectives), J19 (data pages), J20 (options) and J25 (subtitles), played from a saved game.
+// The objectives, the data pages, the options and the subtitles, played from a saved game.
 using System;
 using UnityEngine;
 using Xunit;

@@ -1,4 +1,4 @@
-// J23 feedback: the update feed, the lab message boxes and their tips, the stat voice alerts and the achievements.
+// Feedback: the update feed, the lab message boxes and their tips, the stat voice alerts and the achievements.
 using System;
 using System.Reflection;
 using System.Text;

@@ -1,4 +1,4 @@
-// Issue 6: new game, storage room, in-game menu, back to the title and resume, save and load (jobs J2-J6, J9-J11, J24).
+// New game, storage room, in-game menu, back to the title and resume, save and load.
 using System.Collections.Generic;
 using System.Reflection;
 using UnityEngine;

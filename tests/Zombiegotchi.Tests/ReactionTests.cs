@@ -1,4 +1,4 @@
-// Issue 7: using items on the specimen (J12-J15), termination (J21) and its idle life (J22).
+// Using items on the specimen, its termination and its idle life.
 using System;
 using UnityEngine;
 using Xunit;

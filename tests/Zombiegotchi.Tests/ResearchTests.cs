@@ -1,4 +1,4 @@
-// Issue 8: item details and research (J16), the research menu (J17), research progress, cancel and review (J18).
+// Item details and research, the research menu, research progress, cancel and review.
 using System;
 using UnityEngine;
 using Xunit;
@@ -49,7 +49,7 @@ public class ResearchTests
 	}
 
 	[Fact]
-	public void J16_HoldingAnItemShowsItsDetailsTabsAndResearch()
+	public void HoldingAnItemShowsItsDetailsTabsAndResearch()
 	{
 		ResumeAt(ZGGame.ItemResearchStoryLevel, 100);
 		string s = Play.Do("tap m_ListMenu 2", "hold m_ListFood 0");
@@ -81,7 +81,7 @@ public class ResearchTests
 	}
 
 	[Fact]
-	public void J17_TheResearchMenuStartsEachKindForItsCost()
+	public void TheResearchMenuStartsEachKindForItsCost()
 	{
 		ResumeAt(10, 250);
 		string s = Play.Do("tap m_ListMenu 4");
@@ -113,7 +113,7 @@ public class ResearchTests
 	}
 
 	[Fact]
-	public void J18_ResearchProgressesAndItsReviewGivesTheNextLevel()
+	public void ResearchProgressesAndItsReviewGivesTheNextLevel()
 	{
 		// An item researched to its next level
 		ResumeAt(8, 250);

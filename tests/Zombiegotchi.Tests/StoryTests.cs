@@ -1,4 +1,4 @@
-// Issue 10: story progression (J7 logs, notes and unlocks; J8 the level 22 and 24 story dialogs).
+// Story progression: logs, notes and unlocks, and the level 22 and 24 story dialogs.
 using System.Collections.Generic;
 using UnityEngine;
 using Xunit;
