@@ -311,8 +311,8 @@ public static class Host
 	static string Texts(Transform root)
 	{
 		StringBuilder sb = new StringBuilder();
-		foreach (Component c in root.gameObject.GetComponentsInChildren(typeof(SpriteText)))
-			if (((SpriteText)c).Text != "" && Shown(c.gameObject)) sb.Append((sb.Length > 0 ? " " : "") + ((SpriteText)c).Text.Trim().Replace("\n", " / "));
+		foreach (SpriteText t in root.gameObject.GetComponentsInChildren(typeof(SpriteText)))
+			if (t.Text != "" && Shown(t.gameObject)) sb.Append((sb.Length > 0 ? " " : "") + t.Text.Trim().Replace("\n", " / "));
 		return sb.ToString();
 	}
 

@@ -1,5 +1,4 @@
 // Plain stand-in for UnityScript's runtime library (UnityScript.Lang.Array), written from the game's callers.
-using System;
 using System.Collections;
 
 namespace UnityScript.Lang

@@ -1,6 +1,5 @@
 // Plain stand-in for Boo's runtime library (Boo.Lang.GenericGenerator / GenericGeneratorEnumerator, the bases of
 // compiled generator methods), written from the game's callers.
-using System;
 using System.Collections;
 using System.Collections.Generic;
 

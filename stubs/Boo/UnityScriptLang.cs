@@ -1,6 +1,5 @@
 // Plain stand-in for UnityScript's runtime library (UnityBuiltins),
 // written from the game's callers.
-using System;
 using System.Globalization;
 
 namespace UnityScript.Lang

@@ -131,8 +131,8 @@ public class UIManager : MonoBehaviour
     {
         get
         {
-            foreach (UnityEngine.Object o in FindObjectsOfType(typeof(UIManager)))
-                if (((UIManager)o).blockInput) return true;
+            foreach (UIManager m in FindObjectsOfType(typeof(UIManager)))
+                if (m.blockInput) return true;
             return false;
         }
     }

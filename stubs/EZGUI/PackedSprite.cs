@@ -9,9 +9,6 @@ public class SpriteManager : UnityEngine.Object { }
 public class UVAnimation
 {
     public string name;
-
-    public UVAnimation() { }
-    public UVAnimation(string name) { this.name = name; }
 }
 
 public class PackedSprite : MonoBehaviour

@@ -44,7 +44,7 @@ public static class PlayerPrefsX
 
     public static Array GetStrings(string key) { return GetList(key, s => s); }
 
-    static void SetList(string key, Array values, Func<object, string> item)
+    static void SetList(string key, Array values, Func<object, string> format)
     {
         int count = values != null ? values.Count : 0;
         StringBuilder sb = new StringBuilder();
@@ -52,12 +52,12 @@ public static class PlayerPrefsX
         for (int i = 0; i < count; ++i)
         {
             sb.Append('|');
-            sb.Append(item(values[i]).Replace("\\", "\\\\").Replace("|", "\\|"));
+            sb.Append(format(values[i]).Replace("\\", "\\\\").Replace("|", "\\|"));
         }
         PlayerPrefs.SetString(key, sb.ToString());
     }
 
-    static Array GetList(string key, Func<string, object> item)
+    static Array GetList(string key, Func<string, object> parse)
     {
         Array items = new Array();
         if (!PlayerPrefs.HasKey(key)) return items;
@@ -68,7 +68,7 @@ public static class PlayerPrefsX
         {
             if (i == s.Length || s[i] == '|')
             {
-                if (!first) items.Add(item(cur.ToString()));
+                if (!first) items.Add(parse(cur.ToString()));
                 first = false;
                 cur.Length = 0;
             }

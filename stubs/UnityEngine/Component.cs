@@ -19,27 +19,9 @@ namespace UnityEngine
             set { if (m_GameObject is null) base.name = value; else m_GameObject.name = value; }
         }
 
-        internal virtual bool IsEnabled { get { return true; } }
-
         public Component GetComponent(Type type) { return m_GameObject?.GetComponent(type); }
         public Component[] GetComponents(Type type) { return m_GameObject?.GetComponents(type) ?? new Component[0]; }
     }
 
-    public class Behaviour : Component
-    {
-        internal bool m_Enabled = true;
-
-        public bool enabled
-        {
-            get { return m_Enabled; }
-            set
-            {
-                if (m_Enabled == value) return;
-                m_Enabled = value;
-                Player.Refresh(this);
-            }
-        }
-
-        internal override bool IsEnabled { get { return m_Enabled; } }
-    }
+    public class Behaviour : Component { }
 }

@@ -35,7 +35,6 @@ namespace UnityEngine
 
         public static Quaternion identity { get { return new Quaternion(0f, 0f, 0f, 1f); } }
 
-        // Rotation about z, in degrees (0..360); the game is 2D.
         public Vector3 eulerAngles
         {
             set { this = Euler(value.x, value.y, value.z); }

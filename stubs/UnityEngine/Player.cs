@@ -192,7 +192,7 @@ namespace UnityEngine
                 if (c.m_Destroyed) return;
                 active = go.IsLive && go.ActiveInHierarchy;
             }
-            bool on = active && c.m_Awoken && c.IsEnabled;
+            bool on = active && c.m_Awoken;
             if (on != c.m_On)
             {
                 c.m_On = on;
@@ -519,11 +519,7 @@ namespace UnityEngine
             copy.name = source.name + "(Clone)";
             copy.m_Transform.m_LocalPosition = position ?? source.m_Transform.position;
             copy.m_Transform.m_LocalRotation = rotation ?? source.m_Transform.m_LocalRotation;
-            foreach (var pair in pairs)
-            {
-                CopyFields(pair.Key, pair.Value, map);
-                if (pair.Key is Behaviour b) ((Behaviour)pair.Value).m_Enabled = b.m_Enabled;
-            }
+            foreach (var pair in pairs) CopyFields(pair.Key, pair.Value, map);
             foreach (var pair in pairs) Release(pair.Value);
             return original is GameObject ? copy : map[original];
         }

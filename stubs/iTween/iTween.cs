@@ -2,7 +2,7 @@
 // after `delay` seconds of stand-in time it sends `onstart`, then moves the value over `time` seconds (eased), sets
 // the exact end value, sends `oncomplete` and removes itself. The arguments are copied at call time. A new tween of
 // one kind (move, scale, fade, audio) on an object replaces a running one of the same kind on it.
-// Hashtable keys read: time (default 1), delay, easetype, x, y, z, position (MoveTo), scale (ScaleTo), alpha
+// Hashtable keys read: time (default 1), delay, easetype, x, y, position (MoveTo), scale (ScaleTo), alpha
 // (FadeTo), volume (AudioTo), onstart, onstarttarget, oncomplete, oncompletetarget (targets default to the object).
 using System;
 using System.Collections;
@@ -95,10 +95,9 @@ public class iTween : MonoBehaviour
     static iTween Launch(GameObject target, Kind kind, Hashtable args)
     {
         if (!target) return null;
-        foreach (Component c in target.GetComponents(typeof(iTween)))
+        foreach (iTween old in target.GetComponents(typeof(iTween)))
         {
-            iTween old = c as iTween;
-            if (old != null && old.m_Kind == kind && !old.m_bDone)
+            if (old.m_Kind == kind && !old.m_bDone)
             {
                 old.m_bDone = true;
                 Destroy(old);

@@ -79,9 +79,9 @@ public class FeedbackTests
 		Assert.DoesNotContain("m_MessageBox", Play.Do("wait 5", "tap m_ListMenu 2", "press OnBackToMenu"));
 
 		// Item research: from story level 4, once more than 50 actions are done
-		Lab(i => { i.m_iStoryLevel = 3; i.m_iTotalActions = 60; });
+		Lab(i => { i.m_iStoryLevel = ZGGame.ItemResearchStoryLevel - 1; i.m_iTotalActions = 60; });
 		Assert.DoesNotContain("m_MessageBox", Host.Screen());
-		Lab(i => { i.m_iStoryLevel = 4; i.m_iTotalActions = 50; });
+		Lab(i => { i.m_iStoryLevel = ZGGame.ItemResearchStoryLevel; i.m_iTotalActions = 50; });
 		Assert.DoesNotContain("m_MessageBox", Host.Screen());
 		Play.Info.m_iTotalActions = 51;
 		screen = Play.Do("tap m_ListMenu 2");

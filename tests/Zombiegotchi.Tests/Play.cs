@@ -72,7 +72,7 @@ public static class Play
 		return (T)typeof(ZGGame).GetField(field, BindingFlags.Instance | BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic).GetValue(Game);
 	}
 
-	// New game to an accepted specimen in the lab, at the menu.
+	// New game to an accepted specimen in the lab, its first log played, at the basics note.
 	public static string NewGameToLab()
 	{
 		Boot();

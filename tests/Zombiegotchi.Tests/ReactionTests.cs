@@ -100,8 +100,8 @@ public class ReactionTests
 	[Fact]
 	public void AnEmptyItemIsRefilledForItsCostOrRefused()
 	{
-		string screen = Resume(info => { info.SetItemAmmo("Pistol", 0); info.m_iPoints = 100; });
-		screen = Play.Do("tap m_ListMenu 1");
+		Resume(info => { info.SetItemAmmo("Pistol", 0); info.m_iPoints = 100; });
+		string screen = Play.Do("tap m_ListMenu 1");
 		Assert.Contains("Refill / 25 RP", screen);
 		screen = Play.Do("tap m_ListWeapons 0");
 		Assert.Contains("m_Points: 75 RP", screen);
@@ -232,7 +232,7 @@ public class ReactionTests
 		// Not researched, or a basic reaction not seen yet: basic reactions only
 		Play.Info.UnlockItem("Apple", 2);
 		Assert.False(Play.Game.CanTriggerAdvancedReaction(apple));
-		Play.Info.UnlockItem("Apple", 3);
+		Play.Info.UnlockItem("Apple", ZGGame.MaxItemResearchLevel);
 		Play.Info.m_SeenReactionsHash.Remove("Apple_Passive");
 		Assert.False(Play.Game.CanTriggerAdvancedReaction(apple));
 	}

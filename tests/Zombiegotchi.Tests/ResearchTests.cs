@@ -167,7 +167,7 @@ public class ResearchTests
 
 		// Short of points: nothing starts, the not-enough-points voice plays
 		Play.Info.m_iPoints = 20;
-		s = Play.Do("tap m_ListResearch 2");
+		Play.Do("tap m_ListResearch 2");
 		Assert.Equal(20, Play.Info.m_iPoints);
 		Assert.Equal("", Play.Info.m_szResearchName);
 		Assert.Same(Play.Game.m_AssetsDB.m_AllNotEnoughPointsVoices, Play.Get<Transform>("m_VoicePrefab"));

@@ -23,8 +23,7 @@ public class StartTests
 		Assert.True(zombie.gameObject.active);
 		Listener listener = new GameObject("listener").AddComponent(typeof(Listener)) as Listener;
 		zombie.AddEventListener(DTFlashAnimator.Event_AnimEvent, listener);
-		string first = zombie.GetCurrentAnim();
-		Assert.Contains("idle", first);
+		Assert.Contains("idle", zombie.GetCurrentAnim());
 		Player.RunFor(6);
 		Assert.Contains("IdleAnimEnded", listener.events);
 		Assert.Contains("idle", zombie.GetCurrentAnim());

@@ -1,5 +1,4 @@
 // Story progression: logs, notes and unlocks, and the level 22 and 24 story dialogs.
-using System.Collections.Generic;
 using UnityEngine;
 using Xunit;
 
@@ -88,7 +87,7 @@ public class StoryTests
 		Assert.Contains("Reactions Shown: 0/10", screen);
 
 		// No weapons during the demonstration
-		screen = Play.Do("tap m_ListMenu 1");
+		Play.Do("tap m_ListMenu 1");
 		Assert.Equal(ZGGame.Section_Menu, Play.Get<int>("m_iSection"));
 
 		Play.Do("tap m_ListMenu 2");
