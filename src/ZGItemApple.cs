@@ -24,13 +24,13 @@ public class ZGItemApple : ZGItemFood
 	
 	public override void OnDoReaction(ZGReaction reaction)
 	{
-		if (reaction.m_fMoodRequirement < 50 || RuntimeServices.EqualityOperator(reaction, m_AdvancedReaction))
+		if (reaction.m_fMoodRequirement < 50 || reaction == m_AdvancedReaction)
 		{
 			ConsumeAmmo();
 		}
-		if (RuntimeServices.EqualityOperator(reaction, m_AdvancedReaction))
+		if (reaction == m_AdvancedReaction)
 		{
-			ZGPlayerInfo.GetInstance().m_fPoundsOfFoodFed = ZGPlayerInfo.GetInstance().m_fPoundsOfFoodFed + 0.1f;
+			ZGPlayerInfo.GetInstance().m_fPoundsOfFoodFed += 0.1f;
 		}
 	}
 	

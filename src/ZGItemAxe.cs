@@ -64,21 +64,21 @@ public class ZGItemAxe : ZGItemWeapon
 		if (target == ZGGame.Target_Head)
 		{
 			ZGPlayerInfo.GetInstance().SeeKillType("AxeKill");
-			ZGPlayerInfo.GetInstance().m_iCutLimbs = ZGPlayerInfo.GetInstance().m_iCutLimbs + 1;
+			ZGPlayerInfo.GetInstance().m_iCutLimbs++;
 		}
 		else
 		{
 			if (target == ZGGame.Target_LeftArm)
 			{
 				ZGPlayerInfo.GetInstance().m_LeftArmDamageInfo.m_iHealth = 0;
-				ZGPlayerInfo.GetInstance().m_iCutLimbs = ZGPlayerInfo.GetInstance().m_iCutLimbs + 1;
+				ZGPlayerInfo.GetInstance().m_iCutLimbs++;
 			}
 			else
 			{
 				if (target == ZGGame.Target_RightArm)
 				{
 					ZGPlayerInfo.GetInstance().m_RightArmDamageInfo.m_iHealth = 0;
-					ZGPlayerInfo.GetInstance().m_iCutLimbs = ZGPlayerInfo.GetInstance().m_iCutLimbs + 1;
+					ZGPlayerInfo.GetInstance().m_iCutLimbs++;
 				}
 				else
 				{
@@ -86,8 +86,8 @@ public class ZGItemAxe : ZGItemWeapon
 					{
 						ZGPlayerInfo.GetInstance().m_LeftLegDamageInfo.m_iHealth = 0;
 						ZGPlayerInfo.GetInstance().m_RightLegDamageInfo.m_iHealth = 0;
-						ZGPlayerInfo.GetInstance().m_iCutLimbs = ZGPlayerInfo.GetInstance().m_iCutLimbs + 1;
-						ZGPlayerInfo.GetInstance().m_iCutLimbs = ZGPlayerInfo.GetInstance().m_iCutLimbs + 1;
+						ZGPlayerInfo.GetInstance().m_iCutLimbs++;
+						ZGPlayerInfo.GetInstance().m_iCutLimbs++;
 						ZGPlayerInfo.GetInstance().SeeKillType("AxeIncapacitate");
 					}
 				}

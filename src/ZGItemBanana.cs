@@ -26,13 +26,13 @@ public class ZGItemBanana : ZGItemFood
 	
 	public override void OnDoReaction(ZGReaction reaction)
 	{
-		if (reaction.m_fMoodRequirement < 50 || RuntimeServices.EqualityOperator(reaction, m_AdvancedReaction))
+		if (reaction.m_fMoodRequirement < 50 || reaction == m_AdvancedReaction)
 		{
 			ConsumeAmmo();
 		}
-		if (RuntimeServices.EqualityOperator(reaction, m_AdvancedReaction))
+		if (reaction == m_AdvancedReaction)
 		{
-			ZGPlayerInfo.GetInstance().m_fPoundsOfFoodFed = ZGPlayerInfo.GetInstance().m_fPoundsOfFoodFed + 0.1f;
+			ZGPlayerInfo.GetInstance().m_fPoundsOfFoodFed += 0.1f;
 		}
 	}
 	
@@ -44,7 +44,7 @@ public class ZGItemBanana : ZGItemFood
 		}
 		else
 		{
-			if (RuntimeServices.EqualityOperator(reaction, m_AdvancedReaction) && ZGPlayerInfo.GetInstance().m_RightArmDamageInfo.m_iHealth == 0)
+			if (reaction == m_AdvancedReaction && ZGPlayerInfo.GetInstance().m_RightArmDamageInfo.m_iHealth == 0)
 			{
 				return false;
 			}

@@ -25,7 +25,7 @@ public class ZGItemBarbie : ZGItemObject
 	
 	public override void OnDoReaction(ZGReaction reaction)
 	{
-		if (!RuntimeServices.EqualityOperator(reaction, m_AdvancedReaction) && !(reaction.m_fMoodRequirement > 50))
+		if (reaction != m_AdvancedReaction && !(reaction.m_fMoodRequirement > 50))
 		{
 			ConsumeAmmo();
 		}
@@ -39,7 +39,7 @@ public class ZGItemBarbie : ZGItemObject
 		}
 		else
 		{
-			if (RuntimeServices.EqualityOperator(reaction, m_AdvancedReaction) && ZGPlayerInfo.GetInstance().m_LeftArmDamageInfo.m_iHealth == 0)
+			if (reaction == m_AdvancedReaction && ZGPlayerInfo.GetInstance().m_LeftArmDamageInfo.m_iHealth == 0)
 			{
 				return false;
 			}
@@ -49,7 +49,7 @@ public class ZGItemBarbie : ZGItemObject
 	
 	public override bool HasJawForReaction(ZGReaction reaction)
 	{
-		if (!RuntimeServices.EqualityOperator(reaction, m_AdvancedReaction) && !(reaction.m_fMoodRequirement > 50) && ZGPlayerInfo.GetInstance().m_JawDamageInfo.m_iHealth == 0)
+		if (reaction != m_AdvancedReaction && !(reaction.m_fMoodRequirement > 50) && ZGPlayerInfo.GetInstance().m_JawDamageInfo.m_iHealth == 0)
 		{
 			return false;
 		}

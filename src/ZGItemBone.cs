@@ -26,7 +26,7 @@ public class ZGItemBone : ZGItemObject
 	
 	public override void OnDoReaction(ZGReaction reaction)
 	{
-		if (!RuntimeServices.EqualityOperator(reaction, m_AdvancedReaction) && !(reaction.m_fMoodRequirement >= 50))
+		if (reaction != m_AdvancedReaction && !(reaction.m_fMoodRequirement >= 50))
 		{
 			ConsumeAmmo();
 		}
@@ -43,7 +43,7 @@ public class ZGItemBone : ZGItemObject
 	
 	public override bool HasJawForReaction(ZGReaction reaction)
 	{
-		if (!RuntimeServices.EqualityOperator(reaction, m_AdvancedReaction) && !(reaction.m_fMoodRequirement >= 50) && ZGPlayerInfo.GetInstance().m_JawDamageInfo.m_iHealth == 0)
+		if (reaction != m_AdvancedReaction && !(reaction.m_fMoodRequirement >= 50) && ZGPlayerInfo.GetInstance().m_JawDamageInfo.m_iHealth == 0)
 		{
 			return false;
 		}

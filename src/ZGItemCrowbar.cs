@@ -33,7 +33,6 @@ public class ZGItemCrowbar : ZGItemWeapon
 
 	public override void OnDoReaction(ZGReaction reaction)
 	{	
-		ZGGame game = ZGGame.GetInstance();
-		game.m_bForceAgressiveIdle = true;
+		ZGGame.GetInstance().m_bForceAgressiveIdle = true;
 	}
 }

@@ -26,7 +26,7 @@ public class ZGItemDrum : ZGItemObject
 			return false;
 		}
 
-		if (!Boo.Lang.Runtime.RuntimeServices.EqualityOperator(reaction, m_AdvancedReaction))
+		if (reaction != m_AdvancedReaction)
 		{
 			if (!(reaction.m_fMoodRequirement > 50) && (ZGPlayerInfo.GetInstance().m_RightArmDamageInfo.m_iHealth == 0))
 			{

@@ -29,8 +29,7 @@ public class ZGItemEggs : ZGItemWeapon
 
 	public override void OnDoReaction(ZGReaction reaction)
 	{
-		ZGGame game = ZGGame.GetInstance();
-		game.m_bForceAgressiveIdle = true;
+		ZGGame.GetInstance().m_bForceAgressiveIdle = true;
 		ConsumeAmmo();
 	}
 }

@@ -21,7 +21,7 @@ public class ZGItemFork : ZGItemObject
 
 	public override bool HasEnoughArmsForReaction(ZGReaction reaction)
 	{
-		if (Boo.Lang.Runtime.RuntimeServices.EqualityOperator(reaction, m_AdvancedReaction) || (reaction.m_fMoodRequirement != 50))
+		if (reaction == m_AdvancedReaction || (reaction.m_fMoodRequirement != 50))
 		{
 			if (ZGPlayerInfo.GetInstance().m_LeftArmDamageInfo.m_iHealth == 0)
 			{
@@ -29,7 +29,7 @@ public class ZGItemFork : ZGItemObject
 			}
 		}
 
-		if (!Boo.Lang.Runtime.RuntimeServices.EqualityOperator(reaction, m_AdvancedReaction))
+		if (reaction != m_AdvancedReaction)
 		{
 			if (!(reaction.m_fMoodRequirement < 50) && (ZGPlayerInfo.GetInstance().m_RightArmDamageInfo.m_iHealth == 0))
 			{

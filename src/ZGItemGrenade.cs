@@ -26,35 +26,35 @@ public class ZGItemGrenade : ZGItemWeapon
 			ZGPlayerInfo.GetInstance().m_LeftLegDamageInfo.m_iHealth = 0;
 			ZGPlayerInfo.GetInstance().m_RightLegDamageInfo.m_iHealth = 0;
 			
-			ZGPlayerInfo.GetInstance().m_LeftLegDamageInfo.m_iBullets = ZGPlayerInfo.GetInstance().m_LeftLegDamageInfo.m_iBullets + (Maths.RandomInt(3) + 1);
-			ZGPlayerInfo.GetInstance().m_LeftLegDamageInfo.m_iRifleShots = ZGPlayerInfo.GetInstance().m_LeftLegDamageInfo.m_iRifleShots + (Maths.RandomInt(3) + 1);
-			ZGPlayerInfo.GetInstance().m_LeftLegDamageInfo.m_iSlashes = ZGPlayerInfo.GetInstance().m_LeftLegDamageInfo.m_iSlashes + (Maths.RandomInt(3) + 1);
+			ZGPlayerInfo.GetInstance().m_LeftLegDamageInfo.m_iBullets += Maths.RandomInt(3) + 1;
+			ZGPlayerInfo.GetInstance().m_LeftLegDamageInfo.m_iRifleShots += Maths.RandomInt(3) + 1;
+			ZGPlayerInfo.GetInstance().m_LeftLegDamageInfo.m_iSlashes += Maths.RandomInt(3) + 1;
 
-			ZGPlayerInfo.GetInstance().m_RightLegDamageInfo.m_iBullets = ZGPlayerInfo.GetInstance().m_RightLegDamageInfo.m_iBullets + (Maths.RandomInt(3) + 1);
-			ZGPlayerInfo.GetInstance().m_RightLegDamageInfo.m_iRifleShots = ZGPlayerInfo.GetInstance().m_RightLegDamageInfo.m_iRifleShots + (Maths.RandomInt(3) + 1);
-			ZGPlayerInfo.GetInstance().m_RightLegDamageInfo.m_iSlashes = ZGPlayerInfo.GetInstance().m_RightLegDamageInfo.m_iSlashes + (Maths.RandomInt(3) + 1);
+			ZGPlayerInfo.GetInstance().m_RightLegDamageInfo.m_iBullets += Maths.RandomInt(3) + 1;
+			ZGPlayerInfo.GetInstance().m_RightLegDamageInfo.m_iRifleShots += Maths.RandomInt(3) + 1;
+			ZGPlayerInfo.GetInstance().m_RightLegDamageInfo.m_iSlashes += Maths.RandomInt(3) + 1;
 
-			ZGPlayerInfo.GetInstance().m_iCutLimbs = ZGPlayerInfo.GetInstance().m_iCutLimbs + 1;
-			ZGPlayerInfo.GetInstance().m_iCutLimbs = ZGPlayerInfo.GetInstance().m_iCutLimbs + 1;
+			ZGPlayerInfo.GetInstance().m_iCutLimbs++;
+			ZGPlayerInfo.GetInstance().m_iCutLimbs++;
 
-			ZGPlayerInfo.GetInstance().m_HeadDamageInfo.m_iSlashes = ZGPlayerInfo.GetInstance().m_HeadDamageInfo.m_iSlashes + Maths.RandomInt(2);
+			ZGPlayerInfo.GetInstance().m_HeadDamageInfo.m_iSlashes += Maths.RandomInt(2);
 			
-			ZGPlayerInfo.GetInstance().m_TorsoDamageInfo.m_iBullets = ZGPlayerInfo.GetInstance().m_TorsoDamageInfo.m_iBullets + Maths.RandomInt(3);
-			ZGPlayerInfo.GetInstance().m_TorsoDamageInfo.m_iRifleShots = ZGPlayerInfo.GetInstance().m_TorsoDamageInfo.m_iRifleShots + Maths.RandomInt(3);
-			ZGPlayerInfo.GetInstance().m_TorsoDamageInfo.m_iSlashes = ZGPlayerInfo.GetInstance().m_TorsoDamageInfo.m_iSlashes + Maths.RandomInt(3);
-			ZGPlayerInfo.GetInstance().m_TorsoDamageInfo.m_iMGBursts = ZGPlayerInfo.GetInstance().m_TorsoDamageInfo.m_iMGBursts + Maths.RandomInt(3);
+			ZGPlayerInfo.GetInstance().m_TorsoDamageInfo.m_iBullets += Maths.RandomInt(3);
+			ZGPlayerInfo.GetInstance().m_TorsoDamageInfo.m_iRifleShots += Maths.RandomInt(3);
+			ZGPlayerInfo.GetInstance().m_TorsoDamageInfo.m_iSlashes += Maths.RandomInt(3);
+			ZGPlayerInfo.GetInstance().m_TorsoDamageInfo.m_iMGBursts += Maths.RandomInt(3);
 
-			ZGPlayerInfo.GetInstance().m_RightArmDamageInfo.m_iBullets = ZGPlayerInfo.GetInstance().m_RightArmDamageInfo.m_iBullets + Maths.RandomInt(3);
-			ZGPlayerInfo.GetInstance().m_RightArmDamageInfo.m_iRifleShots = ZGPlayerInfo.GetInstance().m_RightArmDamageInfo.m_iRifleShots + Maths.RandomInt(3);
-			ZGPlayerInfo.GetInstance().m_RightArmDamageInfo.m_iSlashes = ZGPlayerInfo.GetInstance().m_RightArmDamageInfo.m_iSlashes + Maths.RandomInt(3);
-			ZGPlayerInfo.GetInstance().m_RightArmDamageInfo.m_iMGBursts = ZGPlayerInfo.GetInstance().m_RightArmDamageInfo.m_iMGBursts + Maths.RandomInt(3);
+			ZGPlayerInfo.GetInstance().m_RightArmDamageInfo.m_iBullets += Maths.RandomInt(3);
+			ZGPlayerInfo.GetInstance().m_RightArmDamageInfo.m_iRifleShots += Maths.RandomInt(3);
+			ZGPlayerInfo.GetInstance().m_RightArmDamageInfo.m_iSlashes += Maths.RandomInt(3);
+			ZGPlayerInfo.GetInstance().m_RightArmDamageInfo.m_iMGBursts += Maths.RandomInt(3);
 			
-			ZGPlayerInfo.GetInstance().m_LeftArmDamageInfo.m_iBullets = ZGPlayerInfo.GetInstance().m_LeftArmDamageInfo.m_iBullets + Maths.RandomInt(3);
-			ZGPlayerInfo.GetInstance().m_LeftArmDamageInfo.m_iRifleShots = ZGPlayerInfo.GetInstance().m_LeftArmDamageInfo.m_iRifleShots + Maths.RandomInt(3);
-			ZGPlayerInfo.GetInstance().m_LeftArmDamageInfo.m_iSlashes = ZGPlayerInfo.GetInstance().m_LeftArmDamageInfo.m_iSlashes + Maths.RandomInt(3);
-			ZGPlayerInfo.GetInstance().m_LeftArmDamageInfo.m_iMGBursts = ZGPlayerInfo.GetInstance().m_LeftArmDamageInfo.m_iMGBursts + Maths.RandomInt(3);
+			ZGPlayerInfo.GetInstance().m_LeftArmDamageInfo.m_iBullets += Maths.RandomInt(3);
+			ZGPlayerInfo.GetInstance().m_LeftArmDamageInfo.m_iRifleShots += Maths.RandomInt(3);
+			ZGPlayerInfo.GetInstance().m_LeftArmDamageInfo.m_iSlashes += Maths.RandomInt(3);
+			ZGPlayerInfo.GetInstance().m_LeftArmDamageInfo.m_iMGBursts += Maths.RandomInt(3);
 			
-			ZGPlayerInfo.GetInstance().m_TorsoDamageInfo.m_iShotgunShots = ZGPlayerInfo.GetInstance().m_TorsoDamageInfo.m_iShotgunShots + 1;
+			ZGPlayerInfo.GetInstance().m_TorsoDamageInfo.m_iShotgunShots++;
 
 			ZGPlayerInfo.GetInstance().SeeKillType("GrenadeIncapacitate");
 		}
@@ -64,27 +64,27 @@ public class ZGItemGrenade : ZGItemWeapon
 			ZGPlayerInfo.GetInstance().m_RightArmDamageInfo.m_iHealth = 0;
 			ZGPlayerInfo.GetInstance().m_HeadDamageInfo.m_iHealth = 0;
 			
-			ZGPlayerInfo.GetInstance().m_HeadDamageInfo.m_iSlashes = ZGPlayerInfo.GetInstance().m_HeadDamageInfo.m_iSlashes + (Maths.RandomInt(3) + 1);
+			ZGPlayerInfo.GetInstance().m_HeadDamageInfo.m_iSlashes += Maths.RandomInt(3) + 1;
 			
-			ZGPlayerInfo.GetInstance().m_TorsoDamageInfo.m_iBullets = ZGPlayerInfo.GetInstance().m_TorsoDamageInfo.m_iBullets + (Maths.RandomInt(3) + 1);
-			ZGPlayerInfo.GetInstance().m_TorsoDamageInfo.m_iRifleShots = ZGPlayerInfo.GetInstance().m_TorsoDamageInfo.m_iRifleShots + (Maths.RandomInt(3) + 1);
-			ZGPlayerInfo.GetInstance().m_TorsoDamageInfo.m_iSlashes = ZGPlayerInfo.GetInstance().m_TorsoDamageInfo.m_iSlashes + (Maths.RandomInt(3) + 1);
-			ZGPlayerInfo.GetInstance().m_TorsoDamageInfo.m_iMGBursts = ZGPlayerInfo.GetInstance().m_TorsoDamageInfo.m_iMGBursts + (Maths.RandomInt(3) + 1);
-			ZGPlayerInfo.GetInstance().m_TorsoDamageInfo.m_iShotgunShots = ZGPlayerInfo.GetInstance().m_TorsoDamageInfo.m_iShotgunShots + 1;
+			ZGPlayerInfo.GetInstance().m_TorsoDamageInfo.m_iBullets += Maths.RandomInt(3) + 1;
+			ZGPlayerInfo.GetInstance().m_TorsoDamageInfo.m_iRifleShots += Maths.RandomInt(3) + 1;
+			ZGPlayerInfo.GetInstance().m_TorsoDamageInfo.m_iSlashes += Maths.RandomInt(3) + 1;
+			ZGPlayerInfo.GetInstance().m_TorsoDamageInfo.m_iMGBursts += Maths.RandomInt(3) + 1;
+			ZGPlayerInfo.GetInstance().m_TorsoDamageInfo.m_iShotgunShots++;
 
-			ZGPlayerInfo.GetInstance().m_RightLegDamageInfo.m_iBullets = ZGPlayerInfo.GetInstance().m_RightLegDamageInfo.m_iBullets + Maths.RandomInt(3);
-			ZGPlayerInfo.GetInstance().m_RightLegDamageInfo.m_iRifleShots = ZGPlayerInfo.GetInstance().m_RightLegDamageInfo.m_iRifleShots + Maths.RandomInt(3);
-			ZGPlayerInfo.GetInstance().m_RightLegDamageInfo.m_iSlashes = ZGPlayerInfo.GetInstance().m_RightLegDamageInfo.m_iSlashes + Maths.RandomInt(3);
-			ZGPlayerInfo.GetInstance().m_RightLegDamageInfo.m_iMGBursts = ZGPlayerInfo.GetInstance().m_RightLegDamageInfo.m_iMGBursts + Maths.RandomInt(3);
+			ZGPlayerInfo.GetInstance().m_RightLegDamageInfo.m_iBullets += Maths.RandomInt(3);
+			ZGPlayerInfo.GetInstance().m_RightLegDamageInfo.m_iRifleShots += Maths.RandomInt(3);
+			ZGPlayerInfo.GetInstance().m_RightLegDamageInfo.m_iSlashes += Maths.RandomInt(3);
+			ZGPlayerInfo.GetInstance().m_RightLegDamageInfo.m_iMGBursts += Maths.RandomInt(3);
 
-			ZGPlayerInfo.GetInstance().m_LeftLegDamageInfo.m_iBullets = ZGPlayerInfo.GetInstance().m_LeftLegDamageInfo.m_iBullets + Maths.RandomInt(3);
-			ZGPlayerInfo.GetInstance().m_LeftLegDamageInfo.m_iRifleShots = ZGPlayerInfo.GetInstance().m_LeftLegDamageInfo.m_iRifleShots + Maths.RandomInt(3);
-			ZGPlayerInfo.GetInstance().m_LeftLegDamageInfo.m_iSlashes = ZGPlayerInfo.GetInstance().m_LeftLegDamageInfo.m_iSlashes + Maths.RandomInt(3);
-			ZGPlayerInfo.GetInstance().m_LeftLegDamageInfo.m_iMGBursts = ZGPlayerInfo.GetInstance().m_LeftLegDamageInfo.m_iMGBursts + Maths.RandomInt(3);
+			ZGPlayerInfo.GetInstance().m_LeftLegDamageInfo.m_iBullets += Maths.RandomInt(3);
+			ZGPlayerInfo.GetInstance().m_LeftLegDamageInfo.m_iRifleShots += Maths.RandomInt(3);
+			ZGPlayerInfo.GetInstance().m_LeftLegDamageInfo.m_iSlashes += Maths.RandomInt(3);
+			ZGPlayerInfo.GetInstance().m_LeftLegDamageInfo.m_iMGBursts += Maths.RandomInt(3);
 
-			ZGPlayerInfo.GetInstance().m_iCutLimbs = ZGPlayerInfo.GetInstance().m_iCutLimbs + 1;
-			ZGPlayerInfo.GetInstance().m_iCutLimbs = ZGPlayerInfo.GetInstance().m_iCutLimbs + 1;
-			ZGPlayerInfo.GetInstance().m_iCutLimbs = ZGPlayerInfo.GetInstance().m_iCutLimbs + 1;
+			ZGPlayerInfo.GetInstance().m_iCutLimbs++;
+			ZGPlayerInfo.GetInstance().m_iCutLimbs++;
+			ZGPlayerInfo.GetInstance().m_iCutLimbs++;
 
 			ZGPlayerInfo.GetInstance().SeeKillType("GrenadeKill");
 		}

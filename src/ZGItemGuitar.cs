@@ -23,12 +23,12 @@ public class ZGItemGuitar : ZGItemObject
 
 	public override bool CanPlayMusicForReaction(ZGReaction reaction)
 	{
-		return !Boo.Lang.Runtime.RuntimeServices.EqualityOperator(reaction, m_AdvancedReaction);
+		return reaction != m_AdvancedReaction;
 	}
 
 	public override void OnDoReaction(ZGReaction reaction)
 	{
-		if (!Boo.Lang.Runtime.RuntimeServices.EqualityOperator(reaction, m_AdvancedReaction))
+		if (reaction != m_AdvancedReaction)
 		{
 			if (!(reaction.m_fMoodRequirement >= 50))
 			{
@@ -49,7 +49,7 @@ public class ZGItemGuitar : ZGItemObject
 
 	public override bool HasJawForReaction(ZGReaction reaction)
 	{
-		if (!Boo.Lang.Runtime.RuntimeServices.EqualityOperator(reaction, m_AdvancedReaction))
+		if (reaction != m_AdvancedReaction)
 		{
 			if (!(reaction.m_fMoodRequirement >= 50) && (ZGPlayerInfo.GetInstance().m_JawDamageInfo.m_iHealth == 0))
 			{

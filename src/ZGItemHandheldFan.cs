@@ -23,7 +23,7 @@ public class ZGItemHandheldFan : ZGItemObject
 
 	public override void OnDoReaction(ZGReaction reaction)
 	{
-		if (!Boo.Lang.Runtime.RuntimeServices.EqualityOperator(reaction, m_AdvancedReaction))
+		if (reaction != m_AdvancedReaction)
 		{
 			if (reaction.m_fMoodRequirement == 50)
 			{
@@ -40,7 +40,7 @@ public class ZGItemHandheldFan : ZGItemObject
 			return false;
 		}
 
-		if (Boo.Lang.Runtime.RuntimeServices.EqualityOperator(reaction, m_AdvancedReaction) && (ZGPlayerInfo.GetInstance().m_LeftArmDamageInfo.m_iHealth == 0))
+		if (reaction == m_AdvancedReaction && (ZGPlayerInfo.GetInstance().m_LeftArmDamageInfo.m_iHealth == 0))
 		{
 			return false;
 		}

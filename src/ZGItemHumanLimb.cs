@@ -23,10 +23,10 @@ public class ZGItemHumanLimb : ZGItemFood
 
 	public override void OnDoReaction(ZGReaction reaction)
 	{
-		if (!Boo.Lang.Runtime.RuntimeServices.EqualityOperator(reaction, m_AdvancedReaction))
+		if (reaction != m_AdvancedReaction)
 		{
 			ConsumeAmmo();
-			ZGPlayerInfo.GetInstance().m_fPoundsOfFoodFed = ZGPlayerInfo.GetInstance().m_fPoundsOfFoodFed + 4;
+			ZGPlayerInfo.GetInstance().m_fPoundsOfFoodFed += 4;
 		}
 	}
 
@@ -37,7 +37,7 @@ public class ZGItemHumanLimb : ZGItemFood
 			return false;
 		}
 
-		if (!Boo.Lang.Runtime.RuntimeServices.EqualityOperator(reaction, m_AdvancedReaction))
+		if (reaction != m_AdvancedReaction)
 		{
 			if (ZGPlayerInfo.GetInstance().m_LeftArmDamageInfo.m_iHealth == 0)
 			{

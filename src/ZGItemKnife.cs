@@ -56,7 +56,7 @@ public class ZGItemKnife : ZGItemWeapon
 			ZGPlayerInfo.GetInstance().m_RightLegDamageInfo.m_iSlashes++;
 		}
 
-		m_Game.PlayItemSound( ((ZGSoundContainerKnife)m_Game.m_SoundContainer.GetComponent( typeof(ZGSoundContainerKnife) ) as ZGSoundContainerKnife).m_KnifeSound );
+		m_Game.PlayItemSound( ((ZGSoundContainerKnife)m_Game.m_SoundContainer.GetComponent( typeof(ZGSoundContainerKnife) )).m_KnifeSound );
 	}
 
 

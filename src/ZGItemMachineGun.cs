@@ -60,7 +60,7 @@ public class ZGItemMachineGun : ZGItemWeapon
 			ZGPlayerInfo.GetInstance().m_RightLegDamageInfo.m_iMGBursts++;
 		}
 	
-		m_Game.PlayItemSound( ((ZGSoundContainerMachineGun)m_Game.m_SoundContainer.GetComponent( typeof(ZGSoundContainerMachineGun) ) as ZGSoundContainerMachineGun).m_MachineGunSound );
+		m_Game.PlayItemSound( ((ZGSoundContainerMachineGun)m_Game.m_SoundContainer.GetComponent( typeof(ZGSoundContainerMachineGun) )).m_MachineGunSound );
 	}
 
 

@@ -31,15 +31,15 @@ public class ZGItemShotgun : ZGItemWeapon
 	{
 		// Limb part death affects
 		if (iTarget == ZGGame.Target_Head) {
-			ZGPlayerInfo.GetInstance().m_HeadDamageInfo.m_iShotgunShots += Convert.ToInt32(1);
+			ZGPlayerInfo.GetInstance().m_HeadDamageInfo.m_iShotgunShots++;
 			ZGPlayerInfo.GetInstance().m_HeadDamageInfo.m_bRippedOff = true;
 		} else if (iTarget == ZGGame.Target_Torso)
-			ZGPlayerInfo.GetInstance().m_TorsoDamageInfo.m_iShotgunShots += Convert.ToInt32(1);
+			ZGPlayerInfo.GetInstance().m_TorsoDamageInfo.m_iShotgunShots++;
 		else if (iTarget == ZGGame.Target_LeftArm) {
-			ZGPlayerInfo.GetInstance().m_LeftArmDamageInfo.m_iShotgunShots += Convert.ToInt32(1);
+			ZGPlayerInfo.GetInstance().m_LeftArmDamageInfo.m_iShotgunShots++;
 			ZGPlayerInfo.GetInstance().m_LeftArmDamageInfo.m_bRippedOff = true;
 		} else if (iTarget == ZGGame.Target_RightArm) {
-			ZGPlayerInfo.GetInstance().m_RightArmDamageInfo.m_iShotgunShots += Convert.ToInt32(1);
+			ZGPlayerInfo.GetInstance().m_RightArmDamageInfo.m_iShotgunShots++;
 			ZGPlayerInfo.GetInstance().m_RightArmDamageInfo.m_bRippedOff = true;
 		} else if (iTarget == ZGGame.Target_Legs) {
 			if (ZGPlayerInfo.GetInstance().m_LeftLegDamageInfo.m_bRippedOff)
@@ -74,8 +74,8 @@ public class ZGItemShotgun : ZGItemWeapon
 
 	public override void OnDoReaction(ZGReaction reaction)
 	{
-		ZGPlayerInfo.GetInstance().m_iBulletsShot += Convert.ToInt32(1);
-		ZGGame.GetInstance().m_bForceAgressiveIdle = Convert.ToBoolean(1);
+		ZGPlayerInfo.GetInstance().m_iBulletsShot++;
+		ZGGame.GetInstance().m_bForceAgressiveIdle = true;
 		// Consume
 		ConsumeAmmo();
 	}

@@ -21,6 +21,6 @@ public class ZGItemSquirtGun : ZGItemWeapon
 	public override void OnDoReaction(ZGReaction reaction)
 	{
 		if (reaction.m_fMoodRequirement <= 50)
-			ZGGame.GetInstance().m_bForceAgressiveIdle = Convert.ToBoolean(1);
+			ZGGame.GetInstance().m_bForceAgressiveIdle = true;
 	}
 }

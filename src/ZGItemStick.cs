@@ -34,6 +34,6 @@ public class ZGItemStick : ZGItemWeapon
 
 	public override void OnDoReaction(ZGReaction reaction)
 	{
-		ZGGame.GetInstance().m_bForceAgressiveIdle = Convert.ToBoolean(1);
+		ZGGame.GetInstance().m_bForceAgressiveIdle = true;
 	}
 }

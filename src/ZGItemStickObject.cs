@@ -23,17 +23,17 @@ public class ZGItemStickObject : ZGItemObject
 
 	public override void OnDoReaction(ZGReaction reaction)
 	{
-		if (Boo.Lang.Runtime.RuntimeServices.EqualityOperator(reaction, m_AdvancedReaction))
+		if (reaction == m_AdvancedReaction)
 			ConsumeAmmo();
 	}
 
 	public override bool HasEnoughArmsForReaction(ZGReaction reaction)
 	{
-		int returnValue;
+		bool returnValue;
 		if (ZGPlayerInfo.GetInstance().m_LeftArmDamageInfo.m_iHealth == 0)
-			returnValue = Convert.ToInt32(0);
+			returnValue = false;
 		else
-			returnValue = Convert.ToInt32(1);
-		return Convert.ToBoolean(returnValue);
+			returnValue = true;
+		return returnValue;
 	}
 }

@@ -22,11 +22,11 @@ public class ZGItemTamberine : ZGItemObject
 
 	public override bool HasEnoughArmsForReaction(ZGReaction reaction)
 	{
-		int returnValue;
+		bool returnValue;
 		if (ZGPlayerInfo.GetInstance().m_RightArmDamageInfo.m_iHealth == 0)
-			returnValue = Convert.ToInt32(0);
+			returnValue = false;
 		else
-			returnValue = Convert.ToInt32(1);
-		return Convert.ToBoolean(returnValue);
+			returnValue = true;
+		return returnValue;
 	}
 }

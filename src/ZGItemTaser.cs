@@ -20,6 +20,6 @@ public class ZGItemTaser : ZGItemWeapon
 
 	public override void OnDoReaction(ZGReaction reaction)
 	{
-		ZGGame.GetInstance().m_bForceAgressiveIdle = Convert.ToBoolean(1);
+		ZGGame.GetInstance().m_bForceAgressiveIdle = true;
 	}
 }

@@ -23,14 +23,14 @@ public class ZGItemTaserObject : ZGItemObject
 
 	public override bool HasEnoughArmsForReaction(ZGReaction reaction)
 	{
-		int returnValue;
+		bool returnValue;
 		if (ZGPlayerInfo.GetInstance().m_RightArmDamageInfo.m_iHealth == 0)
-			returnValue = Convert.ToInt32(0);
+			returnValue = false;
 		else
-			if (!Boo.Lang.Runtime.RuntimeServices.EqualityOperator(reaction, m_AdvancedReaction) && reaction.m_fMoodRequirement > 50 && ZGPlayerInfo.GetInstance().m_LeftArmDamageInfo.m_iHealth == 0)
-				returnValue = Convert.ToInt32(0);
+			if (reaction != m_AdvancedReaction && reaction.m_fMoodRequirement > 50 && ZGPlayerInfo.GetInstance().m_LeftArmDamageInfo.m_iHealth == 0)
+				returnValue = false;
 			else
-				returnValue = Convert.ToInt32(1);
-		return Convert.ToBoolean(returnValue);
+				returnValue = true;
+		return returnValue;
 	}
 }

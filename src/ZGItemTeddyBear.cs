@@ -25,17 +25,17 @@ public class ZGItemTeddyBear : ZGItemObject
 
 	public override void OnDoReaction(ZGReaction reaction)
 	{
-		if (!Boo.Lang.Runtime.RuntimeServices.EqualityOperator(reaction, m_AdvancedReaction) && reaction.m_fMoodRequirement < 50)
+		if (reaction != m_AdvancedReaction && reaction.m_fMoodRequirement < 50)
 			ConsumeAmmo();
 	}
 
 	public override bool HasEnoughArmsForReaction(ZGReaction reaction)
 	{
-		int returnValue;
+		bool returnValue;
 		if (ZGPlayerInfo.GetInstance().m_RightArmDamageInfo.m_iHealth == 0)
-			returnValue = Convert.ToInt32(0);
+			returnValue = false;
 		else
-			returnValue = Convert.ToInt32(1);
-		return Convert.ToBoolean(returnValue);
+			returnValue = true;
+		return returnValue;
 	}
 }

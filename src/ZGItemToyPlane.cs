@@ -21,11 +21,11 @@ public class ZGItemToyPlane : ZGItemObject
 
 	public override bool HasEnoughArmsForReaction(ZGReaction reaction)
 	{
-		int returnValue;
-		if (!Boo.Lang.Runtime.RuntimeServices.EqualityOperator(reaction, m_AdvancedReaction) && reaction.m_fMoodRequirement < 50 && ZGPlayerInfo.GetInstance().m_LeftArmDamageInfo.m_iHealth == 0)
-			returnValue = Convert.ToInt32(0);
+		bool returnValue;
+		if (reaction != m_AdvancedReaction && reaction.m_fMoodRequirement < 50 && ZGPlayerInfo.GetInstance().m_LeftArmDamageInfo.m_iHealth == 0)
+			returnValue = false;
 		else
-			returnValue = Convert.ToInt32(1);
-		return Convert.ToBoolean(returnValue);
+			returnValue = true;
+		return returnValue;
 	}
 }

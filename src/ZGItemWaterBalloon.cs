@@ -23,7 +23,7 @@ public class ZGItemWaterBalloon : ZGItemWeapon
 	public override void OnDoReaction(ZGReaction reaction)
 	{
 		if (reaction.m_fMoodRequirement <= 50)
-			ZGGame.GetInstance().m_bForceAgressiveIdle = Convert.ToBoolean(1);
+			ZGGame.GetInstance().m_bForceAgressiveIdle = true;
 		ConsumeAmmo();
 	}
 
@@ -35,11 +35,11 @@ public class ZGItemWaterBalloon : ZGItemWeapon
 
 	public override bool HasEnoughArmsForReaction(ZGReaction reaction)
 	{
-		int returnValue;
+		bool returnValue;
 		if (reaction.m_fMoodRequirement >= 50 || ZGPlayerInfo.GetInstance().m_LeftArmDamageInfo.m_iHealth != 0)
-			returnValue = Convert.ToInt32(1);
+			returnValue = true;
 		else
-			returnValue = Convert.ToInt32(0);
-		return Convert.ToBoolean(returnValue);
+			returnValue = false;
+		return returnValue;
 	}
 }
