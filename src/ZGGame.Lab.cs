@@ -166,8 +166,7 @@ public partial class ZGGame : DTMonoBehaviour
     {
         if (m_PlayerInfo.m_szResearchName != string.Empty)
         {
-            AudioClip voice = LoadVoiceFromPrefab(m_AssetsDB.m_CancelResearchVoice);
-            PlayVoice(voice);
+            PlayVoice(LoadVoiceFromPrefab(m_AssetsDB.m_CancelResearchVoice));
             m_PlayerInfo.m_iPoints += m_PlayerInfo.m_iResearchCost;
             UpdatePointsDisplay();
             m_PlayerInfo.m_iResearchType = ResearchType_None;
@@ -194,7 +193,7 @@ public partial class ZGGame : DTMonoBehaviour
     public virtual void PlayNotEnoughPointsVoice()
     {
         AudioClip[] voices = LoadVoiceArrayFromPrefab(m_AssetsDB.m_AllNotEnoughPointsVoices);
-        PlayVoice(voices[m_iNotEnoughPointsVoice] as AudioClip);
+        PlayVoice(voices[m_iNotEnoughPointsVoice]);
         m_iNotEnoughPointsVoice = (m_iNotEnoughPointsVoice + 1)%voices.Length;
     }
 
@@ -411,9 +410,9 @@ public partial class ZGGame : DTMonoBehaviour
         m_ZombieSelectionScrollingParams["oncompletetarget"] = gameObject;
         iTween.MoveTo(m_ZombieSelectionScrolling, m_ZombieSelectionScrollingParams);
 
-        ((UIButton) m_PreviousZombieButton).scriptWithMethodToInvoke = null;
-        ((UIButton) m_NextZombieButton).scriptWithMethodToInvoke = null;
-        ((UIButton) m_AcceptZombieButton).scriptWithMethodToInvoke = null;
+        m_PreviousZombieButton.scriptWithMethodToInvoke = null;
+        m_NextZombieButton.scriptWithMethodToInvoke = null;
+        m_AcceptZombieButton.scriptWithMethodToInvoke = null;
 
         iTween.FadeTo(m_PreviousZombieButtonText.gameObject, 0, 0.25f);
         iTween.FadeTo(m_NextZombieButtonText.gameObject, 0, 0.25f);
@@ -459,9 +458,9 @@ public partial class ZGGame : DTMonoBehaviour
 
     public virtual void OnZombieSelectionSlideDone()
     {
-        ((UIButton) m_PreviousZombieButton).scriptWithMethodToInvoke = this;
-        ((UIButton) m_NextZombieButton).scriptWithMethodToInvoke = this;
-        ((UIButton) m_AcceptZombieButton).scriptWithMethodToInvoke = this;
+        m_PreviousZombieButton.scriptWithMethodToInvoke = this;
+        m_NextZombieButton.scriptWithMethodToInvoke = this;
+        m_AcceptZombieButton.scriptWithMethodToInvoke = this;
 
         iTween.FadeTo(m_PreviousZombieButtonText.gameObject, 1, 0.25f);
         iTween.FadeTo(m_NextZombieButtonText.gameObject, 1, 0.25f);
@@ -589,9 +588,7 @@ public partial class ZGGame : DTMonoBehaviour
 
     public virtual bool IsRecorderRecordModeActive()
     {
-        return m_PlayerInfo.m_iStoryLevel == 10 && !(m_VoicesSoundSource.time <= 21.5f) && !(m_VoicesSoundSource.time >= 70)
-            ? false
-            : true;
+        return m_PlayerInfo.m_iStoryLevel != 10 || m_VoicesSoundSource.time <= 21.5f || m_VoicesSoundSource.time >= 70;
     }
 
     public virtual bool IsRecorderInDownMode()
@@ -601,8 +598,7 @@ public partial class ZGGame : DTMonoBehaviour
 
     public virtual bool AreAllItemsUnlocked()
     {
-        int i = 0;
-        for (; i < m_AllItems.length; i++)
+        for (int i = 0; i < m_AllItems.length; i++)
         {
             ZGItem item = m_AllItems[i] as ZGItem;
             if (m_PlayerInfo.GetItemLevel(item.m_szName) <= 0)
@@ -614,8 +610,7 @@ public partial class ZGGame : DTMonoBehaviour
 
     public virtual bool AreAllTechniquesUnlocked()
     {
-        int i = 0;
-        for (; i < Technique_Max; i++)
+        for (int i = 0; i < Technique_Max; i++)
             if (RuntimeServices.UnboxInt32(m_PlayerInfo.m_Techniques[i]) < MaxTechniqueLevel)
                 return false;
         return true;
@@ -623,86 +618,75 @@ public partial class ZGGame : DTMonoBehaviour
 
     public virtual void TryTriggerStatsDialogs()
     {
-        AudioClip voice = null;
         if (!m_VoicesSoundSource.isPlaying)
         {
             bool bSaveInfo = false;
             if (!m_PlayerInfo.m_bHeardHalfStarvationVoice && !(m_PlayerInfo.m_fHunger < 75))
             {
-                voice = LoadVoiceFromPrefab(m_AssetsDB.m_HalfStarvationVoice);
-                PlayVoice(voice);
+                PlayVoice(LoadVoiceFromPrefab(m_AssetsDB.m_HalfStarvationVoice));
                 AddUpdateMessage("The specimen is half starved.", ColorBad, m_AssetsDB.m_UpdateNegative);
                 m_PlayerInfo.m_bHeardHalfStarvationVoice = true;
                 bSaveInfo = true;
             }
             else if (!m_PlayerInfo.m_bHeardFullStarvationVoice && !(m_PlayerInfo.m_fHunger < 100))
             {
-                voice = LoadVoiceFromPrefab(m_AssetsDB.m_FullStarvationVoice);
-                PlayVoice(voice);
+                PlayVoice(LoadVoiceFromPrefab(m_AssetsDB.m_FullStarvationVoice));
                 AddUpdateMessage("The specimen is fully starved.", ColorVeryBad, m_AssetsDB.m_UpdateNegative);
                 m_PlayerInfo.m_bHeardFullStarvationVoice = true;
                 bSaveInfo = true;
             }
             else if (!m_PlayerInfo.m_bHeardHalfOverFeedingVoice && !(m_PlayerInfo.m_fHunger > 25))
             {
-                voice = LoadVoiceFromPrefab(m_AssetsDB.m_HalfOverFeedingVoice);
-                PlayVoice(voice);
+                PlayVoice(LoadVoiceFromPrefab(m_AssetsDB.m_HalfOverFeedingVoice));
                 AddUpdateMessage("The specimen is half overfed.", ColorGood, m_AssetsDB.m_UpdatePositive);
                 m_PlayerInfo.m_bHeardHalfOverFeedingVoice = true;
                 bSaveInfo = true;
             }
             else if (!m_PlayerInfo.m_bHeardFullOverFeedingVoice && !(m_PlayerInfo.m_fHunger > 0))
             {
-                voice = LoadVoiceFromPrefab(m_AssetsDB.m_FullOverFeedingVoice);
-                PlayVoice(voice);
+                PlayVoice(LoadVoiceFromPrefab(m_AssetsDB.m_FullOverFeedingVoice));
                 AddUpdateMessage("The specimen is fully overfed.", ColorVeryGood, m_AssetsDB.m_UpdatePositive);
                 m_PlayerInfo.m_bHeardFullOverFeedingVoice = true;
                 bSaveInfo = true;
             }
             else if (!m_PlayerInfo.m_bHeardHalfHumanityVoice && !(m_PlayerInfo.m_fHumanity < 50))
             {
-                voice = LoadVoiceFromPrefab(m_AssetsDB.m_HalfHumanityVoice);
-                PlayVoice(voice);
+                PlayVoice(LoadVoiceFromPrefab(m_AssetsDB.m_HalfHumanityVoice));
                 AddUpdateMessage("The specimen has half \"humanity\".", ColorGood, m_AssetsDB.m_UpdatePositive);
                 m_PlayerInfo.m_bHeardHalfHumanityVoice = true;
                 bSaveInfo = true;
             }
             else if (!m_PlayerInfo.m_bHeardFullHumanityVoice && !(m_PlayerInfo.m_fHumanity < 100))
             {
-                voice = LoadVoiceFromPrefab(m_AssetsDB.m_FullHumanityVoice);
-                PlayVoice(voice);
+                PlayVoice(LoadVoiceFromPrefab(m_AssetsDB.m_FullHumanityVoice));
                 AddUpdateMessage("The specimen has full \"humanity\".", ColorVeryGood, m_AssetsDB.m_UpdatePositive);
                 m_PlayerInfo.m_bHeardFullHumanityVoice = true;
                 bSaveInfo = true;
             }
             else if (!m_PlayerInfo.m_bHeardHalfAgressiveVoice && !(m_PlayerInfo.m_fMood > 25))
             {
-                voice = LoadVoiceFromPrefab(m_AssetsDB.m_HalfAgressiveVoice);
-                PlayVoice(voice);
+                PlayVoice(LoadVoiceFromPrefab(m_AssetsDB.m_HalfAgressiveVoice));
                 AddUpdateMessage("The specimen is half aggressive.", ColorBad, m_AssetsDB.m_UpdateNegative);
                 m_PlayerInfo.m_bHeardHalfAgressiveVoice = true;
                 bSaveInfo = true;
             }
             else if (!m_PlayerInfo.m_bHeardFullAgressiveVoice && !(m_PlayerInfo.m_fMood > 0))
             {
-                voice = LoadVoiceFromPrefab(m_AssetsDB.m_FullAgressiveVoice);
-                PlayVoice(voice);
+                PlayVoice(LoadVoiceFromPrefab(m_AssetsDB.m_FullAgressiveVoice));
                 AddUpdateMessage("The specimen is fully aggressive.", ColorVeryBad, m_AssetsDB.m_UpdateNegative);
                 m_PlayerInfo.m_bHeardFullAgressiveVoice = true;
                 bSaveInfo = true;
             }
             else if (!m_PlayerInfo.m_bHeardHalfPassiveVoice && !(m_PlayerInfo.m_fMood < 75))
             {
-                voice = LoadVoiceFromPrefab(m_AssetsDB.m_HalfPassiveVoice);
-                PlayVoice(voice);
+                PlayVoice(LoadVoiceFromPrefab(m_AssetsDB.m_HalfPassiveVoice));
                 AddUpdateMessage("The specimen is half passive.", ColorGood, m_AssetsDB.m_UpdatePositive);
                 m_PlayerInfo.m_bHeardHalfPassiveVoice = true;
                 bSaveInfo = true;
             }
             else if (!m_PlayerInfo.m_bHeardFullPassiveVoice && !(m_PlayerInfo.m_fMood < 100))
             {
-                voice = LoadVoiceFromPrefab(m_AssetsDB.m_FullPassiveVoice);
-                PlayVoice(voice);
+                PlayVoice(LoadVoiceFromPrefab(m_AssetsDB.m_FullPassiveVoice));
                 AddUpdateMessage("The specimen is fully passive.", ColorVeryGood, m_AssetsDB.m_UpdatePositive);
                 m_PlayerInfo.m_bHeardFullPassiveVoice = true;
                 bSaveInfo = true;

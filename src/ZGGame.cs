@@ -1,4 +1,3 @@
-using UnityScript.Lang;
 
 public partial class ZGGame : DTMonoBehaviour
 {
