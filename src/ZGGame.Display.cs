@@ -1,5 +1,4 @@
 using System;
-using System.Runtime.CompilerServices;
 using Boo.Lang.Runtime;
 using UnityEngine;
 
@@ -18,11 +17,11 @@ public partial class ZGGame : DTMonoBehaviour
         this.m_NotepadItemDetailsAdvancedButton.scriptWithMethodToInvoke = 
             (this.m_iItemDetailsSection == 2 ? null : this);
 
-        this.m_NotepadItemDetailsInfoUnderline.SetActiveRecursively((int)this.m_iItemDetailsSection == 0);
+        this.m_NotepadItemDetailsInfoUnderline.SetActiveRecursively(this.m_iItemDetailsSection == 0);
         this.m_NotepadItemDetailsBasicUnderline.SetActiveRecursively(
-            (int)this.m_iItemDetailsSection == 1);
+            this.m_iItemDetailsSection == 1);
         this.m_NotepadItemDetailsAdvancedUnderline.SetActiveRecursively(
-            (int)this.m_iItemDetailsSection == 2);
+            this.m_iItemDetailsSection == 2);
 
         bool bLocationBasedWeapon = false;
         if (this.m_DetailedItem.m_szType == "Weapon")
@@ -30,7 +29,7 @@ public partial class ZGGame : DTMonoBehaviour
             bLocationBasedWeapon = true;
 
             i = 0;
-            while((int)i < (int)this.m_DetailedItem.m_Reactions.length)
+            while(i < this.m_DetailedItem.m_Reactions.length)
             {
                 object oReaction = this.m_DetailedItem.m_Reactions[i];
                 if (!(oReaction is ZGReaction))
@@ -43,23 +42,23 @@ public partial class ZGGame : DTMonoBehaviour
                     bLocationBasedWeapon = false;
                     break;
                 }
-                i = (int)i + 1;
+                i = i + 1;
             }
         }
-        int nbReactionsResearched = this.m_PlayerInfo.GetItemLevel(this.m_DetailedItem.m_szName);
-        string target = RuntimeServices.op_Addition(
+        int iItemLevel = this.m_PlayerInfo.GetItemLevel(this.m_DetailedItem.m_szName);
+        string szDetails = RuntimeServices.op_Addition(
             "Description\n\n", this.m_DetailedItem.m_szDescription);
 
-        if ((int)this.m_iItemDetailsSection == 1)
+        if (this.m_iItemDetailsSection == 1)
         {
-            target = string.Empty;
-            if ((int)nbReactionsResearched >= 2 || bLocationBasedWeapon)
+            szDetails = string.Empty;
+            if (iItemLevel >= 2 || bLocationBasedWeapon)
             {
                 if (bLocationBasedWeapon)
                 {
-                    target = "This location based item does not have mood related reactions, only these target points.\n\n";
+                    szDetails = "This location based item does not have mood related reactions, only these target points.\n\n";
                 }
-                for (i = 0; (int)i < (int)this.m_DetailedItem.m_Reactions.length; i = (int)i + 1)
+                for (i = 0; i < this.m_DetailedItem.m_Reactions.length; i = i + 1)
                 {
                     object oReaction = this.m_DetailedItem.m_Reactions[i];
                     if (!(oReaction is ZGReaction))
@@ -70,7 +69,7 @@ public partial class ZGGame : DTMonoBehaviour
                     sKey = RuntimeServices.op_Addition(RuntimeServices.op_Addition(
                         this.m_DetailedItem.m_szName, "_"), reaction.m_szName);
 
-                    target = RuntimeServices.op_Addition(target, RuntimeServices.op_Addition(
+                    szDetails = RuntimeServices.op_Addition(szDetails, RuntimeServices.op_Addition(
                         RuntimeServices.op_Addition(RuntimeServices.op_Addition(
                         reaction.m_szName, (!this.m_PlayerInfo.HasSeenReaction(sKey) ?
                         string.Empty : " (Seen)")), (!bLocationBasedWeapon ? ":" : string.Empty)),
@@ -81,18 +80,18 @@ public partial class ZGGame : DTMonoBehaviour
                         continue;
                     }
 
-                    target = RuntimeServices.op_Addition(target, RuntimeServices.op_Addition(
-                        "Mood: ", ((float)reaction.m_fMoodRequirement <= 50 ?
-                        ((float)reaction.m_fMoodRequirement >= 50 ? "Default state" :
+                    szDetails = RuntimeServices.op_Addition(szDetails, RuntimeServices.op_Addition(
+                        "Mood: ", (reaction.m_fMoodRequirement <= 50 ?
+                        (reaction.m_fMoodRequirement >= 50 ? "Default state" :
                         RuntimeServices.op_Addition(RuntimeServices.op_Addition(
-                        reaction.m_fMoodRequirement, "%"), ((float)reaction.m_fMoodRequirement <= 
+                        reaction.m_fMoodRequirement, "%"), (reaction.m_fMoodRequirement <= 
                         0 ? string.Empty : " or less"))) : RuntimeServices.op_Addition(
                         RuntimeServices.op_Addition(reaction.m_fMoodRequirement,
                         "%"), (reaction.m_fMoodRequirement >= 100 ? string.Empty : " or more")))));
 
                     if (reaction.m_fHumanityRequirement != 0)
                     {
-                        target = RuntimeServices.op_Addition(target,
+                        szDetails = RuntimeServices.op_Addition(szDetails,
                             RuntimeServices.op_Addition(RuntimeServices.op_Addition(
                             RuntimeServices.op_Addition(", Humanity: ",
                             reaction.m_fHumanityRequirement), "%"),
@@ -100,28 +99,28 @@ public partial class ZGGame : DTMonoBehaviour
                     }
                     if (reaction.m_fHungerRequirement != 50)
                     {
-                        target = RuntimeServices.op_Addition(target, 
+                        szDetails = RuntimeServices.op_Addition(szDetails, 
                             RuntimeServices.op_Addition(", Hunger: ", 
                             (reaction.m_fHungerRequirement > 50 ? RuntimeServices.op_Addition(
-                            RuntimeServices.op_Addition((float)reaction.m_fHungerRequirement,
+                            RuntimeServices.op_Addition(reaction.m_fHungerRequirement,
                             "%"), (reaction.m_fHungerRequirement >= 100 ? string.Empty : 
                             " or more")) : RuntimeServices.op_Addition(RuntimeServices.op_Addition(
-                            (float)reaction.m_fHungerRequirement, "%"), 
+                            reaction.m_fHungerRequirement, "%"), 
                             (reaction.m_fHungerRequirement <= 0 ? string.Empty : " or less")))));
                     }
-                    target = RuntimeServices.op_Addition(target, "\n\n");
+                    szDetails = RuntimeServices.op_Addition(szDetails, "\n\n");
                 }
             }
             else
             {
-                target = RuntimeServices.op_Addition(target, 
+                szDetails = RuntimeServices.op_Addition(szDetails, 
                     "Not enough data.\nI need to research this item.");
             }
         }
-        else if ((int)this.m_iItemDetailsSection == 2)
+        else if (this.m_iItemDetailsSection == 2)
         {
-            target = string.Empty;
-            if ((int)nbReactionsResearched >= 3 || bLocationBasedWeapon || 
+            szDetails = string.Empty;
+            if (iItemLevel >= 3 || bLocationBasedWeapon || 
                 this.m_DetailedItem.m_AdvancedReaction == null ||
                 !(this.m_DetailedItem.m_AdvancedReaction.m_szName != string.Empty))
             {
@@ -132,16 +131,16 @@ public partial class ZGGame : DTMonoBehaviour
                         this.m_DetailedItem.m_szName, "_"), 
                         this.m_DetailedItem.m_AdvancedReaction.m_szName);
 
-                    target = RuntimeServices.op_Addition(target, RuntimeServices.op_Addition(
+                    szDetails = RuntimeServices.op_Addition(szDetails, RuntimeServices.op_Addition(
                         RuntimeServices.op_Addition(RuntimeServices.op_Addition(
                         "All basic reactions must be triggered to trigger the advanced reaction.\n\n",
                         this.m_DetailedItem.m_AdvancedReaction.m_szName), 
                         (!this.m_PlayerInfo.HasSeenReaction(sKey) ? 
                         string.Empty : " (Seen)")), ":\n"));
 
-                    target = RuntimeServices.op_Addition(target, RuntimeServices.op_Addition(
-                        "Mood: ", ((float)this.m_DetailedItem.m_AdvancedReaction.m_fMoodRequirement 
-                        <= 50 ? ((float)this.m_DetailedItem.m_AdvancedReaction.m_fMoodRequirement >= 
+                    szDetails = RuntimeServices.op_Addition(szDetails, RuntimeServices.op_Addition(
+                        "Mood: ", (this.m_DetailedItem.m_AdvancedReaction.m_fMoodRequirement 
+                        <= 50 ? (this.m_DetailedItem.m_AdvancedReaction.m_fMoodRequirement >= 
                         50 ? "Default state" : RuntimeServices.op_Addition(RuntimeServices.op_Addition(
                         this.m_DetailedItem.m_AdvancedReaction.m_fMoodRequirement,
                         "%"), (this.m_DetailedItem.m_AdvancedReaction.m_fMoodRequirement <= 0 ? 
@@ -153,7 +152,7 @@ public partial class ZGGame : DTMonoBehaviour
                     if (this.m_DetailedItem.m_AdvancedReaction.m_fHumanityRequirement 
                         != 0)
                     {
-                        target = RuntimeServices.op_Addition(target,
+                        szDetails = RuntimeServices.op_Addition(szDetails,
                             RuntimeServices.op_Addition(RuntimeServices.op_Addition(
                             RuntimeServices.op_Addition(", Humanity: ",
                             this.m_DetailedItem.m_AdvancedReaction.m_fHumanityRequirement),
@@ -162,48 +161,48 @@ public partial class ZGGame : DTMonoBehaviour
                     }
                     if (this.m_DetailedItem.m_AdvancedReaction.m_fHungerRequirement != 50)
                     {
-                        target = RuntimeServices.op_Addition(target,
+                        szDetails = RuntimeServices.op_Addition(szDetails,
                             RuntimeServices.op_Addition(", Hunger: ",
-                            ((float)this.m_DetailedItem.m_AdvancedReaction.m_fHungerRequirement <= 50 ?
+                            (this.m_DetailedItem.m_AdvancedReaction.m_fHungerRequirement <= 50 ?
                             RuntimeServices.op_Addition(RuntimeServices.op_Addition(
                             this.m_DetailedItem.m_AdvancedReaction.m_fHungerRequirement, "%"),
-                            ((float)(this.m_DetailedItem.m_AdvancedReaction.m_fHungerRequirement) <= 0 ? 
+                            (this.m_DetailedItem.m_AdvancedReaction.m_fHungerRequirement <= 0 ? 
                             string.Empty : " or less")) : RuntimeServices.op_Addition(RuntimeServices.op_Addition(
                             this.m_DetailedItem.m_AdvancedReaction.m_fHungerRequirement, "%"),
-                            ((float)(this.m_DetailedItem.m_AdvancedReaction.m_fHungerRequirement) >= 100 ? 
+                            (this.m_DetailedItem.m_AdvancedReaction.m_fHungerRequirement >= 100 ? 
                             string.Empty : " or more")))));
                     }
                     if (this.m_DetailedItem.m_AdvancedReaction.m_ReactionRequirements != null)
                     {
-                        target = RuntimeServices.op_Addition(target, RuntimeServices.op_Addition(
+                        szDetails = RuntimeServices.op_Addition(szDetails, RuntimeServices.op_Addition(
                             "\n\n", this.m_DetailedItem.m_AdvancedReaction.m_szAdvancedHint));
                     }
                 }
                 else if (bLocationBasedWeapon)
                 {
-                    target = RuntimeServices.op_Addition(target, "Location-based weapons\ndo not have any\nadvanced reaction.");
+                    szDetails = RuntimeServices.op_Addition(szDetails, "Location-based weapons\ndo not have any\nadvanced reaction.");
                 }
                 else
                 {
-                    target = RuntimeServices.op_Addition(target, "This item has no\nadvanced reaction.");
+                    szDetails = RuntimeServices.op_Addition(szDetails, "This item has no\nadvanced reaction.");
                 }
             }
             else
             {
-                target = RuntimeServices.op_Addition(target, 
+                szDetails = RuntimeServices.op_Addition(szDetails, 
                     "Not enough data.\nI need to research this item.");
             }
         }
 
-        this.m_NotepadItemDetailsItemDescription.Text = target;
+        this.m_NotepadItemDetailsItemDescription.Text = szDetails;
         this.m_NotepadItemDetailsResearchInProgress.gameObject.SetActiveRecursively(!bLocationBasedWeapon && 
-            this.m_PlayerInfo.m_szResearchName != string.Empty && (int)nbReactionsResearched <
-            (int)MaxItemResearchLevel - (this.m_DetailedItem.m_AdvancedReaction != null && 
+            this.m_PlayerInfo.m_szResearchName != string.Empty && iItemLevel <
+            MaxItemResearchLevel - (this.m_DetailedItem.m_AdvancedReaction != null && 
             this.m_DetailedItem.m_AdvancedReaction.m_szName != string.Empty ? 0 : 1));
 
         this.m_NotepadItemDetailsResearch.gameObject.SetActiveRecursively(!bLocationBasedWeapon && 
-            this.m_PlayerInfo.m_szResearchName == string.Empty && (int)nbReactionsResearched <
-            (int)MaxItemResearchLevel - (this.m_DetailedItem.m_AdvancedReaction != null && 
+            this.m_PlayerInfo.m_szResearchName == string.Empty && iItemLevel <
+            MaxItemResearchLevel - (this.m_DetailedItem.m_AdvancedReaction != null && 
             this.m_DetailedItem.m_AdvancedReaction.m_szName != string.Empty ? 0 : 1));
 
         this.m_NotepadItemDetailsResearchCost.gameObject.SetActiveRecursively(
@@ -214,25 +213,25 @@ public partial class ZGGame : DTMonoBehaviour
         if (this.m_NotepadItemDetailsResearchCost.gameObject.active)
         {
             this.m_NotepadItemDetailsResearchCost.Text = RuntimeServices.op_Addition(
-                Mathf.RoundToInt((float)this.GetItemResearchCost(this.m_DetailedItem) * this.GetTechniqueModifier(
+                Mathf.RoundToInt(this.GetItemResearchCost(this.m_DetailedItem) * this.GetTechniqueModifier(
                 ZGGame.Technique_ResearchCost)), " RP");
         }
     }
     public virtual void UpdateAchievements()
     {
-        this.m_AchievementsNextButton.gameObject.SetActiveRecursively((int)this.m_iAchievementPage < 
-            (int)this.m_iNbAchievementPages - 1);
-        this.m_AchievementsPreviousButton.gameObject.SetActiveRecursively((int)this.m_iAchievementPage > 
+        this.m_AchievementsNextButton.gameObject.SetActiveRecursively(this.m_iAchievementPage < 
+            this.m_iNbAchievementPages - 1);
+        this.m_AchievementsPreviousButton.gameObject.SetActiveRecursively(this.m_iAchievementPage > 
             0);
 
-        for (int i = 0; (int)i < ZGGame.NbAchievementsPerPage; i++)
+        for (int i = 0; i < ZGGame.NbAchievementsPerPage; i++)
         {
             GameObject achievement = 
-                this.m_AchievementSlots[i] as GameObject;
+                this.m_AchievementSlots[i];
             
-            int nIndex = (int)this.m_iAchievementPage * ZGGame.NbAchievementsPerPage + (int)i;
+            int nIndex = this.m_iAchievementPage * ZGGame.NbAchievementsPerPage + i;
 
-            if ((int)nIndex < ZGAchievement.Max)
+            if (nIndex < ZGAchievement.Max)
             {
                 achievement.SetActiveRecursively(true);
 
@@ -266,23 +265,23 @@ public partial class ZGGame : DTMonoBehaviour
         Transform newUpdateMessage = UnityEngine.Object.Instantiate(
             this.m_AssetsDB.m_UpdateMessagePrefab, Vector3.zero, Quaternion.identity) as Transform;
 
-        if ((int)iColor == ZGGame.ColorVeryBad)
+        if (iColor == ZGGame.ColorVeryBad)
         {
             szMessage = RuntimeServices.op_Addition("[#FF8888]", szMessage);
         }
-        else if ((int)iColor == ZGGame.ColorBad)
+        else if (iColor == ZGGame.ColorBad)
         {
             szMessage = RuntimeServices.op_Addition("[#FFCCCC]", szMessage);
         }
-        else if ((int)iColor == ZGGame.ColorNeutral)
+        else if (iColor == ZGGame.ColorNeutral)
         {
             szMessage = RuntimeServices.op_Addition("[#FFFFFF]", szMessage);
         }
-        else if ((int)iColor == ZGGame.ColorGood)
+        else if (iColor == ZGGame.ColorGood)
         {
             szMessage = RuntimeServices.op_Addition("[#CCFFCC]", szMessage);
         }
-        else if ((int)iColor == ZGGame.ColorVeryGood)
+        else if (iColor == ZGGame.ColorVeryGood)
         {
             szMessage = RuntimeServices.op_Addition("[#88FF88]", szMessage);
         }
@@ -298,10 +297,10 @@ public partial class ZGGame : DTMonoBehaviour
     }
     public virtual void ClearUpdateMessages()
     {
-        foreach (Transform container in this.m_UpdateMessageContainer.transform)
+        foreach (Transform child in this.m_UpdateMessageContainer.transform)
         {
-            this.TryDestroyMaterialRecursively(container);
-            UnityEngine.Object.Destroy(container.gameObject);
+            this.TryDestroyMaterialRecursively(child);
+            UnityEngine.Object.Destroy(child.gameObject);
         }
 
         for (int i = 0; i < this.m_UpdateMessages.length; i++)
@@ -310,48 +309,45 @@ public partial class ZGGame : DTMonoBehaviour
             this.TryDestroyMaterialRecursively(message);
             UnityEngine.Object.Destroy(message.gameObject);
         }
-        ((System.Collections.CollectionBase)this.m_UpdateMessages).Clear();
-        ((System.Collections.CollectionBase)this.m_UpdateMessageSounds).Clear();
+        this.m_UpdateMessages.Clear();
+        this.m_UpdateMessageSounds.Clear();
 
         this.m_fUpdateMessageDelay = UpdateMessageDelay;
     }
     public virtual void UpdateUpdateMessages(float fDeltaTime)
     {
-        if ((int)this.m_iSection == ZGGame.Section_Reaction)
+        if (this.m_iSection == ZGGame.Section_Reaction)
         {
             return;
         }
         this.m_fUpdateMessageDelay = Mathf.Max(this.m_fUpdateMessageDelay - fDeltaTime, 0.0f);
-        if (this.m_fUpdateMessageDelay == 0 && (int)this.m_UpdateMessages.length > 0)
+        if (this.m_fUpdateMessageDelay == 0 && this.m_UpdateMessages.length > 0)
         {
             Transform message = this.m_UpdateMessages[0] as Transform;
             message.gameObject.SetActiveRecursively(true);
             message.parent = this.m_UpdateMessageContainer.transform;
-            ((System.Collections.CollectionBase)this.m_UpdateMessages).RemoveAt(0);
+            this.m_UpdateMessages.RemoveAt(0);
             this.m_fUpdateMessageDelay = UpdateMessageDelay;
 
-            AudioClip newUpdateMessageSound = this.m_UpdateMessageSounds[0] as AudioClip;
-            this.PlaySFXSound(newUpdateMessageSound);
-            ((System.Collections.CollectionBase)this.m_UpdateMessageSounds).RemoveAt(0);
+            this.PlaySFXSound(this.m_UpdateMessageSounds[0] as AudioClip);
+            this.m_UpdateMessageSounds.RemoveAt(0);
         }
         int numAlphaZero = 0;
         int childIndex = 0;
         foreach (Transform child in this.m_UpdateMessageContainer.transform)
         {
-            float yPos = (float)childIndex * -UpdateMessageHeight;
+            float yPos = childIndex * -UpdateMessageHeight;
 
             Vector3 vec = child.localPosition;
             vec.y = (yPos);
             child.localPosition = vec;
 
-            int xPos = 0;
-
             Vector3 vec2 = child.localPosition;
-            vec2.x = (xPos);
+            vec2.x = 0;
             child.localPosition = vec2;
 
             ZGUpdateMessage message = 
-                (ZGUpdateMessage)child.GetComponent(typeof(ZGUpdateMessage)) as ZGUpdateMessage;
+                (ZGUpdateMessage)child.GetComponent(typeof(ZGUpdateMessage));
 
             message.m_fAlpha = Mathf.Max(message.m_fAlpha - UpdateMessageAlphaRate * fDeltaTime, 0.0f);
             Color color = child.renderer.material.color;
@@ -359,11 +355,11 @@ public partial class ZGGame : DTMonoBehaviour
             child.renderer.material.color = color;
             if (message.m_fAlpha == 0)
             {
-                numAlphaZero = (int)numAlphaZero + 1;
+                numAlphaZero = numAlphaZero + 1;
             }
-            childIndex = (int)childIndex + 1;
+            childIndex = childIndex + 1;
         }
-        if ((int)numAlphaZero == (int)this.m_UpdateMessageContainer.transform.childCount)
+        if (numAlphaZero == this.m_UpdateMessageContainer.transform.childCount)
         {
             foreach (Transform child in this.m_UpdateMessageContainer.transform)
             {
@@ -379,10 +375,10 @@ public partial class ZGGame : DTMonoBehaviour
         this.m_SubtitlesList.ClearList(true);
         this.m_SubtitlesList.gameObject.SetActiveRecursively(szSubtitles != string.Empty && this.m_PlayerInfo.m_bSubtitles);
         this.m_SubtitlesBar.SetActiveRecursively(szSubtitles != string.Empty && this.m_PlayerInfo.m_bSubtitles);
-        ((System.Collections.CollectionBase)this.m_SubtitleLines).Clear();
+        this.m_SubtitleLines.Clear();
         int currentLine = -1;
 
-        for (int i = 0; (int)i < this.m_szSubtitles.Length; i = (int)i + 1)
+        for (int i = 0; i < this.m_szSubtitles.Length; i = i + 1)
         {
             int lineNbr = default(int);
             int charIndexStart = default(int);
@@ -390,18 +386,17 @@ public partial class ZGGame : DTMonoBehaviour
             this.m_Subtitles.GetDisplayLineCount(i, 
                 ref lineNbr, ref charIndexStart, ref charIndexEnd);
 
-            if ((int)lineNbr != (int)currentLine)
+            if (lineNbr != currentLine)
             {
-                currentLine = (int)lineNbr;
+                currentLine = lineNbr;
                 string sLine = this.m_Subtitles.PlainText.Substring(charIndexStart,
-                    (int)charIndexEnd - (int)charIndexStart + 1);
+                    charIndexEnd - charIndexStart + 1);
 
                 this.m_SubtitleLines.Add(sLine);
 
                 UIListItemContainer lineItemContainer = (UIListItemContainer)
                     (UnityEngine.Object.Instantiate(this.m_AssetsDB.m_SubtitleLinePrefab, Vector3.zero, 
-                    Quaternion.identity) as Transform).GetComponent(typeof(UIListItemContainer))
-                    as UIListItemContainer;
+                    Quaternion.identity) as Transform).GetComponent(typeof(UIListItemContainer));
 
                 this.GetSpriteText(lineItemContainer.gameObject, "Text").Text = sLine;
 
@@ -427,23 +422,23 @@ public partial class ZGGame : DTMonoBehaviour
     }
     public virtual bool IsZombieDead()
     {
-        bool bDead = (int)this.m_PlayerInfo.m_HeadDamageInfo.m_iHealth == 0;
+        bool bDead = this.m_PlayerInfo.m_HeadDamageInfo.m_iHealth == 0;
 
         if (!bDead)
         {
-            bDead = (int)this.m_PlayerInfo.m_HeadDamageInfo.m_iBullets > 0;
+            bDead = this.m_PlayerInfo.m_HeadDamageInfo.m_iBullets > 0;
         }
         if (!bDead)
         {
-            bDead = (int)this.m_PlayerInfo.m_HeadDamageInfo.m_iRifleShots > 0;
+            bDead = this.m_PlayerInfo.m_HeadDamageInfo.m_iRifleShots > 0;
         }
         if (!bDead)
         {
-            bDead = (int)this.m_PlayerInfo.m_HeadDamageInfo.m_iMGBursts > 0;
+            bDead = this.m_PlayerInfo.m_HeadDamageInfo.m_iMGBursts > 0;
         }
         if (!bDead)
         {
-            bDead = (int)this.m_PlayerInfo.m_HeadDamageInfo.m_iArrows > 0;
+            bDead = this.m_PlayerInfo.m_HeadDamageInfo.m_iArrows > 0;
         }
         if (!bDead)
         {
@@ -458,46 +453,44 @@ public partial class ZGGame : DTMonoBehaviour
     public virtual bool IsZombieIncapacitated()
     {
         bool bincapacitated = 
-            (int)this.m_PlayerInfo.m_LeftLegDamageInfo.m_iHealth == 0;
+            this.m_PlayerInfo.m_LeftLegDamageInfo.m_iHealth == 0;
 
         if (bincapacitated)
         {
-            bincapacitated = ((int)this.m_PlayerInfo.m_RightLegDamageInfo.m_iHealth == 0);
+            bincapacitated = (this.m_PlayerInfo.m_RightLegDamageInfo.m_iHealth == 0);
         }
         return bincapacitated;
     }
     public virtual int GetSpecimenMood()
     {
         int iMood = ZGGame.Mood_Normal;
-        object target = this.m_PlayerInfo.m_fMood;
 
-        if ((float)this.m_PlayerInfo.m_fMood < 20)
+        if (this.m_PlayerInfo.m_fMood < 20)
         {
             iMood = ZGGame.Mood_Agressive;
         }
-        else if ((float)this.m_PlayerInfo.m_fMood > 80)
+        else if (this.m_PlayerInfo.m_fMood > 80)
         {
             iMood = ZGGame.Mood_Passive;
         }
-        else if ((float)this.m_PlayerInfo.m_fMood > 65)
+        else if (this.m_PlayerInfo.m_fMood > 65)
         {
-            iMood = (UnityEngine.Random.value >= ((float)target - 65) / 15) ? ZGGame.Mood_Normal : ZGGame.Mood_Passive;
+            iMood = (UnityEngine.Random.value >= (this.m_PlayerInfo.m_fMood - 65) / 15) ? ZGGame.Mood_Normal : ZGGame.Mood_Passive;
         }
-        else if ((float)this.m_PlayerInfo.m_fMood < 35)
+        else if (this.m_PlayerInfo.m_fMood < 35)
         {
-            iMood = (UnityEngine.Random.value >= ((float)target - 20) / 15) ? ZGGame.Mood_Agressive : ZGGame.Mood_Normal;
+            iMood = (UnityEngine.Random.value >= (this.m_PlayerInfo.m_fMood - 20) / 15) ? ZGGame.Mood_Agressive : ZGGame.Mood_Normal;
         }
         return iMood;
     }
     public virtual int GetReactionMood(ZGReaction reaction)
     {
         int iMood = ZGGame.Mood_Normal;
-        object moodRequirement = reaction.m_fMoodRequirement;
-        if ((float)moodRequirement < 50)
+        if (reaction.m_fMoodRequirement < 50)
         {
             iMood = ZGGame.Mood_Agressive;
         }
-        else if ((float)moodRequirement > 50)
+        else if (reaction.m_fMoodRequirement > 50)
         {
             iMood = ZGGame.Mood_Passive;
         }
@@ -511,7 +504,7 @@ public partial class ZGGame : DTMonoBehaviour
     public virtual void UpdateStoryDialogEvents()
     {
         if (this.m_VoicesSoundSource.clip == this.m_StoryVoice 
-            && this.m_VoicesSoundSource.isPlaying && (int)this.m_PlayerInfo.m_iStoryLevel == 24)
+            && this.m_VoicesSoundSource.isPlaying && this.m_PlayerInfo.m_iStoryLevel == 24)
         {
             if (!(this.m_bWoodAimAtZombie) && !(this.m_VoicesSoundSource.time <= 17.0f))
             {
@@ -523,7 +516,7 @@ public partial class ZGGame : DTMonoBehaviour
             {
                 this.PlaySFXSound(this.m_AssetsDB.m_WoodPistolSound);
                 this.m_PlayerInfo.m_HeadDamageInfo.m_iBullets = 
-                    ((int)this.m_PlayerInfo.m_HeadDamageInfo.m_iBullets) + 1;
+                    (this.m_PlayerInfo.m_HeadDamageInfo.m_iBullets) + 1;
                 this.DoFlash(1.0f, 0.25f);
                 this.m_WoodArm.PlayAnim("Fire");
                 UnityScript.Lang.Array anim = this.GetAnimFromData("wood_kill");
@@ -540,23 +533,19 @@ public partial class ZGGame : DTMonoBehaviour
     public virtual void DisplayNewReaction(ZGReaction reaction)
     {
         this.m_NewReaction.SetActiveRecursively(true);
-        int initialAlpha = 0;
-
         Color nameInitColor = this.m_NewReactionName.renderer.material.color;
-        nameInitColor.a = (initialAlpha);
+        nameInitColor.a = 0;
         this.m_NewReactionName.renderer.material.color = nameInitColor;
 
-        initialAlpha = 0;
         Color labelInitColor = this.m_NewReactionLabel.renderer.material.color;
-        labelInitColor.a = (initialAlpha);
+        labelInitColor.a = 0;
         this.m_NewReactionLabel.renderer.material.color = labelInitColor;
 
-        float size = 0.5f / (float) this.m_fZoom;
+        float size = 0.5f / this.m_fZoom;
         Vector3 vec = this.m_NewReaction.transform.localScale;
         vec.x = (size);
 
         this.m_NewReaction.transform.localScale = vec;
-        size = 0.5f / (float) this.m_fZoom;
 
         Vector3 vec2 = this.m_NewReaction.transform.localScale;
         vec2.y = (size);
@@ -585,11 +574,11 @@ public partial class ZGGame : DTMonoBehaviour
         this.m_TweenParams["easetype"] = iTween.EaseType.easeOutElastic;
         iTween.FadeTo(this.m_NewReactionLabel, this.m_TweenParams);
 
-        if ((float)reaction.m_fMoodRequirement > 50)
+        if (reaction.m_fMoodRequirement > 50)
         {
             this.PlaySFXSound(this.m_AssetsDB.m_NewReactionPassiveSound);
         }
-        else if ((float)reaction.m_fMoodRequirement < 50)
+        else if (reaction.m_fMoodRequirement < 50)
         {
             this.PlaySFXSound(this.m_AssetsDB.m_NewReactionAgressiveSound);
         }
@@ -622,7 +611,7 @@ public partial class ZGGame : DTMonoBehaviour
     }
     public virtual void OnNoteBackButton()
     {
-        this.SetSection((int)this.m_iNoteNextSection);
+        this.SetSection(this.m_iNoteNextSection);
     }
     public virtual void OnMusicCB()
     {

@@ -15,7 +15,7 @@ public partial class ZGGame : DTMonoBehaviour
 		
 		public override IEnumerator<WaitForSeconds> GetEnumerator()
 		{
-			return new ZGGame.StartPostReactionGenerator.Enumerator(game);
+			return new Enumerator(game);
 		}
 		
 		[Serializable()]
@@ -62,7 +62,7 @@ public partial class ZGGame : DTMonoBehaviour
 		
 		public override IEnumerator<WaitForSeconds> GetEnumerator()
 		{
-			return new ZGGame.OnStoryVoiceEndedGenerator.Enumerator(game);
+			return new Enumerator(game);
 		}
 		
 		[Serializable()]
@@ -146,7 +146,7 @@ public partial class ZGGame : DTMonoBehaviour
 		
 		public override IEnumerator<WaitForSeconds> GetEnumerator()
 		{
-			return new ZGGame.OnVoiceEndGenerator.Enumerator(game);
+			return new Enumerator(game);
 		}
 		
 		[Serializable()]

@@ -7,12 +7,12 @@ public partial class ZGGame : DTMonoBehaviour
 {
 	public virtual void OnMenuItemSelected ()
 	{
-		if (((IUIObject)(m_ListMenu.SelectedItem)).gameObject == m_MenuItemObjectives)
+		if (m_ListMenu.SelectedItem.gameObject == m_MenuItemObjectives)
 		{
 			PlaySFXSound(m_AssetsDB.m_ButtonSound);
 			SetSection(Section_Objectives);
 		}
-		else if (((IUIObject)(m_ListMenu.SelectedItem)).gameObject == m_MenuItemWeapons)
+		else if (m_ListMenu.SelectedItem.gameObject == m_MenuItemWeapons)
 		{
 			if (m_PlayerInfo.m_bShowingResults) // No weapons when showing results
 			{
@@ -26,17 +26,17 @@ public partial class ZGGame : DTMonoBehaviour
 				SetSection(Section_Weapons);
 			}
 		}
-		else if (((IUIObject)(m_ListMenu.SelectedItem)).gameObject == m_MenuItemFood)
+		else if (m_ListMenu.SelectedItem.gameObject == m_MenuItemFood)
 		{
 			PlaySFXSound(m_AssetsDB.m_ButtonSound);
 			SetSection(Section_Food);
 		}
-		else if (((IUIObject)(m_ListMenu.SelectedItem)).gameObject == m_MenuItemObjects)
+		else if (m_ListMenu.SelectedItem.gameObject == m_MenuItemObjects)
 		{
 			PlaySFXSound(m_AssetsDB.m_ButtonSound);
 			SetSection(Section_Objects);
 		}
-		else if (((IUIObject)(m_ListMenu.SelectedItem)).gameObject == m_MenuItemResearch)
+		else if (m_ListMenu.SelectedItem.gameObject == m_MenuItemResearch)
 		{
 			PlaySFXSound(m_AssetsDB.m_ButtonSound);
 			
@@ -46,7 +46,7 @@ public partial class ZGGame : DTMonoBehaviour
 				{
 					m_PlayerInfo.m_bHeardResearchCompletedVoice = true;
 					AudioClip[] voices = LoadVoiceArrayFromPrefab(m_AssetsDB.m_AllResearchCompletedVoices);
-					PlayVoice(voices[m_iResearchCompletedVoice] as AudioClip);
+					PlayVoice(voices[m_iResearchCompletedVoice]);
 					m_iResearchCompletedVoice = (m_iResearchCompletedVoice + 1) % voices.Length;
 				}
 
@@ -57,17 +57,17 @@ public partial class ZGGame : DTMonoBehaviour
 				SetSection(Section_Research);
 			}
 		}
-		else if (((IUIObject)(m_ListMenu.SelectedItem)).gameObject == m_MenuItemData)
+		else if (m_ListMenu.SelectedItem.gameObject == m_MenuItemData)
 		{
 			PlaySFXSound(m_AssetsDB.m_ButtonSound);
 			SetSection(Section_Data);
 		}
-		else if (((IUIObject)(m_ListMenu.SelectedItem)).gameObject == m_MenuItemOptions)
+		else if (m_ListMenu.SelectedItem.gameObject == m_MenuItemOptions)
 		{
 			PlaySFXSound(m_AssetsDB.m_ButtonSound);
 			SetSection(Section_Options);
 		}
-		else if (((IUIObject)(m_ListMenu.SelectedItem)).gameObject == m_MenuItemMenu)
+		else if (m_ListMenu.SelectedItem.gameObject == m_MenuItemMenu)
 		{
 			PlaySFXSound(m_AssetsDB.m_ButtonSound);
 			
@@ -83,7 +83,7 @@ public partial class ZGGame : DTMonoBehaviour
 		
 		AudioClip voice = null;
 
-		if (((IUIObject)(m_ListResearch.SelectedItem)).gameObject == m_MenuItemResearchItems)
+		if (m_ListResearch.SelectedItem.gameObject == m_MenuItemResearchItems)
 		{
 			if (AreAllItemsUnlocked())
 			{
@@ -115,7 +115,7 @@ public partial class ZGGame : DTMonoBehaviour
 				}
 			}
 		}
-		else if (((IUIObject)(m_ListResearch.SelectedItem)).gameObject == m_MenuItemResearchTechniques)
+		else if (m_ListResearch.SelectedItem.gameObject == m_MenuItemResearchTechniques)
 		{
 			if (AreAllTechniquesUnlocked())
 			{
@@ -146,7 +146,7 @@ public partial class ZGGame : DTMonoBehaviour
 				}
 			}
 		}
-		else if (((IUIObject)(m_ListResearch.SelectedItem)).gameObject == m_MenuItemResearchSpecimen)
+		else if (m_ListResearch.SelectedItem.gameObject == m_MenuItemResearchSpecimen)
 		{
 			if (m_PlayerInfo.m_iSpecimenResearchLevel == 2)
 			{
@@ -178,7 +178,7 @@ public partial class ZGGame : DTMonoBehaviour
 				}
 			}
 		}
-		else if (((IUIObject)(m_ListResearch.SelectedItem)).gameObject == m_MenuItemResearchTapes)
+		else if (m_ListResearch.SelectedItem.gameObject == m_MenuItemResearchTapes)
 		{
 			if (m_PlayerInfo.m_iTotalTapes == m_iTotalTapes)
 			{
@@ -215,7 +215,7 @@ public partial class ZGGame : DTMonoBehaviour
 				}
 			}
 		}
-		else if (((IUIObject)(m_ListResearch.SelectedItem)).gameObject == m_MenuItemResearchNotes)
+		else if (m_ListResearch.SelectedItem.gameObject == m_MenuItemResearchNotes)
 		{
 			if (m_PlayerInfo.m_iTotalNotes == m_iTotalNotes)
 			{
@@ -260,7 +260,7 @@ public partial class ZGGame : DTMonoBehaviour
 		if (!lic)
 			return;
 
-		ZGItem item = ((ControlBase)(lic)).Data as ZGItem;
+		ZGItem item = lic.Data as ZGItem;
 		
 		int researchCost = Mathf.RoundToInt(item.m_iUnlockCost * GetTechniqueModifier(Technique_ResearchCost));
 
@@ -292,7 +292,7 @@ public partial class ZGGame : DTMonoBehaviour
 		if (!lic)
 			return;
 
-		int iTechnique = System.Convert.ToInt32(((ControlBase)(lic)).Data);
+		int iTechnique = System.Convert.ToInt32(lic.Data);
 
 		// Get the research cost for the next level
 		int techniqueLevel = System.Convert.ToInt32(m_PlayerInfo.m_Techniques[iTechnique]);
@@ -324,17 +324,17 @@ public partial class ZGGame : DTMonoBehaviour
 	{
 		AudioClip voice = null;
 
-		if (((IUIObject)(m_ListData.SelectedItem)).gameObject == m_MenuItemDataSpecimen)
+		if (m_ListData.SelectedItem.gameObject == m_MenuItemDataSpecimen)
 		{
 			PlaySFXSound(m_AssetsDB.m_ButtonSound);
 			GotoSpecimenData(Section_Data);
 		}
-		else if (((IUIObject)(m_ListData.SelectedItem)).gameObject == m_MenuItemDataLogs)
+		else if (m_ListData.SelectedItem.gameObject == m_MenuItemDataLogs)
 		{
 			PlaySFXSound(m_AssetsDB.m_ButtonSound);
 			SetSection(Section_DataLogs);
 		}
-		else if (((IUIObject)(m_ListData.SelectedItem)).gameObject == m_MenuItemDataTapes)
+		else if (m_ListData.SelectedItem.gameObject == m_MenuItemDataTapes)
 		{
 			if (m_PlayerInfo.m_iTotalTapes == 0)
 			{
@@ -348,7 +348,7 @@ public partial class ZGGame : DTMonoBehaviour
 				SetSection(Section_DataTapes);
 			}
 		}
-		else if (((IUIObject)(m_ListData.SelectedItem)).gameObject == m_MenuItemDataNotes)
+		else if (m_ListData.SelectedItem.gameObject == m_MenuItemDataNotes)
 		{
 			if (m_PlayerInfo.m_iTotalNotes == 0)
 			{
@@ -362,17 +362,17 @@ public partial class ZGGame : DTMonoBehaviour
 				SetSection(Section_DataNotes);
 			}
 		}
-		else if (((IUIObject)(m_ListData.SelectedItem)).gameObject == m_MenuItemDataAchievements)
+		else if (m_ListData.SelectedItem.gameObject == m_MenuItemDataAchievements)
 		{
 			PlaySFXSound(m_AssetsDB.m_ButtonSound);
 			SetSection(Section_DataAchievements);
 		}
-		else if (((IUIObject)(m_ListData.SelectedItem)).gameObject == m_MenuItemDataStats)
+		else if (m_ListData.SelectedItem.gameObject == m_MenuItemDataStats)
 		{
 			PlaySFXSound(m_AssetsDB.m_ButtonSound);
 			SetSection(Section_DataStats);
 		}
-		else if (((IUIObject)(m_ListData.SelectedItem)).gameObject == m_MenuItemDataCredits)
+		else if (m_ListData.SelectedItem.gameObject == m_MenuItemDataCredits)
 		{
 			PlaySFXSound(m_AssetsDB.m_ButtonSound);
 			SetSection(Section_DataCredits);
@@ -387,8 +387,8 @@ public partial class ZGGame : DTMonoBehaviour
 
 		PlaySFXSound(m_AssetsDB.m_ButtonSound);
 
-		int index = System.Convert.ToInt32(((ControlBase)(lic)).Data);
-		AudioClip sound = LoadSoundFromPrefab(m_AssetsDB.m_ResearchLogs[index] as Transform);
+		int index = System.Convert.ToInt32(lic.Data);
+		AudioClip sound = LoadSoundFromPrefab(m_AssetsDB.m_ResearchLogs[index]);
 		m_bIsRecorderSoundStory = false;
 		StartRecorder(sound,
 			ResearchLogInfos[index * 2] as string, RecorderMode_Play, ResearchLogInfos[index * 2 + 1] as string,
@@ -403,8 +403,8 @@ public partial class ZGGame : DTMonoBehaviour
 
 		PlaySFXSound(m_AssetsDB.m_ButtonSound);
 
-		int index = System.Convert.ToInt32(((ControlBase)(lic)).Data);
-		AudioClip sound = LoadSoundFromPrefab(m_AssetsDB.m_AlphaTapes[index] as Transform);
+		int index = System.Convert.ToInt32(lic.Data);
+		AudioClip sound = LoadSoundFromPrefab(m_AssetsDB.m_AlphaTapes[index]);
 		m_bIsRecorderSoundStory = false;
 		StartRecorder(sound,
 			AlphaTapesInfos[index * 3] as string, RecorderMode_Play, AlphaTapesInfos[index * 3 + 2] as string,
@@ -419,7 +419,7 @@ public partial class ZGGame : DTMonoBehaviour
 
 		PlaySFXSound(m_AssetsDB.m_ButtonSound);
 
-		int index = System.Convert.ToInt32(((ControlBase)(lic)).Data);
+		int index = System.Convert.ToInt32(lic.Data);
 		DisplayAlphaNote(index, Section_DataNotes);
 	}
 
