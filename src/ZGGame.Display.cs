@@ -516,7 +516,7 @@ public partial class ZGGame : DTMonoBehaviour
             {
                 this.PlaySFXSound(this.m_AssetsDB.m_WoodPistolSound);
                 this.m_PlayerInfo.m_HeadDamageInfo.m_iBullets = 
-                    (this.m_PlayerInfo.m_HeadDamageInfo.m_iBullets) + 1;
+                    this.m_PlayerInfo.m_HeadDamageInfo.m_iBullets + 1;
                 this.DoFlash(1.0f, 0.25f);
                 this.m_WoodArm.PlayAnim("Fire");
                 UnityScript.Lang.Array anim = this.GetAnimFromData("wood_kill");

@@ -314,7 +314,7 @@ public partial class ZGGame	: DTMonoBehaviour
         {
 			string name							= m_PlayerInfo.m_Items[i] as string;
 			ZGItem item							= m_AllItemsHash[ name ] as ZGItem;
-			string szReactionId						= null;
+			string szReactionId					= null;
 			if ( item.m_szType == szItemType )
 			{
 				if ( m_PlayerInfo.GetItemLevel(item.m_szName) > 0 )
@@ -323,21 +323,21 @@ public partial class ZGGame	: DTMonoBehaviour
 					for ( int j = 0 ; j < item.m_Reactions.length ; ++j )
 					{
 						ZGReaction reaction				= item.m_Reactions[j] as ZGReaction;
-						szReactionId							= item.m_szName + "_" + reaction.m_szName;
+						szReactionId					= item.m_szName + "_" + reaction.m_szName;
 						if ( m_PlayerInfo.HasSeenReaction( szReactionId ) )
 							++iSeen;
 					}
 					
 					if ( item.m_AdvancedReaction != null && item.m_AdvancedReaction.m_szName != String.Empty )
 					{
-						szReactionId							= item.m_szName + "_" + item.m_AdvancedReaction.m_szName;
+						szReactionId					= item.m_szName + "_" + item.m_AdvancedReaction.m_szName;
 						if ( m_PlayerInfo.HasSeenReaction( szReactionId ) )
 							++iSeen;
 					}
 
 					{
-						UIListItemContainer listItem		= ( Instantiate( m_AssetsDB.m_ListItemPrefab, Vector3.zero, Quaternion.identity ) as Transform ).GetComponent(typeof(UIListItemContainer)) as UIListItemContainer;
-						listItem.Data			= item;
+						UIListItemContainer listItem	= ( Instantiate( m_AssetsDB.m_ListItemPrefab, Vector3.zero, Quaternion.identity ) as Transform ).GetComponent(typeof(UIListItemContainer)) as UIListItemContainer;
+						listItem.Data		= item;
 	
 						SetupItemIcon( listItem.gameObject, item.m_szIcon );
 						SetupItemPanel( listItem.gameObject, item.m_szActualName, iSeen + "/" + (item.m_Reactions.length + ((item.m_AdvancedReaction != null && item.m_AdvancedReaction.m_szName != String.Empty ) ? 1 : 0)) );
